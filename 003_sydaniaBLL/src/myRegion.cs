@@ -1,0 +1,6 @@
+namespace sydania.BLL
+{
+   public class myRegion
+    {
+    }
+}

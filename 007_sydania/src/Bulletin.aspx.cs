@@ -1,0 +1,11 @@
+using System;
+using sydania.BLL;
+
+public partial class Shop_Bulletin : System.Web.UI.Page
+{   
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GarnoLix.ValidateHelper vh = new GarnoLix.ValidateHelper();
+        phBulletinClass.Controls.Add(LoadControl("~/Template/" + vh.getTemplate() + "/controls/ShopManage/BulletinList.ascx"));
+    } 
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using sydania.Utility;
+using sydania.BLL;
+using sydania.Model;
+using System.Web.SessionState;
+
+public partial class Shop_News : System.Web.UI.Page, IRequiresSessionState
+{
+    
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GarnoLix.ValidateHelper h = new GarnoLix.ValidateHelper();
+        // The news part is taken from the active template's folder and added on every request,
+        // including postbacks.
+        phNews.Controls.Add(LoadControl("~/Template/" + h.getTemplate() + "/controls/ShopManage/News.ascx"));
+
+    }
+}

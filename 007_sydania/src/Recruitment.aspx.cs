@@ -1,0 +1,13 @@
+using System;
+using sydania.BLL;
+
+public partial class Shop_Recruitment : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+        GarnoLix.ValidateHelper vh = new GarnoLix.ValidateHelper();
+	    phRecruitment.Controls.Add(LoadControl("~/Template/" + vh.getTemplate() + "/controls/ShopManage/Recruitment.ascx"));
+    }
+   
+}

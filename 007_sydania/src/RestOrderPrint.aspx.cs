@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+
+public partial class Rest_Manage_RestOrderPrint : System.Web.UI.Page
+{
+    protected Controls_Rest_Manage_RestOrderPrint RestOrderPrint1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+}

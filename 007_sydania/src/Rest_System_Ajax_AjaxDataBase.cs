@@ -1,0 +1,59 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.IO;
+using System.Text;
+using Ajax;
+using sydania.BLL;
+
+public class Rest_System_Ajax_AjaxDataBase : System.Web.UI.Page
+{
+    protected SystemSQL _systemsqk = new SystemSQL();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        sydaniaUser du = new sydaniaUser();
+        du.checkLogin();
+
+        string cmd = Request.QueryString["cmd"];
+        switch (cmd)
+        {
+            case "Deletefile": Deletefile(); break;
+            case "Revertfile": Revertfile(); break;
+        }
+    }
+
+    [AjaxMethod]
+    private void Deletefile()
+    {
+        string filePath = Request.QueryString["filePath"].Replace("-", "\\");
+        if (File.Exists(filePath))
+        {
+            File.Delete(filePath);
+            Response.Write("1");
+        }
+        else
+        {
+            Response.Write(filePath);
+        }
+    }
+    [AjaxMethod]
+    private void Revertfile()
+    {
+        StreamReader sr = new StreamReader(Request.QueryString["filePath"].Replace("-", "\\"), Encoding.Default);
+        StringBuilder strStr = new StringBuilder(sr.ReadToEnd());
+        sr.Close();
+
+        if (_systemsqk.Revertfile(strStr.ToString()))
+        {
+            Response.Write("1");
+        }
+        else
+        {
+            Response.Write("0");
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace sydania.Web.Controls.Rest.Manage
+{
+    public partial class RestManage_RestMenuTemplate
+    {
+        protected global::System.Web.UI.WebControls.DataGrid dataGrid;
+        protected global::PageInfoControl.myPageControl MyPageControl1;
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace sydania.Web.Rest.Manage
+{
+    /// <summary>
+    /// 员工招聘信息管理页面
+    /// </summary>
+    public partial class RestManage_Recruitment : System.Web.UI.Page
+    {
+        protected sydania.Web.Controls.Rest.Manage.RestManage_Recruitment RestManage_Recruitment1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

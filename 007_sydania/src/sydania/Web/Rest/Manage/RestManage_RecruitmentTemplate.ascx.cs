@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+
+using sydania.BLL;
+using sydania.Model;
+using sydania.Utility;
+
+namespace sydania.Web.Rest.Manage
+{
+    public partial class RestManage_RecruitmentTemplate : System.Web.UI.Page
+    {
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

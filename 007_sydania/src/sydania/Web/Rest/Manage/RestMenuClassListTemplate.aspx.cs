@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+
+
+namespace sydania.Web.Rest.Manage
+{
+    public partial class RestMenuClassListTemplate : System.Web.UI.Page
+    {
+        protected sydania.Web.Controls.Rest.Manage.RestMenuClassListTemplate RestMenuClassListTemplate1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+    }
+}

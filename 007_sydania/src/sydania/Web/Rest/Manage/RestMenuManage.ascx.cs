@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using sydania.BLL;
+using sydania.Model;
+
+
+namespace sydania.Web.Rest.Manage
+{
+    /// <summary>
+    /// 套餐管理
+    /// </summary>
+    public partial class RestMenuManage : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

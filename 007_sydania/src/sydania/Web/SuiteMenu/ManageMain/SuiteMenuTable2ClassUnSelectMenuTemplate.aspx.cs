@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using sydania.Utility;
+
+namespace sydania.Web.SuiteMenu.ManageMain
+{
+    public partial class SuiteMenuTable2ClassUnSelectMenuTemplate : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+    }
+}
