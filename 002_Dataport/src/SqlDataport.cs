@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using SqlServer;
 using System.Configuration;
 
 namespace Dataport

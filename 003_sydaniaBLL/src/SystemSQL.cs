@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using SqlServer;
 using sydania.Model;
 using sydania.DALFactory;
 using sydania.IDAL;

@@ -3,7 +3,7 @@ namespace sydania.DataProviders
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using SqlServer;
     using System.Web;
     using System.Collections;
     using System.Configuration;

@@ -2,7 +2,7 @@ namespace sydania.DataProviders
 {
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using SqlServer;
     using System.Web;
     public class SqlDataportBackup
     {

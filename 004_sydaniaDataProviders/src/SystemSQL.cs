@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using sydania.Model;
 using System.Data;
-using System.Data.SqlClient;
+using SqlServer;
 
 namespace sydania.DataProviders
 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Web;
 using sydania.Utility;
 using sydania.BLL;
-using System.Data.SqlClient;
+using SqlServer;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;

@@ -1,0 +1,20 @@
+using PageInfoControl;
+using Xunit;
+
+namespace sydania.Tests
+{
+    // The list pages page through their rows by rewriting the page number in the address.
+    public class PagerTests
+    {
+        [Fact]
+        public void PageParameterIsReadAndReplaced()
+        {
+            var p = new ParameterStru("/Rest/Manage/RestOrderQuery.aspx?RestId=5&page=3&x=1", "page");
+            Assert.Equal("3", p.ParameterValue);
+            Assert.Equal("/rest/manage/restorderquery.aspx?restid=5&page=4&x=1", p.replaceParameter("page", "4"));
+
+            var last = new ParameterStru("/list.aspx?x=1&page=12", "page");
+            Assert.Equal("12", last.ParameterValue);
+        }
+    }
+}
