@@ -9,6 +9,9 @@ ROOT="$REPO/007_sydania/web"
 RUN="${SYDANIA_RUN:-/tmp/sydania-run}"
 mkdir -p "$RUN"
 
+cd "$REPO"
+cmp -s deploy/mariadb.cnf /etc/mysql/mariadb.conf.d/99-sydania.cnf || {
+    cp deploy/mariadb.cnf /etc/mysql/mariadb.conf.d/99-sydania.cnf; service mariadb stop >/dev/null 2>&1; }
 service mariadb start >/dev/null 2>&1 || service mysql start >/dev/null
 mysql -uroot <<'SQL'
 CREATE DATABASE IF NOT EXISTS sydania CHARACTER SET utf8mb4;

@@ -8,11 +8,12 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using sydania.BLL;
 using sydania.Model;
-using MelriRixDecrypt;
+using LicenceHelper = MelriRixDecrypt.LicenceHelper;
 using System.Data.SqlClient;
 using sydania.Utility;
 using sydania.DataProviders;
 using AjaxPro;
+using Address = sydania.BLL.Address;
 
 public partial class adminweb_Building_AreaManage : System.Web.UI.Page
 {

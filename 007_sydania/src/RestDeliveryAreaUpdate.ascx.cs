@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using sydania.Model.Shop;
 using sydania.Utility;
 using sydania.Model;
-using MelriRixDecrypt;
+using LicenceHelper = MelriRixDecrypt.LicenceHelper;
 using GarnoLix;
 using sydania.Web.Controls.Rest.Manage;
 

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using sydania.BLL;
 using sydania.Model;
-using MelriRixDecrypt;
+using LicenceHelper = MelriRixDecrypt.LicenceHelper;
 public partial class Rest_Manage_RestOrderInfo : System.Web.UI.Page
 {
     sydaniaUser duser = new sydaniaUser();

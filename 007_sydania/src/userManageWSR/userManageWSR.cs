@@ -6,7 +6,7 @@ using sydania.BLL;
 
 using sydania.Model;
 
-using MelriRixDecrypt;
+using LicenceHelper = MelriRixDecrypt.LicenceHelper;
 
 
 

@@ -22,7 +22,7 @@ namespace sydania.Web.Controls.Member
         protected void Page_Load(object sender, EventArgs e)
         {
             OfficalDomain = System.Configuration.ConfigurationManager.AppSettings["OfficalDomain"].ToString();
-            Utility.RegisterTypeForAjax(typeof(UserLogin));
+            AjaxPro.Utility.RegisterTypeForAjax(typeof(UserLogin));
             sydania.BLL.sydaniaUser check = new BLL.sydaniaUser();
             if (check.IsLogin() == 1)
             {

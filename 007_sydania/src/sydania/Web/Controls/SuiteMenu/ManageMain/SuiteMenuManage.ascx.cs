@@ -25,7 +25,7 @@ public class SuiteMenuManage : UserControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        Utility.RegisterTypeForAjax(typeof(SuiteMenuManage));
+        AjaxPro.Utility.RegisterTypeForAjax(typeof(SuiteMenuManage));
         hidRestID.Value = Global.RequestInt("restID");
 
         Rest rest = new Rest();

@@ -56,8 +56,8 @@ public class SuiteMenuTableAdd : UserControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        Utility.RegisterTypeForAjax(typeof(SuiteMenuTableAdd));
-        Utility.RegisterTypeForAjax(typeof(sydania.Web.App_Code.Common));
+        AjaxPro.Utility.RegisterTypeForAjax(typeof(SuiteMenuTableAdd));
+        AjaxPro.Utility.RegisterTypeForAjax(typeof(sydania.Web.App_Code.Common));
 		if (!IsPostBack)
         {
             Rest r = new Rest();

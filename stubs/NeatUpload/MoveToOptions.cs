@@ -1,0 +1,9 @@
+// Stands in for the upload library's MoveTo options.
+namespace Brettle.Web.NeatUpload
+{
+    public enum MoveToOptions
+    {
+        None,
+        Overwrite
+    }
+}
