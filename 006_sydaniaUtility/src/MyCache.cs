@@ -53,6 +53,13 @@ namespace sydania.Utility
             HttpRuntime.Cache.Insert(key, obj, null, DateTime.Now.AddMinutes(min), System.TimeSpan.Zero);
         }
         /// <summary>
+        /// 按缓存时间等级把对象添加到Cache中
+        /// </summary>
+        public static void Insert(string key, object obj, Caching.CachingExpiration expiration)
+        {
+            Insert(key, obj, (int)expiration);
+        }
+        /// <summary>
         /// 添加缓存，可直接指定累积时间为多少秒、分钟和小时
         /// </summary>
         /// <param name="key">存储key</param>

@@ -1,0 +1,10 @@
+namespace sydania.Model
+{
+    public class FriendClassInfo
+    {
+        private int _Id;
+        private string _Name;
+        public int Id { get { return _Id; } set { _Id = value; } }
+        public string Name { get { return _Name; } set { _Name = value; } }
+    }
+}

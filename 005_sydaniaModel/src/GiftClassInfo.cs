@@ -1,0 +1,6 @@
+namespace sydania.Model
+{
+    public class GiftClassInfo
+    {
+    }
+}
