@@ -188,26 +188,26 @@ namespace sydania.DALFactory
         /// The interface is in the admin namespace, but the implementation is looked up directly
         /// under X as X.AdminUser, not X.admin.AdminUser.
         /// </summary>
-        public static admin.IAdminUser CreateAdminUser()
+        public static sydania.IDAL.admin.IAdminUser CreateAdminUser()
         {
             string ClassNamespace = path + ".AdminUser";
-            admin.IAdminUser AdminUser = (admin.IAdminUser)Assembly.Load(path).CreateInstance(ClassNamespace);
+            sydania.IDAL.admin.IAdminUser AdminUser = (sydania.IDAL.admin.IAdminUser)Assembly.Load(path).CreateInstance(ClassNamespace);
             return AdminUser;
         }
-        public static Msn.IMsnChat CreateMsnChat()
+        public static sydania.IDAL.Msn.IMsnChat CreateMsnChat()
         {
             // The interface is in the Msn namespace; the implementation is looked up as X.MsnChat
             // at the top level.
             string ClassNamespace = path + ".MsnChat";
-            Msn.IMsnChat MsnChat = (Msn.IMsnChat)Assembly.Load(path).CreateInstance(ClassNamespace);
+            sydania.IDAL.Msn.IMsnChat MsnChat = (sydania.IDAL.Msn.IMsnChat)Assembly.Load(path).CreateInstance(ClassNamespace);
             return MsnChat;
         }
-        public static Complain.IComplain CreateComplain()
+        public static sydania.IDAL.Complain.IComplain CreateComplain()
         {
             // The interface is in the Complain namespace; the implementation is looked up as
             // X.Complain at the top level.
             string ClassNamespace = path + ".Complain";
-            Complain.IComplain Complain = (Complain.IComplain)Assembly.Load(path).CreateInstance(ClassNamespace);
+            sydania.IDAL.Complain.IComplain Complain = (sydania.IDAL.Complain.IComplain)Assembly.Load(path).CreateInstance(ClassNamespace);
             return Complain;
         }
         public static IOrderSubmit CreateOrderSubmit()
@@ -328,35 +328,35 @@ namespace sydania.DALFactory
         /// <summary>
         /// 配送地址类
         /// </summary>
-        public static Shop.IDeliverArea CreateShopDeliverArea()
+        public static sydania.IDAL.Shop.IDeliverArea CreateShopDeliverArea()
         {
             // The class is looked up one namespace deeper than the others. With WebDAL set to X,
             // the full name is X.Shop.DeliverArea, and it still lives in assembly X.
             string ClassNamespace = path + ".Shop.DeliverArea";            
-            return (Shop.IDeliverArea)Assembly.Load(path).CreateInstance(ClassNamespace);
+            return (sydania.IDAL.Shop.IDeliverArea)Assembly.Load(path).CreateInstance(ClassNamespace);
         }
-        public static Location.IArea CreateLocationArea()
+        public static sydania.IDAL.Location.IArea CreateLocationArea()
         {
             // The implementation is expected at X.Location.Area inside assembly X.
             string ClassNamespace = path + ".Location.Area";
-            return (Location.IArea)Assembly.Load(path).CreateInstance(ClassNamespace);           
+            return (sydania.IDAL.Location.IArea)Assembly.Load(path).CreateInstance(ClassNamespace);           
         }
         /// <summary>
         /// 一折厅
         /// </summary>
-        public static Activity.OnePrice CreateOnePrice()
+        public static sydania.IDAL.Activity.OnePrice CreateOnePrice()
         {
             // The result is cast to the concrete type Activity.OnePrice, not to an interface. The
             // type created from the data assembly must therefore be that same class or derive from
             // it, or the cast throws.
             string ClassNamespace = path + ".Activity.OnePrice";
-            return (Activity.OnePrice)Assembly.Load(path).CreateInstance(ClassNamespace);
+            return (sydania.IDAL.Activity.OnePrice)Assembly.Load(path).CreateInstance(ClassNamespace);
         }
-        public static Activity.IIntegralSale CreateActivityIntegralSale()
+        public static sydania.IDAL.Activity.IIntegralSale CreateActivityIntegralSale()
         {
             // The implementation is expected at X.Activity.IntegralSale.
             string ClassNamespace=path +".Activity.IntegralSale";
-            return (Activity.IIntegralSale)Assembly.Load(path).CreateInstance(ClassNamespace);
+            return (sydania.IDAL.Activity.IIntegralSale)Assembly.Load(path).CreateInstance(ClassNamespace);
         }
         public static IUserCommendArea CreateUserCommendArea()
         {

@@ -107,7 +107,7 @@ namespace sydania.BLL
             // even if the gateway call throws. The id it returns is also passed to the SMS
             // gateway.
             sh.Result = -1;
-            sh.UserID = new AdminUser().getUserID();
+            sh.UserID = new admin.AdminUser().getUserID();
             // ClassID stores 0 for SMS and 1 for MMS.
             sh.ClassID = sInfo.SendClass -1;
             id = dal.SMSHistoryAdd(sh);
@@ -473,7 +473,7 @@ namespace sydania.BLL
         /// 追加催餐
         /// 注意：由订单状态判断作废订单，不兼容亲情订单
         /// </summary>
-        public bool AppendHastenOrder(int OrderId, int UserId, string userContent, out string ErrorMsg)
+        public bool AppendHastenOrder(int OrderId, int UserId, string userContent, ref string ErrorMsg)
         {
             // The state checks run in a fixed order. 0, -1 and -2 each get their own message, and
             // any other state except 1 is refused as unprocessed. Only state 1 goes on to the time

@@ -89,7 +89,7 @@ namespace sydania.DataProviders
             }
             catch(Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -136,7 +136,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message +e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message +e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -173,7 +173,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -203,7 +203,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -235,7 +235,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -298,7 +298,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -332,7 +332,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -407,7 +407,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
 
@@ -483,7 +483,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -514,7 +514,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -561,7 +561,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -629,7 +629,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
 
@@ -696,7 +696,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -724,7 +724,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -766,7 +766,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -829,7 +829,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -860,7 +860,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -881,7 +881,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -909,7 +909,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -989,7 +989,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1051,7 +1051,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1096,7 +1096,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1124,7 +1124,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1213,7 +1213,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1255,7 +1255,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1308,7 +1308,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1336,7 +1336,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1361,7 +1361,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
 
@@ -1508,7 +1508,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1546,7 +1546,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }
@@ -1574,7 +1574,7 @@ namespace sydania.DataProviders
             }
             catch (Exception e)
             {
-                sydania.Utility.errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
+                errorCatchLog.Record(e.Message + e.StackTrace, "套餐操作错误");
                 throw new Exception("套餐数据库操作错误,已经写入系统错误日志表.");
             }
         }

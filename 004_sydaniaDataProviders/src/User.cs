@@ -478,6 +478,24 @@ namespace sydania.DataProviders
 
         }
 
+        /// <summary>
+        /// 添加送餐地址，不验证会员已有的地址数量
+        /// </summary>
+        public bool AddAddressNotValidCount(sydania.Model.UserAddressInfo objInfo)
+        {
+            dp.ClearSqlPareamters();
+            dp.addParamenters("@UserId", objInfo.UserId);
+            dp.addParamenters("@TypeName", objInfo.TypeName);
+            dp.addParamenters("@ContactPerson", objInfo.ContactPerson);
+            dp.addParamenters("@ContactPhone", objInfo.ContactPhone);
+            dp.addParamenters("@ContactMobile", objInfo.ContactMobile);
+            dp.addParamenters("@AreaId", objInfo.AreaId);
+            dp.addParamenters("@Address", objInfo.Address);
+            if (dp.execSPScalar("sp_Member_addUserAddressNotValidCount") == 1)
+                return true;
+            return false;
+        }
+
         public bool ModifyAddress(sydania.Model.UserAddressInfo objInfo)
         {
             dp.addParamenters("@Id", objInfo.Id);

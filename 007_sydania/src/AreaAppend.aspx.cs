@@ -13,6 +13,7 @@ using MelriRixDecrypt;
 using sydania.Utility;
 using sydania.DataProviders;
 using AjaxPro;
+using Address = sydania.BLL.Address;
 
 public partial class adminweb_Building_AreaAppend : System.Web.UI.Page
 {

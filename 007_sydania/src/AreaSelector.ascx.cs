@@ -11,6 +11,7 @@ using sydania.BLL.Shop;
 using sydania.Web.App_Code;
 using sydania.Model.Shop;
 using sydania.Utility;
+using Address = sydania.BLL.Address;
 
 public partial class Controls_MyDelivery_AreaSelector : System.Web.UI.UserControl
 {

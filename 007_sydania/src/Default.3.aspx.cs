@@ -65,7 +65,7 @@ public partial class Shop_Default : System.Web.UI.Page
             objBrwoseHistory.AddRest(intRestId);
             //------以上查看歷史紀錄-------
 
-            sydania.BLL.Rest objRestBLL = new BLL.Rest();
+            sydania.BLL.Rest objRestBLL = new sydania.BLL.Rest();
             RestInfo modelRestInfo = objRestBLL.GetInfo(intRestId);
 
             // The title is the restaurant name followed by the site-wide title text.

@@ -11,6 +11,8 @@ using sydania.BLL.admin;
 using sydania.DataProviders;
 using AjaxPro;
 using sydania.Utility;
+using AdminUser = sydania.BLL.admin.AdminUser;
+using User = sydania.BLL.User;
 public partial class Rest_Gift_Default : System.Web.UI.Page
 {
 

@@ -16,6 +16,7 @@ using sydania.Web;
 using sydania.Web.App_Code;
 using sydania.BLL.Shop;
 using sydania.BLL;
+using Address = sydania.BLL.Address;
 
 using GarnoLix;
 

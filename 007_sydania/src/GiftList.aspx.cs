@@ -13,6 +13,8 @@ using sydania.Model;
 using sydania.BLL;
 using sydania.BLL.admin;
 using PageInfoControl;
+using AdminUser = sydania.BLL.admin.AdminUser;
+using GiftClass = sydania.BLL.GiftClass;
 public partial class Rest_Gift_GiftList : System.Web.UI.Page
 {
 

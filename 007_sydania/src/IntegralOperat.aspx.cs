@@ -9,6 +9,7 @@ using AjaxPro;
 using sydania.BLL;
 using sydania.Model;
 using sydania.BLL.admin;
+using User = sydania.BLL.User;
 
 public partial class Rest_Gift_IntegralOperat : System.Web.UI.Page
 {

@@ -6,12 +6,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using sydania.Tools;
 using sydania.Model;
 using System.Collections.Generic;
 using sydania.Utility;
 using AjaxPro;
-using sydania.DBUtility;
 using System.Data.SqlClient;
 
 

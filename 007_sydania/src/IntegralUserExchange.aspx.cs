@@ -12,6 +12,7 @@ using sydania.Model;
 using sydania.BLL;
 using sydania.BLL.admin;
 using sydania.DataProviders;
+using AdminUser = sydania.BLL.admin.AdminUser;
 
 using GarnoLix;
 public partial class Rest_Gift_IntegralUserExchange : System.Web.UI.Page,System.Web.SessionState.IRequiresSessionState

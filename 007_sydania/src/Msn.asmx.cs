@@ -5,6 +5,7 @@ using System.Web.Services;
 using sydania.BLL.Msn;
 using sydania.BLL;
 using sydania.Model;
+using Chat = sydania.BLL.Msn.Chat;
 
 [WebService(Namespace = "http://tempuri.org/")]
 [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]

@@ -12,6 +12,7 @@ using sydania.Utility;
 using sydania.BLL;
 using sydania.Model;
 using AjaxPro;
+using OrderInfo = sydania.Model.Activity.OnePrice.OrderInfo;
 
 public partial class Controls_Shop_OnePrice : System.Web.UI.UserControl
 {

@@ -13,6 +13,10 @@ using sydania.Model;
 using sydania.Utility;
 using sydania.DataProviders;
 using GarnoLix;
+using Rest = sydania.BLL.Rest;
+using Order = sydania.BLL.Order;
+using User = sydania.BLL.User;
+using Address = sydania.BLL.Address;
 
 /// <summary>
 /// 功能：商家简易模式订单列表

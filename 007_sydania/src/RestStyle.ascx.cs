@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using sydania.Utility;
 using sydania.BLL;
 using sydania.Model;
-using pageControl;
 using Brettle.Web.NeatUpload;
 using AjaxPro;
 

@@ -10,7 +10,6 @@ using GarnoLix;
 
 using sydania.BLL.admin;
 
-using sydania.BLL.RestVip;
 
 using System.Data.OleDb;
 using System.Data.SqlClient;

@@ -9,7 +9,6 @@ using sydania.Model;
 using sydania.BLL;
 using sydania.BLL.admin;
 
-using sydania.BLL.RestVip;
 using sydania.Utility;
 
 public partial class Rest_Member_RestManage_MemberTemplate : System.Web.UI.Page

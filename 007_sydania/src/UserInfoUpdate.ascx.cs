@@ -11,6 +11,7 @@ using sydania.BLL;
 using sydania.Model;
 using sydania.Utility;
 using Ajax;
+using User = sydania.BLL.User;
 
 public partial class Controls_Member_UserInfoUpdate : System.Web.UI.UserControl
 {

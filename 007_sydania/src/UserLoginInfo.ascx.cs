@@ -8,6 +8,8 @@ using System.Web.UI.HtmlControls;
 using sydania.BLL;
 using sydania.Utility;
 using sydania.DataProviders;
+using User = sydania.BLL.User;
+using Chat = sydania.BLL.Chat;
 public partial class Controls_Member_UserLoginInfo : System.Web.UI.UserControl
 {
     sydania.BLL.sydaniaUser duser = new sydania.BLL.sydaniaUser();

@@ -28,7 +28,7 @@ namespace sydania.BLL.admin
         {
             DataSet ld = new DataSet();
             DataTable dt = new DataTable();
-            User userBLL = new User();
+            sydania.BLL.User userBLL = new sydania.BLL.User();
             dt.Columns.Add("num");
             dt.Columns.Add("id");
             dt.Columns.Add("email");

@@ -103,6 +103,22 @@ namespace sydania.DataProviders.Activity
             return list[0];
         }
 
+        public RuleInfo GetRuleInfoByRestId(int restId)
+        {
+            dataport.ClearSqlPareamters();
+            dataport.addParamenters("@RestId", restId);
+            DataRow row = dataport.execSPGetDataRow("dp_Activity_OnePrice_Rule_getInfoByRestId");
+            if (row == null)
+                return null;
+            RuleInfo rule = new RuleInfo();
+            rule.MenuName = row["MenuName"].ToString();
+            rule.PhotoPath = row["PhotoPath"].ToString();
+            rule.Count = int.Parse(row["Count"].ToString());
+            rule.BeginTime = DateTime.Parse(row["BeginTime"].ToString());
+            rule.EndTime = DateTime.Parse(row["EndTime"].ToString());
+            return rule;
+        }
+
         #endregion
     }
 }

@@ -20,7 +20,7 @@ namespace sydania.Web.App_Code
         DataTable dtDeliverTime = new DataTable();
         bool isToday = true;
         RestInfo restInfo = new RestInfo();
-        Rest rest = new Rest();
+        sydania.BLL.Rest rest = new sydania.BLL.Rest();
         BLL.Shop.DeliverArea deliverArea = new BLL.Shop.DeliverArea();
         DeliverAreaInfo deliverAreaInfo = new DeliverAreaInfo();
         int ResponseTime = 0;

@@ -73,7 +73,7 @@ namespace sydania.Web.Controls.Rest
             sydaniaUser user = new sydaniaUser();
             if (user.IsLogin() > 0)
             {
-                UserFaculty uf = new UserFaculty();
+                sydania.BLL.UserFaculty uf = new sydania.BLL.UserFaculty();
                 return uf.RestToFavorite(int.Parse(restID), user.getUserID()).ToString();
             }
             else

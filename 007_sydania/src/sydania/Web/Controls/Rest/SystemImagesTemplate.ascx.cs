@@ -56,7 +56,7 @@ namespace sydania.Web.Controls.Rest
             }
             else if (menuType == 1)
             {
-                SuiteMenu sMenu = new SuiteMenu();
+                sydania.BLL.SuiteMenu sMenu = new sydania.BLL.SuiteMenu();
                 SuiteMenuTableInfo smInfo = new SuiteMenuTableInfo();
                 MyPageControl1.CurrentPageIndex = pageNo;
                 smInfo.RestID = restId;

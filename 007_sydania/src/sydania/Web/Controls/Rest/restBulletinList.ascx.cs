@@ -34,7 +34,7 @@ namespace sydania.Web.Controls.Rest
         /// </summary>
         private void ulRestBulletinBind()
         {
-            RestBulletin rb = new RestBulletin();
+            sydania.BLL.RestBulletin rb = new sydania.BLL.RestBulletin();
             RestBulletinInfo rbi = new RestBulletinInfo();
             rbi.RestId = int.Parse(hidRestID.Value);
             rbi.State = 1;

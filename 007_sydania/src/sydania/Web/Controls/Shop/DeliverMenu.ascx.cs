@@ -11,6 +11,9 @@ using sydania.BLL.Shop;
 
 namespace sydania.Web.Controls.Shop
 {
+    using Rest = sydania.BLL.Rest;
+    using SuiteMenu = sydania.BLL.SuiteMenu;
+    using MenuTable = sydania.BLL.MenuTable;
     public partial class DeliverMenu : System.Web.UI.UserControl
     {
         #region 字段
@@ -881,7 +884,7 @@ namespace sydania.Web.Controls.Shop
          {
              if (id == 0)
                  return "/upload/system/menuNone.jpg";
-             UserUploadFile fu = new UserUploadFile();
+             sydania.DataProviders.UserUploadFile fu = new sydania.DataProviders.UserUploadFile();
              return fu.GetFilePath(id);
          }
          #endregion

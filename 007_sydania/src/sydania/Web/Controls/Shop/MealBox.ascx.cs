@@ -18,6 +18,9 @@ using sydania.BLL.Shop;
 
 namespace sydania.Web.Controls.Shop
 {
+    using Rest = sydania.BLL.Rest;
+    using SuiteMenu = sydania.BLL.SuiteMenu;
+    using Address = sydania.BLL.Address;
     public class MealBox : System.Web.UI.UserControl
     {
         #region 网页元素

@@ -5,10 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using sydania.Tools;
 using sydania.Model;
 using sydania.BLL.admin;
-using sydania.WebUI;
 using System.Data.SqlClient;
 
 

@@ -68,7 +68,7 @@ namespace sydania.Web.Controls.Rest.Bulletin
             // the pager.
             MyPageControl1.CurrentPageIndex = PageNo;
 
-            RestBulletin objRestBulletin = new RestBulletin();
+            sydania.BLL.RestBulletin objRestBulletin = new sydania.BLL.RestBulletin();
             RestBulletinInfo objParamInfo = new RestBulletinInfo();
 
             objParamInfo.ZoneID = ZoneID;

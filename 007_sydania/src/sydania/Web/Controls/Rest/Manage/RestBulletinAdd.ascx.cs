@@ -13,6 +13,7 @@ using FredCK.FCKeditorV2;
 using AjaxPro;
 namespace sydania.Web.Controls.Rest.Manage
 {
+    using RestBulletin = sydania.BLL.RestBulletin;
     public class RestBulletinAdd : System.Web.UI.UserControl
     {
         protected Label lblRestName;

@@ -12,6 +12,7 @@ using Ajax;
 
 namespace sydania.Web.Controls.Rest.Manage
 {
+using RestBulletin = sydania.BLL.RestBulletin;
 public partial class RestBulletinManage : System.Web.UI.UserControl
 {
     sydaniaUser du = new sydaniaUser();

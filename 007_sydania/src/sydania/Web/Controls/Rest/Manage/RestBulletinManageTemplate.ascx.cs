@@ -87,7 +87,7 @@ namespace sydania.Web.Controls.Rest.Manage
 
         private void dltBind()
         {
-            RestBulletin restbll = new RestBulletin();
+            sydania.BLL.RestBulletin restbll = new sydania.BLL.RestBulletin();
             RestBulletinInfo restbulinfo = new RestBulletinInfo();
             restbulinfo.RestId = restID;
             restbulinfo.UserId = du.getUserID();

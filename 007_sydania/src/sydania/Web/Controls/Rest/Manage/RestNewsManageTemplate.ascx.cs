@@ -97,7 +97,7 @@ namespace sydania.Web.Controls.Rest.Manage
         /// </summary>
         private void dltBind()
         {
-            RestBulletin rest = new RestBulletin();
+            sydania.BLL.RestBulletin rest = new sydania.BLL.RestBulletin();
             RestBulletinInfo info = new RestBulletinInfo();
             info.RestId = restID;
             info.UserId = du.getUserID();

@@ -12,6 +12,7 @@ using sydania.Model;
 using FredCK.FCKeditorV2;
 namespace sydania.Web.Controls.Rest.Manage
 {
+    using RestBulletin = sydania.BLL.RestBulletin;
     public class RestRecruitmentAdd : System.Web.UI.UserControl
     {
         protected Label lblRestName;

@@ -13,6 +13,7 @@ using Ajax;
 
 namespace sydania.Web.Controls.Rest.Manage
 {
+    using RestBulletin = sydania.BLL.RestBulletin;
     public partial class RestRecruitmentManage : System.Web.UI.UserControl
     {
         sydaniaUser du = new sydaniaUser();

@@ -14,6 +14,7 @@ using AjaxPro;
 
 namespace sydania.Web.Controls.SuiteMenu.ManageMain
 {
+    using Rest = sydania.BLL.Rest;
     /// <summary>
     /// 添加套餐组成元素
     /// </summary>

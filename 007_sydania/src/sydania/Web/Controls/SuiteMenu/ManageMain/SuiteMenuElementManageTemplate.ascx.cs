@@ -22,7 +22,7 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
 
         sydaniaUser du = new sydaniaUser();
         SydaniaClass dc = new SydaniaClass();
-        Rest rest = new Rest();
+        sydania.BLL.Rest rest = new sydania.BLL.Rest();
         int pageNo = 0;
         int restID = 0;
         int classID = 0;

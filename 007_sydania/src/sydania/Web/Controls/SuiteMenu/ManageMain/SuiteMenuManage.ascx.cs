@@ -12,6 +12,8 @@ using System.Collections.Generic;
 using sydania.DataProviders;
 using sydania.BLL;
 using sydania.Model;
+using Rest = sydania.BLL.Rest;
+using SuiteMenu = sydania.BLL.SuiteMenu;
 
 using AjaxPro;
 using Brettle.Web.NeatUpload;

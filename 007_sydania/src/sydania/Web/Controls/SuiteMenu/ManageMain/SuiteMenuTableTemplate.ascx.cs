@@ -9,6 +9,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using sydania.BLL;
 using sydania.Model;
+using Rest = sydania.BLL.Rest;
+using SuiteMenu = sydania.BLL.SuiteMenu;
 
 using PageInfoControl;
 using AjaxPro;

@@ -13,6 +13,7 @@ using AjaxPro;
 namespace sydania.Web.Controls.SuiteMenu.ManageMain
 {
     using SuiteMenu = sydania.BLL.SuiteMenu;
+    using Rest = sydania.BLL.Rest;
 
     public class SuiteMenuContentManage : System.Web.UI.UserControl
     {

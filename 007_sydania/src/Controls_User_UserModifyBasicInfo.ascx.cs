@@ -1,0 +1,3 @@
+public partial class Controls_User_UserModifyBasicInfo : System.Web.UI.UserControl
+{
+}

@@ -1,0 +1,3 @@
+public partial class Controls_User_UserModifyPassword : System.Web.UI.UserControl
+{
+}

@@ -1,0 +1,17 @@
+public partial class Rest_Gift_EditGift
+{
+    protected System.Web.UI.WebControls.Label lblID;
+    protected System.Web.UI.WebControls.TextBox giftname;
+    protected System.Web.UI.WebControls.DropDownList giftclass;
+    protected System.Web.UI.WebControls.TextBox giftexpend;
+    protected System.Web.UI.WebControls.TextBox giftspread;
+    protected System.Web.UI.WebControls.TextBox giftworth;
+    protected System.Web.UI.WebControls.TextBox giftnum;
+    protected System.Web.UI.WebControls.TextBox txtUserValue;
+    protected System.Web.UI.WebControls.RadioButton rdIsShow;
+    protected System.Web.UI.WebControls.RadioButton RdIsHide;
+    protected System.Web.UI.WebControls.TextBox txtSort;
+    protected System.Web.UI.WebControls.Image Image1;
+    protected FredCK.FCKeditorV2.FCKeditor FCKNote;
+    protected Brettle.Web.NeatUpload.InputFile InputFile1;
+}

@@ -1,0 +1,4 @@
+public partial class Rest_Member_MemberSimpleInfo
+{
+    protected System.Web.UI.HtmlControls.HtmlGenericControl divInfo;
+}

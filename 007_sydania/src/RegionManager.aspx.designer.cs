@@ -1,0 +1,9 @@
+public partial class adminweb_RegionManager
+{
+    protected System.Web.UI.WebControls.Label Label1;
+    protected System.Web.UI.WebControls.Label Label2;
+    protected System.Web.UI.WebControls.TextBox TextName;
+    protected System.Web.UI.WebControls.GridView GridView1;
+    protected System.Web.UI.WebControls.DropDownList CityDropDL;
+    protected System.Web.UI.WebControls.DropDownList ProvDropDL;
+}

@@ -1,0 +1,5 @@
+public partial class Controls_Rest_Manage_RestOrderPrint
+{
+    protected System.Web.UI.HtmlControls.HtmlGenericControl divContent;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl divDemo;
+}

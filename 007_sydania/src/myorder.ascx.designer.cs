@@ -1,0 +1,4 @@
+public partial class Controls_Private_MyOrder
+{
+    protected System.Web.UI.HtmlControls.HtmlGenericControl OrderList;
+}

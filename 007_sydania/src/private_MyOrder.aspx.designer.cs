@@ -1,0 +1,4 @@
+public partial class private_MyOrder
+{
+    protected System.Web.UI.WebControls.PlaceHolder phMyOrder;
+}

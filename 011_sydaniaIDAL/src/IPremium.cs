@@ -1,0 +1,9 @@
+namespace sydania.IDAL
+{
+    /// <summary>
+    /// Data access for premiums.
+    /// </summary>
+    public interface IPremium
+    {
+    }
+}
