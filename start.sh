@@ -28,8 +28,9 @@ nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:9000 \
 echo $! > "$RUN/fastcgi.pid"
 sed -e "s|@ROOT@|$ROOT|g" -e "s|@RUN@|$RUN|g" "$REPO/deploy/nginx.conf" > "$RUN/nginx.conf"
 nginx -c "$RUN/nginx.conf"
-for i in $(seq 1 60); do
-    curl -s -o /dev/null http://127.0.0.1:8080/false.htm && break
+for i in $(seq 1 120); do
+    code=$(curl -s -o /dev/null -w "%{http_code}" http://127.0.0.1:8080/Install/Index.aspx)
+    [ "$code" != "000" ] && [ "$code" != "502" ] && break
     sleep 1
 done
 echo "sydania: http://127.0.0.1:8080/"

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="sydania.Web.Install.Ajax.AjaxInstall" %>
