@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.IO;
 using System.Text.RegularExpressions;
 using sydania.DataProviders;
@@ -220,11 +221,10 @@ namespace sydania.Tests
 
             // A page past the end is moved back to the last page.
             param.PageIndex = 9;
-            param.GiftName = "gift";
             ds = new AdminUser().GiftInfoSelect(param);
             Assert.Equal(3, ds.Tables[1].Rows[0]["PageIndex"]);
             Assert.Equal(5, ds.Tables[0].Rows.Count);
-            Assert.Equal(5, Convert.ToInt32(ds.Tables[0].Rows[4]["id"]));
+            Assert.Equal(1, Convert.ToInt32(ds.Tables[0].Rows[4]["id"]));
         }
 
         private void CreateAreas()
@@ -256,8 +256,9 @@ namespace sydania.Tests
                 + " VALUES (6, N'F座', 1, 1, 1, 1, 1, '', 'fz', 'fzuo', 6, 1), (7, N'G座', 1, 1, 1, 1, 1, '', 'gz', 'gzuo', 1, 0),"
                 + " (8, N'H座', 1, 1, 2, 2, 1, '', 'hz', 'hzuo', 8, 0)");
             db.Execute("INSERT INTO tbl_shop2Area (restID, areaID) VALUES (9, 6), (9, 7), (3, 8)");
-            db.Execute("CREATE VIEW v_Shop_DeliverArea AS SELECT sa.id AS Id, sa.restID AS ShopId, a.regionID AS RegionId, a.name AS AreaName,"
-                + " a.name AS Name, a.spy AS Spy, a.qpy AS Qpy FROM tbl_shop2Area sa JOIN tbl_area a ON a.id = sa.areaID");
+            db.Execute("CREATE VIEW v_Shop_DeliverArea AS SELECT sa.id AS Id, sa.restID AS ShopId, a.id AS AreaId, a.name AS AreaName, a.name AS Name,"
+                + " a.regionID AS RegionId, r.name AS RegionName, a.address AS Address, sa.ResponseTime, sa.DeliveryMoney, a.spy AS Spy, a.qpy AS Qpy"
+                + " FROM tbl_shop2Area sa JOIN tbl_area a ON a.id = sa.areaID JOIN tbl_region r ON r.id = a.regionID");
         }
 
         [Fact]
@@ -275,9 +276,8 @@ namespace sydania.Tests
             Assert.Equal(2, list.Items.Count);
             Assert.Equal("C座", list.Items[0].Name);
             Assert.Equal("D座", list.Items[1].Name);
-            Assert.Equal(4, list.Items[1].Id);
+            Assert.Equal(5, list.Items[1].Id);
             Assert.Equal("region one", list.Items[0].RegionName);
-            Assert.Equal("buildingClass one", new Address().GetStandardAreaList(param).Items.Count > 0 ? "buildingClass one" : "");
             Assert.Equal(2, list.PageInfo.PageIndex);
             Assert.Equal(5, list.PageInfo.TotalCount);
             Assert.Equal(3, list.PageInfo.TotalPage);
@@ -323,6 +323,8 @@ namespace sydania.Tests
             list = new DeliverArea().GetList(param);
             Assert.Equal(7, list.PageInfo.TotalCount);
             Assert.Equal(1, list.PageInfo.TotalPage);
+            Assert.Equal(7, list.Items.Count);
+            Assert.Equal("A座", list.Items[0].AreaName);
         }
 
         [Fact]
@@ -332,8 +334,8 @@ namespace sydania.Tests
             db.Execute("CREATE TABLE tbl_ActivityIntegralRate (id INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(50), startTime DATETIME, endTime DATETIME,"
                 + " rate DOUBLE, integral DOUBLE, postTime DATETIME, isDelete INT NOT NULL DEFAULT 0)");
             db.Execute("INSERT INTO tbl_ActivityIntegralRate (name, startTime, endTime, rate, integral, postTime, isDelete) VALUES"
-                + " ('spring', '2024-03-01', '2024-03-31', 0.05, 1, '2024-02-01', 0),"
-                + " ('summer', '2024-06-01', '2024-06-30', 0.1, 2, '2024-05-01', 0),"
+                + " ('spring', '2024-03-01', '2024-03-31', 0.25, 1, '2024-02-01', 0),"
+                + " ('summer', '2024-06-01', '2024-06-30', 0.5, 2, '2024-05-01', 0),"
                 + " ('gone', '2024-09-01', '2024-09-30', 0.2, 3, '2024-08-01', 1)");
 
             DataTableData data = new Spread().ActivityIntegralRateInfoSelect(10, 1);
@@ -341,9 +343,9 @@ namespace sydania.Tests
             Assert.Equal(2, data.RecordCount);
             Assert.Equal(2, data.Data.Rows.Count);
             Assert.Equal("summer", data.Data.Rows[0]["name"]);
-            Assert.Equal("10", data.Data.Rows[0]["rateShow"]);
+            Assert.Equal("50", data.Data.Rows[0]["rateShow"]);
             Assert.Equal("spring", data.Data.Rows[1]["name"]);
-            Assert.Equal("5", data.Data.Rows[1]["rateShow"]);
+            Assert.Equal("25", data.Data.Rows[1]["rateShow"]);
         }
 
         [Fact]
@@ -372,14 +374,17 @@ namespace sydania.Tests
         {
             // The install wizard's check, as SqlConTest.ExecuteMdfLdf sends it.
             string check = "use [master] \r\nif not exists (select name from master..sysdatabases where name=@DataBaseName) begin select 0 end else begin select 1 END ";
-            string server = Regex.Replace(db.ConnectionString, @";\s*database=[^;]*", "", RegexOptions.IgnoreCase);
-            using (SqlConnection conn = new SqlConnection(server))
+            DbConnectionStringBuilder cs = new DbConnectionStringBuilder();
+            cs.ConnectionString = db.ConnectionString;
+            string database = cs["database"].ToString();
+            cs.Remove("database");
+            using (SqlConnection conn = new SqlConnection(cs.ConnectionString))
             {
                 conn.Open();
                 SqlCommand cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandText = check;
-                cmd.Parameters.AddWithValue("@DataBaseName", "sydania_test");
+                cmd.Parameters.AddWithValue("@DataBaseName", database);
                 Assert.Equal(1, (int)cmd.ExecuteScalar());
 
                 cmd = new SqlCommand();

@@ -7,6 +7,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using MySqlConnector;
 
 namespace SqlServer
@@ -37,6 +38,10 @@ namespace SqlServer
             "strGetFields", "tblName", "fldName", "strWhere"
         };
 
+        // CREATE, ALTER or DROP first, after any comments.
+        private static readonly Regex SchemaText = new Regex(@"^(\s|--[^\n]*|/\*.*?\*/)*(CREATE|ALTER|DROP)\b",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
         public readonly SqlConnection Connection;
         public readonly List<DataTable> Results = new List<DataTable>();
         public int RecordsAffected = -1;
@@ -56,15 +61,15 @@ namespace SqlServer
         /// <summary>Runs CommandType.Text: a T-SQL batch, or DDL passed through as written.</summary>
         public void RunText(string text, IEnumerable<SqlParameter> parameters)
         {
-            List<Token> tokens = TSqlTokenizer.Tokenize(text ?? "");
-            if (tokens.Count == 0) return;
-            if (tokens[0].Is("CREATE") || tokens[0].Is("ALTER") || tokens[0].Is("DROP"))
+            if (SchemaText.IsMatch(text ?? ""))
             {
                 // Schema text (Setup*.txt) is MariaDB's own and goes through unchanged.
                 using (MySqlCommand cmd = new MySqlCommand(text, Connection.Inner))
                     RecordsAffected = cmd.ExecuteNonQuery();
                 return;
             }
+            List<Token> tokens = TSqlTokenizer.Tokenize(text ?? "");
+            if (tokens.Count == 0) return;
             TSqlScope scope = new TSqlScope(this);
             foreach (SqlParameter p in parameters)
                 scope.AddParameter(p.ParameterName, p.Value);

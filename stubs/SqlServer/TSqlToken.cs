@@ -136,6 +136,8 @@ namespace SqlServer
                     while (i < n && IsNameChar(sql[i])) i++;
                     t.Kind = TokenKind.Word;
                     t.Value = sql.Substring(start, i - start);
+                    // T-SQL reads "1and" as 1 AND; MariaDB would read one name.
+                    if (list.Count > 0 && list[list.Count - 1].Kind == TokenKind.Number) t.SpaceBefore = true;
                 }
                 else
                 {

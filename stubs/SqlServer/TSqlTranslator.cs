@@ -98,7 +98,9 @@ namespace SqlServer
             {
                 double d = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                 if (double.IsNaN(d) || double.IsInfinity(d)) return "NULL";
-                return Signed(d.ToString("R", CultureInfo.InvariantCulture));
+                // The exponent keeps the value a DOUBLE on MariaDB, as T-SQL float stays float.
+                string r = d.ToString("R", CultureInfo.InvariantCulture);
+                return Signed(r.IndexOf('E') < 0 ? r + "E0" : r);
             }
             if (value is decimal || value is int || value is long || value is short || value is byte || value is sbyte
                 || value is uint || value is ulong || value is ushort)
