@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="adminweb_Building_AreaManage" ValidateRequest="false" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<div id="divList" runat="server"></div>
+</form>
+</body>
+</html>

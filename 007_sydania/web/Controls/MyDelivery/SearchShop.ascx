@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Controls_MyDelivery_SearchShop" %>
+

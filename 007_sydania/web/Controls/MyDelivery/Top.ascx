@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Controls_MyDelivery_Top" %>
+<asp:Label ID="OrderCount" runat="server" />

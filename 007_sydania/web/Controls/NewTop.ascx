@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="sydania.Web.Controls.NewTop" %>
+

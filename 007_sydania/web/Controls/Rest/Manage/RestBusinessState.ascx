@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Controls_Rest_Manage_RestBusinessState" %>
+

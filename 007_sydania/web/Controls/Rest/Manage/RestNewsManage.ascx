@@ -1,0 +1,3 @@
+<%@ Control Language="C#" Inherits="sydania.Web.Controls.Rest.Manage.RestNewsManage" %>
+<asp:Label ID="lblRestName" runat="server" />
+<asp:DropDownList ID="ddlClass" runat="server" />

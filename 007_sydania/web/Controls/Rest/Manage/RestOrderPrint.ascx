@@ -1,0 +1,3 @@
+<%@ Control Language="C#" Inherits="Controls_Rest_Manage_RestOrderPrint" %>
+<div id="divContent" runat="server"></div>
+<div id="divDemo" runat="server"></div>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Controls_Shop_BottomNo51la1" %>
+

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" Inherits="Controls_Shop_RestStyle" %>
+<div id="divRestStyle" runat="server"></div>
+<asp:DropDownList ID="ddlRestStyle" runat="server" />

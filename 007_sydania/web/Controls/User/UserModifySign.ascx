@@ -1,0 +1,3 @@
+<%@ Control Language="C#" Inherits="Controls_User_UserModifySign" %>
+<input type="text" id="tbSign" runat="server" />
+<textarea id="tbNote" runat="server"></textarea>

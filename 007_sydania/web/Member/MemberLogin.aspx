@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="Member_MemberLogin" ValidateRequest="false" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:PlaceHolder ID="phMemberLogin" runat="server"></asp:PlaceHolder>
+</form>
+</body>
+</html>

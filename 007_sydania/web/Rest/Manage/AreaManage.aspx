@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.AreaManage" ValidateRequest="false" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+
+</form>
+</body>
+</html>

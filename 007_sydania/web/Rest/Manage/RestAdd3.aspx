@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestAdd3" ValidateRequest="false" %>
+<%@ Register Src="~/Controls/Rest/Manage/RestAdd3.ascx" TagPrefix="uc" TagName="RestAdd3" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<uc:RestAdd3 ID="RestAdd3_1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestUpdate1" ValidateRequest="false" %>
+<%@ Register Src="~/Controls/Rest/Manage/RestUpdate1.ascx" TagPrefix="uc" TagName="RestUpdate1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<uc:RestUpdate1 ID="RestUpdate1_1" runat="server" />
+</form>
+</body>
+</html>

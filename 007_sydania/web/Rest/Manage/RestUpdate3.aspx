@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestUpdate3" ValidateRequest="false" %>
+<%@ Register Src="~/Controls/Rest/Manage/RestUpdate3.ascx" TagPrefix="uc" TagName="RestUpdate3" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<uc:RestUpdate3 ID="RestUpdate3_1" runat="server" />
+</form>
+</body>
+</html>

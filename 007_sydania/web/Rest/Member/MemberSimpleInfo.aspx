@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="Rest_Member_MemberSimpleInfo" ValidateRequest="false" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<div id="divInfo" runat="server"></div>
+</form>
+</body>
+</html>

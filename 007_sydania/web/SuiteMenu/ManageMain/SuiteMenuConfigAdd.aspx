@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="sydania.Web.SuiteMenu.ManageMain.SuiteMenuConfigAdd" ValidateRequest="false" %>
+<%@ Register Src="~/Controls/SuiteMenu/ManageMain/SuiteMenuConfigAdd.ascx" TagPrefix="uc" TagName="SuiteMenuConfigAdd" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<uc:SuiteMenuConfigAdd ID="SuiteMenuConfigAdd1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,5 @@
+<%@ Control Language="C#" Inherits="Template_Default_Controls_ShopManage_News" %>
+<cc1:myPageControl ID="MyPageControl1" runat="server" />
+<input type="hidden" id="hidTitleLimit" runat="server" />
+<div id="ulRestBulletin" runat="server"></div>
+<asp:Label ID="lblMsg" runat="server" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Controls_Private_MyOrder" %>
+<div id="OrderList" runat="server"></div>

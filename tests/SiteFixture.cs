@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Web;
+using sydania.Web.App_Code;
+using SqlServer;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace sydania.Tests
+{
+    /// <summary>
+    /// A site installed as the install wizard does it: SqlConTest writes Server.xml beside the test
+    /// binaries and runs App_Data/SetupSql/Setup1-5.txt in the empty database sydania_site
+    /// (SYDANIA_SITE_DB names another), then sets the admin's email and password.
+    /// </summary>
+    public sealed class SiteFixture
+    {
+        public const string AdminEmail = "admin@example.com";
+        public const string AdminPassword = "secret";
+        public readonly string Server, DataBase, XmlPath;
+        public readonly bool Installed;
+        public readonly string Error;
+
+        public SiteFixture()
+        {
+            Server = "server=127.0.0.1;User Id=sydania;pwd=sydania";
+            DataBase = Environment.GetEnvironmentVariable("SYDANIA_SITE_DB") ?? "sydania_site";
+            using (SqlConnection conn = new SqlConnection(Server))
+            {
+                conn.Open();
+                new SqlCommand("DROP DATABASE IF EXISTS " + DataBase, conn).ExecuteNonQuery();
+                new SqlCommand("CREATE DATABASE " + DataBase + " CHARACTER SET utf8mb4", conn).ExecuteNonQuery();
+            }
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "007_sydania")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            string setup = Path.Combine(dir, "007_sydania", "web", "App_Data", "SetupSql");
+            string xmlDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Xml");
+            Directory.CreateDirectory(xmlDir);
+            XmlPath = Path.Combine(xmlDir, "Server.xml");
+
+            SqlConTest contest = new SqlConTest();
+            contest.SetXmlServer("127.0.0.1", "sydania", "sydania", "", XmlPath);
+            string[] files = new string[5];
+            for (int i = 0; i < 5; i++) files[i] = Path.Combine(setup, "Setup" + (i + 1) + ".txt");
+            string error;
+            Installed = contest.ExecuteMdfLdf(XmlPath, files, DataBase, AdminEmail, AdminPassword, out error);
+            Error = error;
+        }
+
+        /// <summary>Runs SQL on the site's database.</summary>
+        public DataTable Query(string sql)
+        {
+            using (SqlConnection conn = new SqlConnection(Server + ";database=" + DataBase))
+            {
+                DataSet ds = new DataSet();
+                new SqlDataAdapter(sql, conn).Fill(ds);
+                return ds.Tables.Count > 0 ? ds.Tables[0] : null;
+            }
+        }
+
+        /// <summary>A request to the site, as the pages get it, with the cookies given.</summary>
+        public static void Request(string url, params HttpCookie[] cookies)
+        {
+            Uri uri = new Uri(url);
+            HttpRequest request = new HttpRequest("", uri.GetLeftPart(UriPartial.Path), uri.Query.TrimStart('?'));
+            foreach (HttpCookie c in cookies) request.Cookies.Add(c);
+            HttpContext.Current = new HttpContext(request, new HttpResponse(new StringWriter()));
+        }
+    }
+
+    [CollectionDefinition("Site")]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
+    }
+
+    [Collection("Site")]
+    public class InstallTests
+    {
+        private readonly SiteFixture site;
+        public InstallTests(SiteFixture site) { this.site = site; }
+
+        // I1: the wizard's SqlConTest makes the tables and gives the one admin row its email and
+        // md5 password; Server.xml then names the database.
+        [Fact]
+        public void InstallCreatesSchemaAndAdmin()
+        {
+            Assert.True(site.Installed, site.Error);
+            DataTable users = site.Query("SELECT id, email, password FROM tbl_user");
+            Assert.Single(users.Rows);
+            Assert.Equal(SiteFixture.AdminEmail, users.Rows[0]["email"]);
+            Assert.Equal(new sydania.Utility.mySecurity().md5(SiteFixture.AdminPassword), users.Rows[0]["password"]);
+            Assert.True(new SqlConTest().isInstall(site.XmlPath));
+        }
+
+        [Fact]
+        public void InstallReportsMissingDatabase()
+        {
+            string xml = Path.Combine(Path.GetTempPath(), "sydania-install-" + Guid.NewGuid().ToString("N") + ".xml");
+            SqlConTest contest = new SqlConTest();
+            contest.SetXmlServer("127.0.0.1", "sydania", "sydania", "", xml);
+            string error;
+            Assert.False(contest.ExecuteMdfLdf(xml, new string[0], "no_such_database", "a@b.c", "x", out error));
+            Assert.Contains("no_such_database", error);
+            Assert.False(contest.isInstall(xml));
+            File.Delete(xml);
+        }
+    }
+}
