@@ -848,11 +848,15 @@ namespace sydania.DataProviders
         private static string OrderByClause(string name, string mark, string defaultColumn)
         {
             name = name == null ? "" : name.Trim();
+            //页面按 count(*)、sum(total)、(sum(total)/count(*)) 排序；外层查询把按天汇总的行再汇总，故换成汇总后的笔数和金额
+            string sum = name == "count(*)" ? "sum(totalcount)" : name == "sum(total)" ? "sum(total)" : name == "(sum(total)/count(*))" ? "sum(total)/sum(totalcount)" : null;
             // Only a bare column name or one dotted pair such as rrr.name gets through. Anything
             // else, including text with spaces, falls back to the default column. That way no
             // caller text beyond an identifier reaches the ORDER BY.
             if (!Regex.IsMatch(name, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)?$"))
                 name = defaultColumn;
+            if (sum != null)
+                name = sum;
 
             mark = mark == null ? "" : mark.Trim();
             // Only asc or desc is kept, in any case. Any other value becomes empty, so SQL Server

@@ -474,7 +474,8 @@ namespace sydania.DataProviders
                                 ";set @PageIndex=" + PageIndex.ToString() + ";set @PageSize=" + PageSize.ToString() +
                                 " set @TotalPage=ceiLing((@TotalCount+0.0)/@PageSize);if @pageIndex<1 set @pageIndex=1;if @pageIndex>@totalPage set @pageIndex=@totalPage;set @startRow = (@PageIndex-1)*@PageSize+1;set @endRow = @PageIndex*@PageSize;";
             //取值SQL的构造
-            string strPageSql = "select * from(" + Sql.Replace("{0}", "1 as row,").Replace("{1}", "") + ") as ttt where ttt.row between @startRow and @endRow;";
+            //按 OrderBy 给行编号，取出当前页的行
+            string strPageSql = "select * from(" + Sql.Replace("{0}", "row_number() over(order by " + OrderBy + ") as row,").Replace("{1}", "") + ") as ttt where ttt.row between @startRow and @endRow order by ttt.row;";
             return strUpPageSql + strPageSql + "select @PageIndex as PageIndex,@PageSize as PageSize,@TotalCount as TotalCount,@TotalPage as TotalPage ";
         }
 

@@ -1,21 +1,27 @@
 <%@ Page Language="C#" Inherits="Rest_statistics_IsUserStatis" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>会员与非会员消费分析</title></head>
 <body>
 <form id="form1" runat="server">
-<div id="divContent" runat="server"></div>
-<div id="divDemo" runat="server"></div>
-<asp:Repeater ID="Repeater1" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater>
-<asp:DropDownList ID="ddlCity" runat="server" OnSelectedIndexChanged="ddlCity_SelectedIndexChanged" AutoPostBack="true" />
-<asp:DropDownList ID="ddlProvince" runat="server" OnSelectedIndexChanged="ddlProvince_SelectedIndexChanged" AutoPostBack="true" />
-<asp:DropDownList ID="ddlRegion" runat="server" OnSelectedIndexChanged="ddlRegion_SelectedIndexChanged" AutoPostBack="true" />
-<asp:DropDownList ID="ddlZone" runat="server" />
-<span id="lblTotal" runat="server"></span>
-<select id="ddlState" runat="server"></select>
-<span id="lblTotalCount" runat="server"></span>
-<asp:TextBox ID="tbEndDate" runat="server" />
-<asp:TextBox ID="tbStartDate" runat="server" />
+<div id="divDemo" runat="server">您还没有申请统计系统授权！<a href="/Rest/System/Info.aspx">查看授权信息</a></div>
+<div id="divContent" runat="server">
+<h3>会员与非会员消费分析</h3>
+<p>地区：<asp:DropDownList ID="ddlProvince" runat="server" OnSelectedIndexChanged="ddlProvince_SelectedIndexChanged" AutoPostBack="true" />
+<asp:DropDownList ID="ddlCity" runat="server" OnSelectedIndexChanged="ddlCity_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">城市</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="ddlRegion" runat="server" OnSelectedIndexChanged="ddlRegion_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0">地区</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="ddlZone" runat="server"><asp:ListItem Value="0">片区</asp:ListItem></asp:DropDownList></p>
+<p>下单日期：<asp:TextBox ID="tbStartDate" runat="server" /> 至 <asp:TextBox ID="tbEndDate" runat="server" />（yyyy-MM-dd）
+订单状态：<select id="ddlState" runat="server"><option value="-3">全部</option><option value="0">未处理</option><option value="1" selected="selected">已完成</option><option value="-1">已作废</option><option value="-2">虚假</option></select>
+<asp:Button ID="Button1" runat="server" OnClick="Button1_Click" Text="查询" />
+<asp:Button ID="Button2" runat="server" OnClick="Button2_Click" Text="导出Excel" /></p>
+<p>订单总笔数：<span id="lblTotalCount" runat="server"></span>　订单总金额：<span id="lblTotal" runat="server"></span></p>
+<asp:Repeater ID="Repeater1" runat="server">
+<HeaderTemplate><table border="1"><tr><th>类别</th><th>订单笔数</th><th>订单金额（元）</th><th>平均每笔（元）</th><th>金额占比（%）</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# Eval("ismember") %></td><td><%# Eval("totalcount") %></td><td><%# Eval("total") %></td><td><%# Eval("ave") %></td><td><%# Eval("per") %></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+</div>
 </form>
 </body>
 </html>
