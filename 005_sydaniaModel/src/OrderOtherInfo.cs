@@ -4,27 +4,27 @@ namespace sydania.Model
     {
         private int _UserID;
         private int _RestID;
-        private string _Name;
-        private string _Phone;
-        private string _Mobile;
+        private string _Name = "";
+        private string _Phone = "";
+        private string _Mobile = "";
         private int _AddressID;
         private int _ProvinceID;
         private int _CityID;
         private int _RegionID;
         private int _ZoneID;
         private int _AreaID;
-        private string _AreaName;
-        private string _RegionName;
-        private string _NewAreaName;
-        private string _Address;
-        private string _DeliverDate;
-        private string _DeliverTime;
+        private string _AreaName = "";
+        private string _RegionName = "";
+        private string _NewAreaName = "";
+        private string _Address = "";
+        private string _DeliverDate = "";
+        private string _DeliverTime = "";
         private int _ResponseTime;
         private float _DeliveryMoney;
         private float _AreaDeliveryMoney;
-        private string _Note;
+        private string _Note = "";
         private int _OrderMode;
-        private string _IP;
+        private string _IP = "";
         private int _SourceID;
         public int UserID { get { return _UserID; } set { _UserID = value; } }
         public int RestID { get { return _RestID; } set { _RestID = value; } }
