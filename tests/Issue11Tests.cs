@@ -180,20 +180,7 @@ namespace sydania.Tests
             }
         }
 
-        /// <summary>
-        /// A request to the site with the cookies given, like SiteFixture.Request, but served by a
-        /// worker request rooted beside the tests, so that Server.MapPath finds App_Data/Xml/Server.xml
-        /// for the data providers the called code creates.
-        /// </summary>
-        private static void Request(string url, params HttpCookie[] cookies)
-        {
-            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
-            Uri uri = new Uri(url);
-            HttpContext context = new HttpContext(new SimpleWorkerRequest(uri.AbsolutePath.TrimStart('/'), uri.Query.TrimStart('?'), new StringWriter()));
-            foreach (HttpCookie c in cookies) context.Request.Cookies.Add(c);
-            HttpContext.Current = context;
-        }
+        private static void Request(string url, params HttpCookie[] cookies) { SiteFixture.Request(url, cookies); }
 
         /// <summary>
         /// A visitor on the shop page: picks the building, puts dishes in the meal box and submits

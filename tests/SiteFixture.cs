@@ -62,17 +62,15 @@ namespace sydania.Tests
         }
 
         /// <summary>
-        /// A request to the site, as the pages get it, with the cookies given; the site's root is
-        /// beside the test binaries, so Server.MapPath finds App_Data/Xml/Server.xml there.
+        /// A request to the site, as the pages get it, with the cookies given. The site's paths map
+        /// beside the test binaries (MapPathHelper), where Server.xml is.
         /// </summary>
         public static void Request(string url, params HttpCookie[] cookies)
         {
-            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
             Uri uri = new Uri(url);
-            HttpContext context = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest(uri.AbsolutePath.TrimStart('/'), uri.Query.TrimStart('?'), new StringWriter()));
-            foreach (HttpCookie c in cookies) context.Request.Cookies.Add(c);
-            HttpContext.Current = context;
+            HttpRequest request = new HttpRequest("", uri.GetLeftPart(UriPartial.Path), uri.Query.TrimStart('?'));
+            foreach (HttpCookie c in cookies) request.Cookies.Add(c);
+            HttpContext.Current = new HttpContext(request, new HttpResponse(new StringWriter()));
         }
     }
 

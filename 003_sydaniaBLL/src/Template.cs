@@ -49,7 +49,7 @@ namespace sydania.BLL
 
             for (int i = 0; i < strDir.Length; i++)
             {
-                reStr += strDir[i].ToString().Substring(strDir[i].ToString().LastIndexOf(@"\") + 1) + ";";
+                reStr += strDir[i].ToString().Substring(strDir[i].ToString().LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) + ";";
             }
 
             return reStr;

@@ -867,9 +867,10 @@ namespace sydania.DataProviders
             // numbers. GiftName is the only text value.
             if (param.ID > 0) strWhere += " and id=" + param.ID;
             if (param.ClassId > 0) strWhere += " and classid=" + param.ClassId;
-            // Single quotes are doubled so the name stays inside the LIKE literal. A null GiftName
-            // passes the != "" test and is treated as an empty string, which matches every name.
-            if (param.GiftName != "") strWhere += " and name like '%" + (param.GiftName ?? "").Replace("'", "''") + "%' ";
+            // {2} is the extra quote GetPageSql adds when it puts this SQL inside a string literal,
+            // so every quote here, the name's own doubled ones included, is followed by {2}. A null
+            // GiftName passes the != "" test and is treated as an empty string, which matches every name.
+            if (param.GiftName != "") strWhere += " and name like '{2}%" + (param.GiftName ?? "").Replace("'", "'{2}'{2}") + "%'{2} ";
             // The stock range is applied only when the upper bound Stock2 is positive. Stock is
             // then the inclusive lower bound, so Stock 5 and Stock2 20 keep rows with 5 to 20 in
             // stock.

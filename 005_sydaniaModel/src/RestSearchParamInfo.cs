@@ -2,7 +2,7 @@ namespace sydania.Model
 {
     public class RestSearchParamInfo
     {
-        private string _Name;
+        private string _Name = "";
         private float _StartDeliverClock;
         private float _EndDeliverClock;
         private int _AreaId;

@@ -3,7 +3,7 @@ namespace sydania.Model
 {
     public class UserUploadFileInfo
     {
-        private string _FileId;
+        private string _FileId = "0";
         private string _UserId;
         private string _Domain;
         private string _FilePath;

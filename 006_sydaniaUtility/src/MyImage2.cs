@@ -23,6 +23,9 @@ namespace sydania.Utility
         public static bool MakeThumbnail(string originalImagePath, string thumbnailPath, int width, int height, out string message)
         {
             message = "";
+            // 调用方按Windows拼接路径（“\”），图形库直接使用路径，先换成本机的目录分隔符
+            originalImagePath = originalImagePath.Replace('\\', Path.DirectorySeparatorChar);
+            thumbnailPath = thumbnailPath.Replace('\\', Path.DirectorySeparatorChar);
             try
             {
                 using (Image original = Image.FromFile(originalImagePath))

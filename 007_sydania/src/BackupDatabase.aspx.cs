@@ -17,6 +17,6 @@ public partial class Rest_System_BackupDatabase : System.Web.UI.Page
     protected void btnBackUp_Click(object sender, EventArgs e)
     {
         string path = _systemsqk.WriteFile();
-        lberror.Text = "备份成功！备份文件详细地址：/App_Data/Backup/" + path.Substring(path.LastIndexOf('\\') + 1);
+        lberror.Text = "备份成功！备份文件详细地址：/App_Data/Backup/" + path.Substring(path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
     }
 }

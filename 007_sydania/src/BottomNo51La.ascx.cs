@@ -18,7 +18,7 @@ public partial class Controls_BottomNo51la : System.Web.UI.UserControl
         bottomStr = "<p align='center'>Copyright © 2009-2012 <a href='http://www.takeout-system.example' target='_blank'>www.takeout-system.example</a>. All rights reserved. Powered by <a href='http://www.takeout-vendor.example' target='_blank'>www.takeout-vendor.example</a></p><p align='center'>本系统采用<a href='http://www.takeout-system.example' target='_blank'>示例订餐系统</a>，技术支持：<a href='http://www.takeout-vendor.example' target='_blank'>示例技术支持</a></p>";
     }
 
-    private string getRecord()
+    protected string getRecord()
     {
         if (!System.IO.File.Exists(filepath))
         {

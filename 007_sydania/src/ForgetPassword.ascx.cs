@@ -93,6 +93,8 @@ public partial class Template_Default_Controls_Member_ForgetPassword : System.We
             return "密码格式不正确!";
 
         p = new mySecurity().md5(p);
+        if (!Regex.IsMatch(Email, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"))
+            Email = user.GetUserSimpleInfoByNickName(Email)["Email"].ToString();
         int result = user.ModifyPassword(user.GetUserSimpleInfoByEmail(Email).Id.ToString(), user.GetUserSimpleInfoByEmail(Email).Password, p);
 
         if (result == 1)

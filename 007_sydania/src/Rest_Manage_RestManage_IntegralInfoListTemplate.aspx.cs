@@ -43,7 +43,7 @@ public partial class Rest_Manage_RestManage_IntegralInfoListTemplate : System.We
             {
                 lblMsg.Text = "开始时间要小于结束时间";
                 lblMsg.Visible = true;
-                Response.End();
+                return;
             }
         }
         catch

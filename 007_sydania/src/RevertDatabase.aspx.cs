@@ -43,12 +43,12 @@ public partial class Rest_System_RevertDatabase : System.Web.UI.Page
         {
             if (filenames == ""&&filecreatetimes=="")
             {
-                filenames = filenames + creattime.Substring(creattime.LastIndexOf('\\') + 1);
+                filenames = filenames + creattime.Substring(creattime.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 filecreatetimes = filecreatetimes + Directory.GetCreationTime(creattime).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else
             {
-                filenames = filenames + "-" + creattime.Substring(creattime.LastIndexOf('\\') + 1);
+                filenames = filenames + "-" + creattime.Substring(creattime.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 filecreatetimes = filecreatetimes + "," + Directory.GetCreationTime(creattime).ToString("yyyy-MM-dd HH:mm:ss");
             }
         }

@@ -39,7 +39,7 @@ public partial class user_UserIntegralTemplate : System.Web.UI.Page
             {
                 lblMsg.Text = "开始时间要小于结束时间";
                 lblMsg.Visible = true;
-                Response.End();
+                return;
             }
         }
         catch

@@ -1,17 +1,31 @@
 <%@ Page Language="C#" Inherits="adminweb_zoneManager" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>片区管理</title></head>
 <body>
 <form id="form1" runat="server">
-<asp:Button ID="BTSave" runat="server" OnClick="BTSave_Click" Text="BTSave" />
-<asp:DropDownList ID="CityDropDL" runat="server" OnSelectedIndexChanged="CityDropDL_SelectedIndexChanged" AutoPostBack="true" />
-<asp:GridView ID="GridView1" runat="server" OnRowDataBound="GridView1_RowDataBound" OnRowEditing="GridView1_RowEditing" OnRowUpdating="GridView1_RowUpdating" OnRowDeleting="GridView1_RowDeleting" OnRowCancelingEdit="GridView1_RowCancelingEdit" OnPageIndexChanging="GridView1_PageIndexChanging"></asp:GridView>
-<asp:Label ID="Label1" runat="server" />
-<asp:Label ID="Label2" runat="server" />
-<asp:DropDownList ID="ProvDropDL" runat="server" OnSelectedIndexChanged="ProvDropDL_SelectedIndexChanged" AutoPostBack="true" />
-<asp:DropDownList ID="RegionDropDL" runat="server" OnSelectedIndexChanged="RegionDropDL_SelectedIndexChanged" AutoPostBack="true" />
-<asp:TextBox ID="TextName" runat="server" />
+<h2>片区管理</h2>
+<p><label for="ProvDropDL">省份：</label><asp:DropDownList ID="ProvDropDL" runat="server" OnSelectedIndexChanged="ProvDropDL_SelectedIndexChanged" AutoPostBack="true" />
+<label for="CityDropDL">城市：</label><asp:DropDownList ID="CityDropDL" runat="server" OnSelectedIndexChanged="CityDropDL_SelectedIndexChanged" AutoPostBack="true" />
+<label for="RegionDropDL">地区：</label><asp:DropDownList ID="RegionDropDL" runat="server" OnSelectedIndexChanged="RegionDropDL_SelectedIndexChanged" AutoPostBack="true" />
+<label for="TextName">片区名称：</label><asp:TextBox ID="TextName" runat="server" MaxLength="6" />
+<asp:Button ID="BTSave" runat="server" OnClick="BTSave_Click" Text="添加片区" />
+<asp:Label ID="Label2" runat="server" ForeColor="Red" /></p>
+<p><asp:Label ID="Label1" runat="server" /></p>
+<asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" DataKeyNames="ZoneId" AllowPaging="true" PageSize="20" OnRowDataBound="GridView1_RowDataBound" OnRowEditing="GridView1_RowEditing" OnRowUpdating="GridView1_RowUpdating" OnRowDeleting="GridView1_RowDeleting" OnRowCancelingEdit="GridView1_RowCancelingEdit" OnPageIndexChanging="GridView1_PageIndexChanging">
+<Columns>
+<asp:BoundField DataField="ZoneId" HeaderText="ID" ReadOnly="true" />
+<asp:BoundField DataField="ZoneName" HeaderText="片区名称" />
+<asp:BoundField DataField="RegionId" HeaderText="地区ID" ReadOnly="true" />
+<asp:BoundField DataField="RegionName" HeaderText="地区" ReadOnly="true" />
+<asp:BoundField DataField="CityID" HeaderText="城市ID" ReadOnly="true" />
+<asp:BoundField DataField="CityName" HeaderText="城市" ReadOnly="true" />
+<asp:BoundField DataField="ProvinceID" HeaderText="省份ID" ReadOnly="true" />
+<asp:BoundField DataField="ProvName" HeaderText="省份" ReadOnly="true" />
+<asp:CommandField ShowEditButton="true" EditText="编辑" UpdateText="保存" CancelText="取消" />
+<asp:CommandField ShowDeleteButton="true" DeleteText="删除" />
+</Columns>
+</asp:GridView>
 </form>
 </body>
 </html>

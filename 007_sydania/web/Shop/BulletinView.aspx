@@ -1,10 +1,4 @@
-<%@ Page Language="C#" Inherits="Shop_BulletinView" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
+<%@ Page Language="C#" MasterPageFile="~/MasterPage/Restaurant.master" Inherits="Shop_BulletinView" ValidateRequest="false" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:PlaceHolder ID="phBulletinView" runat="server"></asp:PlaceHolder>
-</form>
-</body>
-</html>
+</asp:Content>

@@ -1,12 +1,8 @@
 <%@ Page Language="C#" Inherits="user_UserIntegralTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-<asp:Label ID="lblMsg" runat="server" />
-<cc1:myPageControl ID="MyPageControl1" runat="server" />
-<asp:Repeater ID="rep" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater>
-</form>
-</body>
-</html>
+<asp:Repeater ID="rep" runat="server" OnItemDataBound="rpt_ItemDataBound">
+<HeaderTemplate><table border="1"><tr><th>时间</th><th>获得积分</th><th>使用积分</th><th>说明</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# Eval("getTime", "{0:yyyy-MM-dd HH:mm}") %></td><td><asp:Label ID="lblAmount" runat="server" Text='<%# Eval("amount") %>' /></td><td><asp:Label ID="lblAmount2" runat="server" /></td><td><%# Eval("note") %></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<asp:Label ID="lblMsg" runat="server" Visible="false" Text="暂时没有积分记录！" />
+<cc1:myPageControl ID="MyPageControl1" runat="server" PageSize="10" IsDoPostBack="false" JavascriptFunction="GetIntegralPage" />

@@ -1,10 +1,11 @@
 <%@ Page Language="C#" Inherits="User_UserModifyPassword" ValidateRequest="false" %>
+<%@ Register Src="~/Controls/User/UserModifyPassword.ascx" TagPrefix="uc" TagName="UserModifyPassword" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>修改密码</title></head>
 <body>
 <form id="form1" runat="server">
-<%-- Controls_User_UserModifyPassword UserModifyPassword1: no markup --%>
+<uc:UserModifyPassword ID="UserModifyPassword1" runat="server" />
 </form>
 </body>
 </html>

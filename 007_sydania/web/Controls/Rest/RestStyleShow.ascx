@@ -1,3 +1,3 @@
 <%@ Control Language="C#" Inherits="sydania.Controls.Rest.RestStyleShow" %>
-<div id="divName" runat="server"></div>
+<h3 id="divName" runat="server"></h3>
 <div id="divNote" runat="server"></div>

@@ -1,7 +1,11 @@
 <%@ Control Language="C#" Inherits="sydania.Web.Controls.Rest.RestBulletinList" %>
 <input type="hidden" id="hidRestID" runat="server" />
-<a id="hLnkMore" runat="server"></a>
-<input type="hidden" id="hidLimit" runat="server" />
-<input type="hidden" id="hidNewDays" runat="server" />
-<input type="hidden" id="hidTitleLimit" runat="server" />
-<div id="ulRestBulletin" runat="server"></div>
+<input type="hidden" id="hidLimit" runat="server" value="5" />
+<input type="hidden" id="hidNewDays" runat="server" value="7" />
+<input type="hidden" id="hidTitleLimit" runat="server" value="20" />
+<h3>店铺公告</h3>
+<ul id="ulRestBulletin" runat="server"></ul>
+<a id="hLnkMore" runat="server" href="/Shop/{0}/BulletinClass/0/1.shtml" visible="false">更多公告</a>
+<script type="text/javascript">
+function bulletinListByClassID(restId, classId) { location.href = "/Shop/" + restId + "/BulletinClass/" + classId + "/1.shtml"; }
+</script>

@@ -1,19 +1,20 @@
 <%@ Page Language="C#" Inherits="Rest_Gift_AddGift" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>添加礼品</title></head>
 <body>
 <form id="form1" runat="server">
-<FCKeditorV2:FCKeditor ID="FCKNote" runat="server" />
-<asp:DropDownList ID="giftclass" runat="server" />
-<asp:TextBox ID="giftname" runat="server" />
-<asp:TextBox ID="txtSort" runat="server" />
-<asp:TextBox ID="giftnum" runat="server" />
-<asp:TextBox ID="giftexpend" runat="server" />
-<asp:TextBox ID="giftworth" runat="server" />
-<asp:RadioButton ID="rdIsShow" runat="server" />
-<asp:RadioButton ID="RdIsHide" runat="server" />
-<Upload:InputFile ID="InputFile1" runat="server" />
+<h3>添加礼品</h3>
+<p>礼品类别：<asp:DropDownList ID="giftclass" runat="server" /> <a href="AddGiftClass.aspx">管理类别</a></p>
+<p>礼品名称：<asp:TextBox ID="giftname" runat="server" MaxLength="100" /></p>
+<p>需要积分：<asp:TextBox ID="giftexpend" runat="server" /> 分</p>
+<p>礼品价值：<asp:TextBox ID="giftworth" runat="server" /> 元</p>
+<p>库存数量：<asp:TextBox ID="giftnum" runat="server" /></p>
+<p>排序号：<asp:TextBox ID="txtSort" runat="server" /></p>
+<p>是否上架：<asp:RadioButton ID="rdIsShow" runat="server" GroupName="IsShow" Text="上架" Checked="true" /> <asp:RadioButton ID="RdIsHide" runat="server" GroupName="IsShow" Text="下架" /></p>
+<p>礼品图片：<Upload:InputFile ID="InputFile1" runat="server" /></p>
+<p>礼品说明：<FCKeditorV2:FCKeditor ID="FCKNote" runat="server" /></p>
+<p><asp:Button ID="SubmitBT" runat="server" OnClick="SubmitBT_Click" Text="添加礼品" /> <a href="GiftList.aspx">返回礼品列表</a></p>
 </form>
 </body>
 </html>

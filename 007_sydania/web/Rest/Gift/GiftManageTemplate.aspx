@@ -1,11 +1,19 @@
 <%@ Page Language="C#" Inherits="Rest_Gift_GiftManageTemplate" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>我的餐厅</title></head>
 <body>
 <form id="form1" runat="server">
-<cc1:myPageControl ID="MyPageControl1" runat="server" />
-<asp:DataGrid ID="dataGrid" runat="server" OnItemDataBound="dataGrid_ItemDataBound" OnItemCreated="dataGrid_ItemCreated"></asp:DataGrid>
+<asp:DataGrid ID="dataGrid" runat="server" AutoGenerateColumns="false" OnItemDataBound="dataGrid_ItemDataBound" OnItemCreated="dataGrid_ItemCreated">
+<Columns>
+<asp:BoundColumn DataField="Id" HeaderText="编号" />
+<asp:HyperLinkColumn DataTextField="Name" DataNavigateUrlField="Id" DataNavigateUrlFormatString="/Rest/{0}.shtml" Target="_blank" HeaderText="餐厅名称" />
+<asp:BoundColumn DataField="ClassName" HeaderText="类别" />
+<asp:BoundColumn DataField="RegionName" HeaderText="地区" />
+<asp:ButtonColumn Text="删除" CommandName="Delete" ButtonType="LinkButton" HeaderText="删除" />
+</Columns>
+</asp:DataGrid>
+<cc1:myPageControl ID="MyPageControl1" runat="server" PageSize="10" IsDoPostBack="false" SendPageNo="true" />
 </form>
 </body>
 </html>

@@ -2,7 +2,7 @@
 <%@ Register Src="~/Controls/Rest/Manage/RestBulletinAdd.ascx" TagPrefix="uc" TagName="RestBulletinAdd" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>发布公告</title></head>
 <body>
 <form id="form1" runat="server">
 <uc:RestBulletinAdd ID="RestBulletinAdd1" runat="server" />

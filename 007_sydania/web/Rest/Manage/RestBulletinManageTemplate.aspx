@@ -1,10 +1,3 @@
 <%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestBulletinManageTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Register Src="~/Controls/Rest/Manage/RestBulletinManageTemplate.ascx" TagPrefix="uc" TagName="RestBulletinManageTemplate" %>
+<uc:RestBulletinManageTemplate ID="RestBulletinManageTemplate1" runat="server" />

@@ -1,11 +1,3 @@
 <%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestManage_NewsTemplate" ValidateRequest="false" %>
 <%@ Register Src="~/Controls/Rest/Manage/RestManage_NewsTemplate.ascx" TagPrefix="uc" TagName="Controls_Rest_Manage_RestManage_NewsTemplate" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
 <uc:Controls_Rest_Manage_RestManage_NewsTemplate ID="RestManage_NewsTemplate1" runat="server" />
-</form>
-</body>
-</html>

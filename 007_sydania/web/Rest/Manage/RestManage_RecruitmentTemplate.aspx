@@ -1,10 +1,3 @@
 <%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestManage_RecruitmentTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Register Src="~/Controls/Rest/Manage/RestManage_RecruitmentTemplate.ascx" TagPrefix="uc" TagName="RestManage_RecruitmentTemplate" %>
+<uc:RestManage_RecruitmentTemplate ID="RestManage_RecruitmentTemplate1" runat="server" />

@@ -1,10 +1,3 @@
 <%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestMenuManageTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Register Src="~/Controls/Rest/Manage/RestMenuManageTemplate.ascx" TagPrefix="uc" TagName="RestMenuManageTemplate" %>
+<uc:RestMenuManageTemplate ID="RestMenuManageTemplate1" runat="server" />

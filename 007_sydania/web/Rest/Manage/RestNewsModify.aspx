@@ -1,10 +1,11 @@
 <%@ Page Language="C#" Inherits="Rest_Manage_RestNewsModify" ValidateRequest="false" %>
+<%@ Register Src="~/Controls/Rest/Manage/RestNewsAdd.ascx" TagPrefix="uc" TagName="RestNewsAdd" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>修改新闻</title></head>
 <body>
 <form id="form1" runat="server">
-
+<uc:RestNewsAdd ID="RestNewsAdd1" runat="server" />
 </form>
 </body>
 </html>

@@ -1,10 +1,3 @@
 <%@ Page Language="C#" Inherits="Rest_Manage_ShopCommentsManageTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Register Src="~/Controls/Rest/Manage/ShopCommentsManageTemplate.ascx" TagPrefix="uc" TagName="ShopCommentsManageTemplate" %>
+<uc:ShopCommentsManageTemplate ID="ShopCommentsManageTemplate1" runat="server" />

@@ -1,3 +1,9 @@
 <%@ Control Language="C#" Inherits="Controls_Rest_Manage_RestManage_NewsTemplate" %>
-<asp:DataGrid ID="dataGrid" runat="server" OnItemDataBound="dataGrid_ItemDataBound" OnItemCreated="dataGrid_ItemCreated"></asp:DataGrid>
-<cc1:myPageControl ID="MyPageControl1" runat="server" />
+<asp:DataGrid ID="dataGrid" runat="server" AutoGenerateColumns="false" OnItemDataBound="dataGrid_ItemDataBound">
+<Columns>
+<asp:BoundColumn DataField="Id" HeaderText="编号" />
+<asp:BoundColumn DataField="Name" HeaderText="店铺名称" />
+<asp:HyperLinkColumn Text="管理新闻" HeaderText="操作" DataNavigateUrlField="Id" DataNavigateUrlFormatString="/Rest/Manage/RestNewsManage.aspx?restId={0}" />
+</Columns>
+</asp:DataGrid>
+<cc1:myPageControl ID="MyPageControl1" runat="server" PageSize="10" IsDoPostBack="false" JavascriptFunction="GetList" />

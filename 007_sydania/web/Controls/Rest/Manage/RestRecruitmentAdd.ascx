@@ -1,11 +1,24 @@
 <%@ Control Language="C#" Inherits="sydania.Web.Controls.Rest.Manage.RestRecruitmentAdd" %>
-<asp:Label ID="lblRestName" runat="server" />
+<h2><asp:Label ID="lblRestName" runat="server" /> 发布招聘信息</h2>
 <asp:HiddenField ID="hidRestID" runat="server" />
 <asp:HiddenField ID="hidRestRecruitmentID" runat="server" />
-<asp:TextBox ID="tbTitle" runat="server" />
-<asp:DropDownList ID="ddlClass" runat="server" />
-<asp:TextBox ID="tbStartTime" runat="server" />
-<asp:TextBox ID="tbEndTime" runat="server" />
-<asp:Label ID="lblTimeSpan" runat="server" />
-<FCKeditorV2:FCKeditor ID="FCKNote" runat="server" />
-<input type="button" id="btnSubmit" runat="server" />
+<p><label for="<%= tbTitle.ClientID %>">标题：</label><asp:TextBox ID="tbTitle" runat="server" Columns="40" /></p>
+<asp:DropDownList ID="ddlClass" runat="server" style="display:none" />
+<p><label for="<%= tbStartTime.ClientID %>">发布日期：</label><asp:TextBox ID="tbStartTime" runat="server" Columns="10" ReadOnly="true" />
+<label for="<%= tbEndTime.ClientID %>">结束日期：</label><asp:TextBox ID="tbEndTime" runat="server" Columns="10" ReadOnly="true" />
+<asp:Label ID="lblTimeSpan" runat="server" /></p>
+<p>内容：</p>
+<FCKeditorV2:FCKeditor ID="FCKNote" runat="server" Rows="8" Columns="60" />
+<p><input type="button" id="btnSubmit" runat="server" value="保存" onclick="Save()" /> <a href="javascript:Back()">返回招聘信息列表</a></p>
+<p id="pMsg"></p>
+<script type="text/javascript">
+function byId(id) { return document.getElementById(id); }
+function Back() { location.href = "/Rest/Manage/RestRecruitmentManage.aspx?restId=" + byId("<%= hidRestID.ClientID %>").value; }
+function Save() {
+    var r = RestRecruitmentAdd.Add(parseInt(byId("<%= hidRestID.ClientID %>").value, 10), parseInt(byId("<%= hidRestRecruitmentID.ClientID %>").value, 10),
+        byId("<%= tbTitle.ClientID %>").value, parseInt(byId("<%= ddlClass.ClientID %>").value, 10) || 0, byId("<%= FCKNote.ClientID %>").value,
+        byId("<%= tbStartTime.ClientID %>").value, byId("<%= tbEndTime.ClientID %>").value);
+    if (r.value == "0") { alert("招聘信息已保存。"); Back(); }
+    else byId("pMsg").innerHTML = r.error ? r.error.Message : r.value;
+}
+</script>

@@ -1,3 +1,27 @@
 <%@ Control Language="C#" Inherits="sydania.Web.Controls.Rest.Manage.RestRecruitmentManage" %>
-<asp:Label ID="lblRestName" runat="server" />
-<asp:DropDownList ID="ddlClass" runat="server" />
+<h2><asp:Label ID="lblRestName" runat="server" /> 招聘信息管理</h2>
+<p><a href="/Rest/Manage/RestManage_Recruitment.aspx">返回店铺列表</a>　<a href="/Rest/Manage/RestRecruitmentAdd.aspx?restID=<%= RestID %>">发布招聘信息</a></p>
+<p><label for="<%= ddlClass.ClientID %>">分类：</label><asp:DropDownList ID="ddlClass" runat="server" />
+<label for="selState">状态：</label><select id="selState"><option value="-100">全部</option><option value="1">已发布</option><option value="0">未发布</option></select>
+<input type="button" value="查询" onclick="GetList(null, 1)" /></p>
+<div id="divList"></div>
+<p id="pMsg"></p>
+<script type="text/javascript">
+var restID = <%= RestID %>, pageNo = 1;
+function byId(id) { return document.getElementById(id); }
+function GetList(obj, page) {
+    if (page) pageNo = page;
+    var xhr = new XMLHttpRequest();
+    xhr.open("GET", "/Rest/Manage/RestRecruitmenManageTemplate.aspx?restID=" + restID + "&classID=" + byId("<%= ddlClass.ClientID %>").value + "&state=" + byId("selState").value + "&pageNo=" + pageNo, false);
+    xhr.send(null);
+    byId("divList").innerHTML = xhr.responseText;
+}
+function Done(r, msg) {
+    if (r.value == "1") { byId("pMsg").innerHTML = msg; GetList(); }
+    else byId("pMsg").innerHTML = r.error ? r.error.Message : (r.value || "操作失败！");
+}
+function Delete(id) { if (confirm("确定删除这条招聘信息吗？")) Done(RestRecruitmentManage.Delete(id), "招聘信息已删除。"); }
+function UpdateState(id, state) { Done(RestRecruitmentManage.UpdateState(id, state), state == 1 ? "招聘信息已发布。" : "招聘信息已停止发布。"); }
+function RestRecruitmentModify(id, rid) { location.href = "/Rest/Manage/RestRecruitmentModify.aspx?restID=" + rid + "&restRecruitmentID=" + id; }
+GetList(null, 1);
+</script>
