@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using sydania.Web.App_Code;
 using SqlServer;
@@ -25,6 +26,7 @@ namespace sydania.Tests
 
         public SiteFixture()
         {
+            UseTestSettings();
             Server = "server=127.0.0.1;User Id=sydania;pwd=sydania";
             DataBase = Environment.GetEnvironmentVariable("SYDANIA_SITE_DB") ?? "sydania_site";
             using (SqlConnection conn = new SqlConnection(Server))
@@ -62,15 +64,28 @@ namespace sydania.Tests
         }
 
         /// <summary>
-        /// A request to the site, as the pages get it, with the cookies given. The site's paths map
-        /// beside the test binaries (MapPathHelper), where Server.xml is.
+        /// A request to the site, as the pages get it, with the cookies given, rooted beside the
+        /// test binaries (where Server.xml is).
         /// </summary>
         public static void Request(string url, params HttpCookie[] cookies)
         {
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
             Uri uri = new Uri(url);
-            HttpRequest request = new HttpRequest("", uri.GetLeftPart(UriPartial.Path), uri.Query.TrimStart('?'));
-            foreach (HttpCookie c in cookies) request.Cookies.Add(c);
-            HttpContext.Current = new HttpContext(request, new HttpResponse(new StringWriter()));
+            HttpContext context = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest(uri.AbsolutePath.TrimStart('/'), uri.Query.TrimStart('?'), new StringWriter()));
+            foreach (HttpCookie c in cookies) context.Request.Cookies.Add(c);
+            HttpContext.Current = context;
+            UseTestSettings();
+        }
+
+        /// <summary>
+        /// Mono's System.Web turns the app settings over to web.config lookups when it starts;
+        /// outside a web host those find nothing, so the tests' own settings are put back.
+        /// </summary>
+        public static void UseTestSettings()
+        {
+            typeof(System.Configuration.ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { Activator.CreateInstance(Type.GetType("System.Configuration.ClientConfigurationSystem, System.Configuration"), true) });
         }
     }
 
