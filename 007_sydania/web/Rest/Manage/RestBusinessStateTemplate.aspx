@@ -1,10 +1,3 @@
 <%@ Page Language="C#" Inherits="Rest_Manage_RestBusinessStateTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Register Src="~/Controls/Rest/Manage/RestBusinessStateTemplate.ascx" TagPrefix="uc" TagName="RestBusinessStateTemplate" %>
+<uc:RestBusinessStateTemplate ID="RestBusinessStateTemplate1" runat="server" />

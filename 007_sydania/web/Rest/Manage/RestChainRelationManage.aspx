@@ -2,7 +2,7 @@
 <%@ Register Src="~/Controls/Rest/Manage/RestChainRelationManage.ascx" TagPrefix="uc" TagName="RestChainRelationManage" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>连锁店管理</title></head>
 <body>
 <form id="form1" runat="server">
 <uc:RestChainRelationManage ID="RestChainRelationManage1" runat="server" />

@@ -29,7 +29,7 @@
 <label for="<%= tbCalorie.ClientID %>">热量：</label><asp:TextBox ID="tbCalorie" runat="server" />
 <label for="<%= tbPabulum.ClientID %>">营养：</label><asp:TextBox ID="tbPabulum" runat="server" />
 <label for="<%= tbTaste.ClientID %>">口味：</label><asp:TextBox ID="tbTaste" runat="server" /></p>
-<p><label for="<%= uploadFile.ClientID %>">图片：</label><Upload:InputFile ID="uploadFile" runat="server" />
+<p><label for="<%= uploadFile.ClientID %>">图片：</label><Upload:InputFile ID="uploadFile" runat="server" onchange="viewFU()" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" ErrorMessage="图片类型不允许上传" ClientValidationFunction="CheckFile" Text="*" />
 <asp:Label ID="lblUploadImgMsg" runat="server" Text="（允许的图片类型：{0}）" /></p>
 <p><asp:HyperLink ID="hlPhoto" runat="server" Target="_blank"><asp:Image ID="img" runat="server" ImageUrl="/getImage_{0}_100_100_0_0_2.aspx" AlternateText="菜品图片" /></asp:HyperLink></p>
@@ -48,6 +48,8 @@ function CheckFile(src, args) {
     var f = byId("<%= uploadFile.ClientID %>").value, exts = "|" + "<%= sydania.Utility.Global.GetApp("uploadImageFileExt") %>".toLowerCase() + "|";
     args.IsValid = f == "" || exts.indexOf("|" + f.substring(f.lastIndexOf(".") + 1).toLowerCase() + "|") >= 0;
 }
+function viewFU() { byId("<%= hidPhotoID.ClientID %>").value = "0"; }
+if (byId("<%= hidMenuTableID.ClientID %>").value != "0") byId("<%= hidPhotoID.ClientID %>").value = /getImage_(\d+)_/.exec(byId("<%= img.ClientID %>").src)[1];
 function DrawImage(img, w, h) {
     if (img.width > w || img.height > h) { var k = Math.min(w / img.width, h / img.height); img.width = img.width * k; }
 }
@@ -64,7 +66,7 @@ function FillClass() {
     ddl.value = v;
     if (ddl.selectedIndex < 0) ddl.selectedIndex = 0;
     ddlMenuClassChanged();
-    if (parent != window && parent.RefreshClass) parent.RefreshClass();
+    if (parent != window && parent.RefreshClass) parent.RefreshClass(r.value);
 }
 function EditClass(id) {
     byId("hidClassID").value = id;
@@ -86,5 +88,6 @@ function ClassManage(id, o) {
     if (r.value == "1") { GetClassList(); FillClass(); }
     else byId("spClassMsg").innerHTML = r.error ? r.error.Message : r.value;
 }
+ddlMenuClassChanged();
 GetClassList();
 </script>

@@ -18,10 +18,10 @@ function GetList(obj, page) {
     document.getElementById("divList").innerHTML = xhr.responseText;
 }
 function ddlMenuClassChanged() { GetList(null, 1); }
-function RefreshClass() {
-    var r = RestMenuManage.GetMenuClassTable(parseInt(restID(), 10)), ddl = document.getElementById("<%= ddlMenuClass.ClientID %>"), v = ddl.value;
+function RefreshClass(dt) {
+    var ddl = document.getElementById("<%= ddlMenuClass.ClientID %>"), v = ddl.value;
     ddl.options.length = 1;
-    if (r.value) for (var i = 0; i < r.value.Rows.length; i++) ddl.options.add(new Option(r.value.Rows[i].name, r.value.Rows[i].id));
+    if (dt) for (var i = 0; i < dt.Rows.length; i++) ddl.options.add(new Option(dt.Rows[i].name, dt.Rows[i].id));
     ddl.value = v;
     if (ddl.selectedIndex < 0) ddl.selectedIndex = 0;
 }

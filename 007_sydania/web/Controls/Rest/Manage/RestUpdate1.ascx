@@ -6,7 +6,7 @@
 <table>
 <tr><td><label for="<%= tbName.ClientID %>">餐馆名称：</label></td><td><asp:TextBox ID="tbName" runat="server" MaxLength="50" onblur="checkRestName()" /> <span id="spRestName"></span>
 <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="tbName" Display="Dynamic" ErrorMessage="请填写餐馆名称！" Text="*" />
-<asp:CustomValidator ID="CustomValidator2" runat="server" ClientValidationFunction="validateRestName" Display="Dynamic" ErrorMessage="这个片区已经有同名的餐馆了！" Text="*" /></td></tr>
+<asp:CustomValidator ID="CustomValidator2" runat="server" ControlToValidate="tbName" ClientValidationFunction="validateRestName" Display="Dynamic" ErrorMessage="这个片区已经有同名的餐馆了！" Text="*" /></td></tr>
 <tr><td>所在地区：</td><td><asp:DropDownList ID="ddlProvince" runat="server" /> <asp:DropDownList ID="ddlCity" runat="server" /> <asp:DropDownList ID="ddlRegion" runat="server" /> <asp:DropDownList ID="ddlZone" runat="server" />
 <span style="display:none"><asp:TextBox ID="tbProvinceValue" runat="server" /><asp:TextBox ID="tbCityValue" runat="server" /><asp:TextBox ID="tbRegionValue" runat="server" /><asp:TextBox ID="tbZoneValue" runat="server" /></span>
 <asp:RequiredFieldValidator ID="RequiredFieldValidator9" runat="server" ControlToValidate="tbZoneValue" InitialValue="0" Display="Dynamic" ErrorMessage="请选择餐馆所在的片区！" Text="*" /></td></tr>
@@ -23,7 +23,7 @@
 <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="tbExp" Display="Dynamic" ErrorMessage="请填写人均消费！" Text="*" />
 <asp:RangeValidator ID="RangeValidator3" runat="server" ControlToValidate="tbExp" Type="Integer" MinimumValue="1" MaximumValue="9999" Display="Dynamic" ErrorMessage="人均消费要填1到9999之间的整数！" Text="*" /></td></tr>
 <tr><td>服务方式：</td><td><asp:CheckBoxList ID="cblFoodMode" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /><span style="display:none"><asp:TextBox ID="tbFoodMode" runat="server" /></span>
-<asp:CustomValidator ID="CustomValidator1" runat="server" ClientValidationFunction="validateFoodMode" Display="Dynamic" ErrorMessage="请至少选择一种服务方式！" Text="*" /></td></tr>
+<asp:CustomValidator ID="CustomValidator1" runat="server" ControlToValidate="tbFoodMode" ValidateEmptyText="true" ClientValidationFunction="validateFoodMode" Display="Dynamic" ErrorMessage="请至少选择一种服务方式！" Text="*" /></td></tr>
 <tr><td><label for="<%= ddlDeliverClass.ClientID %>">是否送餐：</label></td><td><asp:DropDownList ID="ddlDeliverClass" runat="server"><asp:ListItem Value="1" Text="提供送餐服务" /><asp:ListItem Value="0" Text="不送餐" /></asp:DropDownList></td></tr>
 <tr><td>连锁店：</td><td><asp:RadioButton ID="rdbIsChainRelation0" runat="server" GroupName="chainRelation" Text="不是连锁店" Checked="true" /> <asp:RadioButton ID="rdbIsChainRelation1" runat="server" GroupName="chainRelation" Text="是我的连锁店的分店" />
 <span id="spChainRelation" style="display:none">总店：<asp:DropDownList ID="ddlChainRelation" runat="server" /></span><span style="display:none"><asp:TextBox ID="tbChainRelation" runat="server" Text="0" /></span></td></tr>
