@@ -22,7 +22,7 @@ GRANT ALL ON sydania.* TO 'sydania'@'127.0.0.1';
 SQL
 
 "$REPO/stop.sh" >/dev/null 2>&1 || true
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_ASPNET_WEBCONFIG_CACHESIZE=2000
 nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:9000 \
     /logfile="$RUN/fastcgi.log" /loglevels=Standard >"$RUN/fastcgi.out" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"

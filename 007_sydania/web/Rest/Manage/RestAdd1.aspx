@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestAdd1" ValidateRequest="false" %>
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestAdd1" ValidateRequest="false" ContentType="text/html; charset=utf-8" %>
 <%@ Register Src="~/Controls/Rest/Manage/RestAdd1.ascx" TagPrefix="uc" TagName="RestAdd1" %>
 <!DOCTYPE html>
 <html>

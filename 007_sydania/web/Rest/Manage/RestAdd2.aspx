@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestAdd2" ValidateRequest="false" %>
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestAdd2" ValidateRequest="false" ContentType="text/html; charset=utf-8" %>
 <%@ Register Src="~/Controls/Rest/Manage/RestAdd2.ascx" TagPrefix="uc" TagName="RestAdd2" %>
 <!DOCTYPE html>
 <html>

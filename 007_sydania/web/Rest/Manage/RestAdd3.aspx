@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestAdd3" ValidateRequest="false" %>
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestAdd3" ValidateRequest="false" ContentType="text/html; charset=utf-8" %>
 <%@ Register Src="~/Controls/Rest/Manage/RestAdd3.ascx" TagPrefix="uc" TagName="RestAdd3" %>
 <!DOCTYPE html>
 <html>

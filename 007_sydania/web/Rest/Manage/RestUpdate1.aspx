@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestUpdate1" ValidateRequest="false" %>
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestUpdate1" ValidateRequest="false" ContentType="text/html; charset=utf-8" %>
 <%@ Register Src="~/Controls/Rest/Manage/RestUpdate1.ascx" TagPrefix="uc" TagName="RestUpdate1" %>
 <!DOCTYPE html>
 <html>

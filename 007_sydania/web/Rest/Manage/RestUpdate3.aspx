@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestUpdate3" ValidateRequest="false" %>
+<%@ Page Language="C#" Inherits="sydania.Web.Rest.Manage.RestUpdate3" ValidateRequest="false" ContentType="text/html; charset=utf-8" %>
 <%@ Register Src="~/Controls/Rest/Manage/RestUpdate3.ascx" TagPrefix="uc" TagName="RestUpdate3" %>
 <!DOCTYPE html>
 <html>

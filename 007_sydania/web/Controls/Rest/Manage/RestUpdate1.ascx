@@ -66,14 +66,14 @@ function cblFoodModeClick() {
     }
     byId("<%= tbFoodMode.ClientID %>").value = s;
 }
-function SetChainRelation() {
+function SetChainRelation(silent) {
     var on = byId("<%= rdbIsChainRelation1.ClientID %>").checked, sel = byId("<%= ddlChainRelation.ClientID %>");
     byId("spChainRelation").style.display = on ? "" : "none";
     if (on && sel.options.length == 1) {
         var r = Rest.GetMyRestTable();
         if (r.value) for (var i = 0; i < r.value.Rows.length; i++)
             if (r.value.Rows[i].Id != byId("<%= hidRestID.ClientID %>").value) sel.options.add(new Option(r.value.Rows[i].Name, r.value.Rows[i].Id));
-        if (sel.options.length == 1) alert("您还没有可以作为总店的餐馆！");
+        if (sel.options.length == 1 && !silent) alert("您还没有可以作为总店的餐馆！");
     }
     if (!on) { sel.selectedIndex = 0; }
     ChainRelationChanged();
@@ -99,5 +99,5 @@ function checkRestName() {
 }
 function validateRestName(src, args) { checkRestName(); args.IsValid = byId("spRestName").innerHTML == ""; }
 function validateFoodMode(src, args) { cblFoodModeClick(); args.IsValid = byId("<%= tbFoodMode.ClientID %>").value != ""; }
-if (byId("<%= rdbIsChainRelation1.ClientID %>").checked) SetChainRelation();
+if (byId("<%= rdbIsChainRelation1.ClientID %>").checked) SetChainRelation(true);
 </script>
