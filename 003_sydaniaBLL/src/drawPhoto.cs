@@ -291,7 +291,7 @@ namespace sydania.BLL
          /// <param name="filePath"></param>
          private void drawImageFile(string filePath)
          {
-             HttpContext.Current.Response.WriteFile(filePath);
+             HttpContext.Current.Response.WriteFile(HttpContext.Current.Server.MapPath(filePath));
          }
 
 

@@ -43,9 +43,7 @@ namespace sydania.DataProviders
         {
             sp = "sp_wsrUserLog_add";
             dp.addParamenters("@userName", userInfo.UserName);
-            // The @IP parameter is filled from Password, so callers must put the client IP in that
-            // field before calling.
-            dp.addParamenters("@IP", userInfo.Password);
+            dp.addParamenters("@IP", userInfo.Ip);
             dp.execSPScalar(sp, dp.getSqlParameters());
         }
         /// <summary>

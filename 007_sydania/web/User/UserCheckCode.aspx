@@ -1,10 +1,1 @@
-<%@ Page Language="C#" Inherits="User_UserCheckCode" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Page Language="C#" Inherits="User_UserCheckCode" %>

@@ -2,7 +2,7 @@
 <%@ Register Src="~/Controls/SuiteMenu/ManageMain/SuiteMenuConfigAdd.ascx" TagPrefix="uc" TagName="SuiteMenuConfigAdd" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
+<head runat="server"><meta charset="utf-8" /><title>套餐配置</title></head>
 <body>
 <form id="form1" runat="server">
 <uc:SuiteMenuConfigAdd ID="SuiteMenuConfigAdd1" runat="server" />

@@ -1,10 +1,3 @@
 <%@ Page Language="C#" Inherits="sydania.Web.SuiteMenu.ManageMain.SuiteMenuElementManageTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Register Src="~/Controls/SuiteMenu/ManageMain/SuiteMenuElementManageTemplate.ascx" TagPrefix="uc" TagName="SuiteMenuElementManageTemplate" %>
+<uc:SuiteMenuElementManageTemplate ID="SuiteMenuElementManageTemplate1" runat="server" />

@@ -1,10 +1,3 @@
 <%@ Page Language="C#" Inherits="sydania.Web.SuiteMenu.ManageMain.SuiteMenuTable2ClassUnSelectMenuTemplate" ValidateRequest="false" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><meta charset="utf-8" /><title></title></head>
-<body>
-<form id="form1" runat="server">
-
-</form>
-</body>
-</html>
+<%@ Register Src="~/Controls/SuiteMenu/ManageMain/SuiteMenuTable2ClassUnSelectMenuTemplate.ascx" TagPrefix="uc" TagName="SuiteMenuTable2ClassUnSelectMenuTemplate" %>
+<uc:SuiteMenuTable2ClassUnSelectMenuTemplate ID="SuiteMenuTable2ClassUnSelectMenuTemplate1" runat="server" />

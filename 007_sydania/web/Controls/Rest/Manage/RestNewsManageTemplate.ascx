@@ -7,7 +7,7 @@
 <td><asp:Label ID="lblState" runat="server" Visible="false" Text='<%# Eval("state") %>' /><asp:Label ID="lblIsDelete" runat="server" Visible="false" Text='<%# Eval("isDelete") %>' /><asp:Label ID="lblIsOverdue" runat="server" Visible="false" Text='<%# Eval("isOverdue") %>' />
 <%# Convert.ToInt32(Eval("isDelete")) == 1 ? "已删除" : Convert.ToInt32(Eval("state")) == 1 ? "已发布" : "未发布" %><%# Convert.ToInt32(Eval("isOverdue")) == 1 ? "（已过期）" : "" %></td>
 <td><a id="lnkEdit" runat="server" href="javascript:void(0)">修改</a> <a id="lnkDelete" runat="server" href="javascript:void(0)">删除</a>
-<a href="javascript:UpdateState(<%# Eval("id") %>, <%# Convert.ToInt32(Eval("state")) == 1 ? 0 : 1 %>)"><%# Convert.ToInt32(Eval("state")) == 1 ? "停止发布" : "发布" %></a></td></tr>
+<a href="javascript:UpdateState(<%# Eval("id") %>, <%# Convert.ToInt32(Eval("state")) == 1 ? 0 : 1 %>)" style='<%# Convert.ToInt32(Eval("isDelete")) == 1 ? "display:none" : "" %>'><%# Convert.ToInt32(Eval("state")) == 1 ? "停止发布" : "发布" %></a></td></tr>
 <tr id="trReply" runat="server" visible="false"><td colspan="6">回复：<asp:Label ID="lblReply" runat="server" Text='<%# Eval("reply") %>' /></td></tr>
 </ItemTemplate></asp:Repeater>
 </table>

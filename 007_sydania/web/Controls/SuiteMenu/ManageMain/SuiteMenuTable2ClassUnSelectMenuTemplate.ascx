@@ -1,3 +1,3 @@
 <%@ Control Language="C#" Inherits="sydania.Web.Controls.SuiteMenu.ManageMain.SuiteMenuTable2ClassUnSelectMenuTemplate" %>
-<cc1:myPageControl ID="MyPageControl1" runat="server" />
-<select id="selMenuUnSelect" runat="server"></select>
+<select id="selMenuUnSelect" runat="server" multiple="true" size="10" style="width:180px"></select>
+<cc1:myPageControl ID="MyPageControl1" runat="server" PageSize="10" IsDoPostBack="false" JavascriptFunction="GetList" />
