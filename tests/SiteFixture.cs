@@ -113,6 +113,20 @@ namespace sydania.Tests
             Assert.True(new SqlConTest().isInstall(site.XmlPath));
         }
 
+        // I2: with Setup6.txt in App_Data/SetupSql, the upgrade command runs it on the site's
+        // database and deletes it.
+        [Fact]
+        public void UpgradeRunsSetup6AndDeletesIt()
+        {
+            string setup6 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "SetupSql", "Setup6.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(setup6));
+            File.WriteAllText(setup6, "CREATE TABLE tbl_upgrade_try (id INT)\r\nGO\r\n");
+            SiteFixture.Request("http://127.0.0.1/Install/Ajax/AjaxInstall.aspx?cmd=Upgrade");
+            new sydania.Web.Install.Ajax.AjaxInstall().ProcessRequest(HttpContext.Current);
+            Assert.False(File.Exists(setup6));
+            Assert.Equal(0, Convert.ToInt32(site.Query("SELECT COUNT(*) FROM tbl_upgrade_try").Rows[0][0]));
+        }
+
         [Fact]
         public void InstallReportsMissingDatabase()
         {
