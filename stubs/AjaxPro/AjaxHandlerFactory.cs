@@ -50,7 +50,7 @@ namespace AjaxPro
             }
             Type type = FindType(name);
             List<MethodInfo> methods = type == null ? null : AjaxMethods(type);
-            if (methods == null || methods.Count == 0)
+            if (methods == null)
             {
                 context.Response.StatusCode = 404;
                 return;
