@@ -412,6 +412,29 @@ exec UP_GetDataList @strGetFields='*, 1 as rowid',@doCount=1,
             // an empty list with default paging.
             DataSet ds = dp.getDataSetResult(sbSql.ToString());
 
+            return ReadStandardAreaList(ds);
+        }
+
+        /// <summary>
+        /// 获取全部标准楼宇列表（不限于商家的配送区域）
+        /// </summary>
+        public StandardAreaListInfo GetAllStandardAreaList(StandardAreaParamInfo objParamInfo)
+        {
+            dp.ClearSqlPareamters();
+            dp.addParamenters("@ProvinceId", objParamInfo.ProvinceId);
+            dp.addParamenters("@CityId", objParamInfo.CityId);
+            dp.addParamenters("@RegionId", objParamInfo.RegionId);
+            dp.addParamenters("@Name", objParamInfo.Name);
+            dp.addParamenters("@PageIndex", objParamInfo.PageIndex);
+            dp.addParamenters("@PageSize", objParamInfo.PageSize);
+            return ReadStandardAreaList(dp.execSPGetDataSet("sp_StandardArea_getList"));
+        }
+
+        /// <summary>
+        /// 标准楼宇列表：第一个结果集为楼宇，第二个为分页信息
+        /// </summary>
+        private static StandardAreaListInfo ReadStandardAreaList(DataSet ds)
+        {
             StandardAreaListInfo objListInfo = new StandardAreaListInfo();
 
             if (ds != null)
@@ -441,49 +464,6 @@ exec UP_GetDataList @strGetFields='*, 1 as rowid',@doCount=1,
                 objListInfo.PageInfo.TotalCount = int.Parse(drPage["TotalCount"].ToString());
                 objListInfo.PageInfo.TotalPage = int.Parse(drPage["TotalPage"].ToString());
 
-            }
-            return objListInfo;
-        }
-
-        /// <summary>
-        /// 获取全部标准楼宇列表（不限于商家的配送区域）
-        /// </summary>
-        public StandardAreaListInfo GetAllStandardAreaList(StandardAreaParamInfo objParamInfo)
-        {
-            dp.ClearSqlPareamters();
-            dp.addParamenters("@ProvinceId", objParamInfo.ProvinceId);
-            dp.addParamenters("@CityId", objParamInfo.CityId);
-            dp.addParamenters("@RegionId", objParamInfo.RegionId);
-            dp.addParamenters("@Name", objParamInfo.Name);
-            dp.addParamenters("@PageIndex", objParamInfo.PageIndex);
-            dp.addParamenters("@PageSize", objParamInfo.PageSize);
-            DataSet ds = dp.execSPGetDataSet("sp_StandardArea_getList");
-
-            StandardAreaListInfo objListInfo = new StandardAreaListInfo();
-            if (ds != null)
-            {
-                foreach (DataRow dr in ds.Tables[0].Rows)
-                {
-                    StandardAreaInfo info = new StandardAreaInfo();
-                    info.Id = int.Parse(dr["Id"].ToString());
-                    info.Name = dr["Name"].ToString();
-                    info.ProvinceId = int.Parse(dr["ProvinceId"].ToString());
-                    info.CityId = int.Parse(dr["CityId"].ToString());
-                    info.RegionId = int.Parse(dr["RegionId"].ToString());
-                    info.ZoneId = int.Parse(dr["ZoneId"].ToString());
-                    info.ProvinceName = dr["ProvinceName"].ToString();
-                    info.CityName = dr["CityName"].ToString();
-                    info.RegionName = dr["RegionName"].ToString();
-                    info.ZoneName = dr["ZoneName"].ToString();
-                    info.PhotoId = int.Parse(dr["Photoid"].ToString());
-                    info.Address = dr["Address"].ToString();
-                    objListInfo.Items.Add(info);
-                }
-                DataRow drPage = ds.Tables[1].Rows[0];
-                objListInfo.PageInfo.PageIndex = int.Parse(drPage["PageIndex"].ToString());
-                objListInfo.PageInfo.PageSize = int.Parse(drPage["PageSize"].ToString());
-                objListInfo.PageInfo.TotalCount = int.Parse(drPage["TotalCount"].ToString());
-                objListInfo.PageInfo.TotalPage = int.Parse(drPage["TotalPage"].ToString());
             }
             return objListInfo;
         }
