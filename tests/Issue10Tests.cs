@@ -49,20 +49,20 @@ namespace sydania.Tests
 
             public Data()
             {
-                Request("http://127.0.0.1/");
+                SiteFixture.Request("http://127.0.0.1/");
                 Regional regional = new Regional();
                 Address address = new Address();
                 Province province = new Province();
                 province.Name = "浏览省10";
                 regional.ProvinceAdd(province);
-                ProvinceId = IdOf(address.GetProvinceTable(), "浏览省10");
+                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "浏览省10");
                 City city = new City();
                 city.Cityname = "浏览市10";
                 city.ProvinceID = ProvinceId;
                 regional.CityAdd(city);
                 AddressInfo ai = new AddressInfo();
                 ai.ProvinceId = ProvinceId;
-                CityId = IdOf(address.GetCityTable(ai), "浏览市10");
+                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "浏览市10");
                 Region region = new Region();
                 region.RegionName = "浏览区10";
                 region.CityID = CityId;
@@ -70,7 +70,7 @@ namespace sydania.Tests
                 regional.RegionAdd(region);
                 ai = new AddressInfo();
                 ai.CityId = CityId;
-                RegionId = IdOf(address.GetRegionTable(ai), "浏览区10");
+                RegionId = SiteFixture.IdOf(address.GetRegionTable(ai), "浏览区10");
                 Zone zone = new Zone();
                 zone.ZoneName = "浏览片10";
                 zone.RegionId = RegionId;
@@ -79,7 +79,7 @@ namespace sydania.Tests
                 regional.ZoneAdd(zone);
                 ai = new AddressInfo();
                 ai.RegionId = RegionId;
-                ZoneId = IdOf(address.GetZoneTable(ai), "浏览片10");
+                ZoneId = SiteFixture.IdOf(address.GetZoneTable(ai), "浏览片10");
                 AreaA = AddArea(address, "浏览大厦10");
                 AreaB = AddArea(address, "浏览公寓10");
 
@@ -88,7 +88,7 @@ namespace sydania.Tests
                 Owner = Login("owner10@example.com");
                 Diner = Login("diner10@example.com");
 
-                Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx", Owner);
+                SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx", Owner);
                 ShopA = AddShop("川菜馆10");
                 ShopB = AddShop("粥铺10");
                 DeliverArea deliverArea = new DeliverArea();
@@ -157,20 +157,7 @@ namespace sydania.Tests
                 return id;
             }
 
-            private int AddUser(string email, string nickName)
-            {
-                UserInfo user = new UserInfo();
-                user.Email = email;
-                user.NickName = nickName;
-                user.Password = new sydania.Utility.mySecurity().md5("secret10");
-                user.Sex = "1";
-                user.ProvinceID = ProvinceId.ToString();
-                user.CityID = CityId.ToString();
-                user.Ip = "127.0.0.1";
-                int id = new sydania.BLL.User().addUser(user);
-                Assert.True(id > 0, "addUser " + id);
-                return id;
-            }
+            private int AddUser(string email, string nickName) { return SiteFixture.AddUser(email, nickName, "secret10", "1", ProvinceId.ToString(), CityId.ToString()); }
 
             private int AddShop(string name)
             {
@@ -205,25 +192,9 @@ namespace sydania.Tests
                 info.DeliveryMoney = money;
                 Assert.Equal(1, deliverArea.DeliverAreaAdd(info));
             }
-
-            private static int IdOf(DataTable table, string name)
-            {
-                foreach (DataRow r in table.Rows)
-                    if (r["name"].ToString() == name) return Convert.ToInt32(r["id"]);
-                throw new Exception(name + " not found");
-            }
         }
 
-        private static void Request(string url, params HttpCookie[] cookies) { SiteFixture.Request(url, cookies); }
-
-        /// <summary>The member's login cookie, as the login box sets it.</summary>
-        private static HttpCookie Login(string email)
-        {
-            Request("http://127.0.0.1/Member/Login.aspx");
-            sydaniaUser user = new sydaniaUser();
-            Assert.True(user.Login(email, "secret10", false), user.ErrorMessage);
-            return HttpContext.Current.Response.Cookies["sydaniaMember"];
-        }
+        private static HttpCookie Login(string email) { return SiteFixture.Login(email, "secret10"); }
 
         private static string Now()
         {
@@ -253,7 +224,7 @@ namespace sydania.Tests
         [Fact]
         public void P1_SearchFindsShopsForTheBuildingAndFavouritesThemOnce()
         {
-            Request("http://127.0.0.1/index.aspx?SearchAreaId=" + data.AreaA);
+            SiteFixture.Request("http://127.0.0.1/index.aspx?SearchAreaId=" + data.AreaA);
             Controls_MyDelivery_SearchShop search = new Controls_MyDelivery_SearchShop();
             RestListInfo both = search.GetSearchServiceList("", data.AreaA, 0, 0, 0, 1, 2, 1, 10);
             Assert.Equal(2, both.PageInfo.TotalCount);
@@ -271,7 +242,7 @@ namespace sydania.Tests
             Assert.True(fresh.IndexOf("粥铺10") < fresh.IndexOf("川菜馆10"), fresh);
 
             Assert.Equal("请您先登录！", search.AddUserFavorite(data.ShopA, "川菜馆10"));
-            Request("http://127.0.0.1/index.aspx", data.Diner);
+            SiteFixture.Request("http://127.0.0.1/index.aspx", data.Diner);
             Assert.Equal("0", search.AddUserFavorite(data.ShopA, "川菜馆10"));
             Assert.Equal("0", search.AddUserFavorite(data.ShopB, "粥铺10"));
             Assert.Equal("该餐馆您已经收藏过了！", search.AddUserFavorite(data.ShopA, "川菜馆10"));
@@ -283,7 +254,7 @@ namespace sydania.Tests
         [Fact]
         public void P2_PromotionsAcrossShopsCarryTheShopState()
         {
-            Request("http://127.0.0.1/index.aspx");
+            SiteFixture.Request("http://127.0.0.1/index.aspx");
             AddBulletin(data.ShopA, 2, "川菜馆10八折", 30);
             AddBulletin(data.ShopB, 2, "粥铺10买一送一", 30);
             int draft = AddBulletin(data.ShopB, 2, "粥铺10草稿", 30);
@@ -318,7 +289,7 @@ namespace sydania.Tests
         [Fact]
         public void P3_StorefrontChecksTheBuildingAndListsTodaysSetMeals()
         {
-            Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.ShopB);
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.ShopB);
             Controls_Shop_DeliverAddress address = new Controls_Shop_DeliverAddress();
             Assert.Equal("1", address.IsCanDelive(data.ShopB, data.AreaA));
             Assert.Contains("浏览公寓10</span>，本店无法送达", address.IsCanDelive(data.ShopB, data.AreaB));
@@ -344,7 +315,7 @@ namespace sydania.Tests
         [Fact]
         public void P7_ShopPagesSortNoticesNewsAndJobsByClass()
         {
-            Request("http://127.0.0.1/Shop/Bulletin.aspx?RestId=" + data.ShopB);
+            SiteFixture.Request("http://127.0.0.1/Shop/Bulletin.aspx?RestId=" + data.ShopB);
             int notice = AddBulletin(data.ShopB, 1, "粥铺10公告", 10);
             int news = AddBulletin(data.ShopB, 4, "粥铺10新闻", 10);
             int job = AddBulletin(data.ShopB, 5, "粥铺10招聘", 10);
@@ -366,7 +337,7 @@ namespace sydania.Tests
             bulletins.UpdateState(hide);
             Assert.Equal(0, bulletins.GetInfo(notice).State);
             Assert.False(new Rest().IsManager(data.ShopB));
-            Request("http://127.0.0.1/Shop/BulletinView.aspx", data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Shop/BulletinView.aspx", data.Owner);
             Assert.True(new Rest().IsManager(data.ShopB));
             Assert.Equal("粥铺10的简介", new Rest().GetInfo(data.ShopB).Note);
         }
@@ -396,12 +367,12 @@ namespace sydania.Tests
         [Fact]
         public void P8_GuestbookMessageGetsTheManagersReply()
         {
-            Request("http://127.0.0.1/Shop/Comments.aspx?restID=" + data.ShopA);
+            SiteFixture.Request("http://127.0.0.1/Shop/Comments.aspx?restID=" + data.ShopA);
             sydania.Web.Controls.Rest.ShopCommentsAdd add = new sydania.Web.Controls.Rest.ShopCommentsAdd();
             Assert.Equal("请您先登陆！", add.Add(data.ShopA, 0, "好吃", 5, 0, 5, 0, 0, "", "", "", "很好吃", Now()));
             // Logged in, Add clamps the points to the KPoint/SPoint settings and stores the message
             // as the member's (the settings are web.config's, which the tests' request can't read).
-            Request("http://127.0.0.1/Shop/Comments.aspx?restID=" + data.ShopA, data.Diner);
+            SiteFixture.Request("http://127.0.0.1/Shop/Comments.aspx?restID=" + data.ShopA, data.Diner);
             ShopCommentsInfo message = new ShopCommentsInfo();
             message.ShopId = data.ShopA;
             message.UserId = new sydaniaUser().getUserID();
@@ -430,7 +401,7 @@ namespace sydania.Tests
             sydania.Web.Controls.Rest.ShopCommentsManage manage = new sydania.Web.Controls.Rest.ShopCommentsManage();
             Assert.Equal("您没有管理权限！", manage.ReplySave(id, "谢谢"));
             Assert.Equal("您没有管理权限", manage.Auditing(id, data.ShopB, 1));
-            Request("http://127.0.0.1/Shop/Comments.aspx?restID=" + data.ShopA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Shop/Comments.aspx?restID=" + data.ShopA, data.Owner);
             Assert.Equal("1", manage.ReplySave(id, "谢谢光临"));
             Assert.Equal("1", manage.Auditing(id, data.ShopA, 1));
 
@@ -445,7 +416,7 @@ namespace sydania.Tests
         [Fact]
         public void P9_RatingsAreCountedAndListedByKind()
         {
-            Request("http://127.0.0.1/Shop/UserRate.aspx?restId=" + data.ShopB);
+            SiteFixture.Request("http://127.0.0.1/Shop/UserRate.aspx?restId=" + data.ShopB);
             UserOrderRate rate = new UserOrderRate();
             foreach (int amount in new[] { 1, 1, -1 })
             {
@@ -471,7 +442,7 @@ namespace sydania.Tests
             Assert.Contains("暂时没有数据", page.GetUserRateList(data.ShopB, 0, 10, 1).HtmlStr);
 
             Assert.Equal(0, page.UpdateRestManager(data.ShopB, 1));
-            Request("http://127.0.0.1/Shop/UserRate.aspx?restId=" + data.ShopB, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Shop/UserRate.aspx?restId=" + data.ShopB, data.Owner);
             Assert.Equal(1, page.UpdateRestManager(data.ShopB, 1));
             Assert.Equal(1, Convert.ToInt32(page.GetUserRateData(data.ShopB).Rows[0]["UserRateCommend"]));
         }
@@ -507,7 +478,7 @@ namespace sydania.Tests
         [Fact]
         public void P10_ServiceTermsNameTheShop()
         {
-            Request("http://127.0.0.1/Member/ServiceTerms.aspx?restID=" + data.ShopA);
+            SiteFixture.Request("http://127.0.0.1/Member/ServiceTerms.aspx?restID=" + data.ShopA);
             Template_Default_Controls_Member_ServiceTerms terms = new Template_Default_Controls_Member_ServiceTerms();
             terms.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(terms, new object[] { terms, EventArgs.Empty });
             Assert.Equal("川菜馆10", terms.RestName);
@@ -518,7 +489,7 @@ namespace sydania.Tests
         [Fact]
         public void P12_SuggestedShopNeedsNameAndAddress()
         {
-            Request("http://127.0.0.1/User/RestAddCollect.aspx", data.Diner);
+            SiteFixture.Request("http://127.0.0.1/User/RestAddCollect.aspx", data.Diner);
             User_RestAddCollect page = new User_RestAddCollect();
             Assert.Equal("请填写餐馆名称", page.AddRestCollect(" ", "", "", "中关村1号", 0, 0));
             Assert.Equal("请填写餐馆地址", page.AddRestCollect("烧烤10", "", "", "", 0, 0));
@@ -543,7 +514,7 @@ namespace sydania.Tests
         [Fact]
         public void P13_FooterShowsTheRecordText()
         {
-            Request("http://127.0.0.1/index.aspx");
+            SiteFixture.Request("http://127.0.0.1/index.aspx");
             Footer footer = new Footer();
             footer.filepath = Path.Combine(Path.GetTempPath(), "sydania-records-" + Guid.NewGuid().ToString("N") + ".txt");
             Assert.Equal("", footer.Record());

@@ -55,14 +55,14 @@ namespace sydania.Tests
                 Province province = new Province();
                 province.Name = "订餐省11";
                 regional.ProvinceAdd(province);
-                ProvinceId = IdOf(address.GetProvinceTable(), "订餐省11");
+                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "订餐省11");
                 City city = new City();
                 city.Cityname = "订餐市11";
                 city.ProvinceID = ProvinceId;
                 regional.CityAdd(city);
                 AddressInfo ai = new AddressInfo();
                 ai.ProvinceId = ProvinceId;
-                CityId = IdOf(address.GetCityTable(ai), "订餐市11");
+                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "订餐市11");
                 Region region = new Region();
                 region.RegionName = "订餐区11";
                 region.CityID = CityId;
@@ -70,7 +70,7 @@ namespace sydania.Tests
                 regional.RegionAdd(region);
                 ai = new AddressInfo();
                 ai.CityId = CityId;
-                int regionId = IdOf(address.GetRegionTable(ai), "订餐区11");
+                int regionId = SiteFixture.IdOf(address.GetRegionTable(ai), "订餐区11");
                 Zone zone = new Zone();
                 zone.ZoneName = "订餐片11";
                 zone.RegionId = regionId;
@@ -79,7 +79,7 @@ namespace sydania.Tests
                 regional.ZoneAdd(zone);
                 ai = new AddressInfo();
                 ai.RegionId = regionId;
-                int zoneId = IdOf(address.GetZoneTable(ai), "订餐片11");
+                int zoneId = SiteFixture.IdOf(address.GetZoneTable(ai), "订餐片11");
                 AreaIn = AddArea(address, regionId, zoneId, "送达楼11");
                 AreaOut = AddArea(address, regionId, zoneId, "不送楼11");
 
@@ -149,38 +149,10 @@ namespace sydania.Tests
                 return id;
             }
 
-            private static int AddUser(string email, string nickName)
-            {
-                UserInfo user = new UserInfo();
-                user.Email = email;
-                user.NickName = nickName;
-                user.Password = new sydania.Utility.mySecurity().md5("secret11");
-                user.Sex = "1";
-                user.ProvinceID = "0";
-                user.CityID = "0";
-                user.Ip = "127.0.0.1";
-                int id = new sydania.BLL.User().addUser(user);
-                Assert.True(id > 0, "addUser " + id);
-                return id;
-            }
+            private static int AddUser(string email, string nickName) { return SiteFixture.AddUser(email, nickName, "secret11"); }
 
-            /// <summary>The member cookie the login box writes.</summary>
-            private static HttpCookie Login(string email)
-            {
-                Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
-                Assert.True(new sydaniaUser().Login(email, "secret11", false));
-                return HttpContext.Current.Response.Cookies.Get("sydaniaMember");
-            }
-
-            private static int IdOf(DataTable table, string name)
-            {
-                foreach (DataRow r in table.Rows)
-                    if (r["name"].ToString() == name) return Convert.ToInt32(r["id"]);
-                throw new Exception(name + " not found");
-            }
+            private static HttpCookie Login(string email) { return SiteFixture.Login(email, "secret11"); }
         }
-
-        private static void Request(string url, params HttpCookie[] cookies) { SiteFixture.Request(url, cookies); }
 
         /// <summary>
         /// A visitor on the shop page: picks the building, puts dishes in the meal box and submits
@@ -188,7 +160,7 @@ namespace sydania.Tests
         /// </summary>
         private static int OrderDishes(HttpCookie member, int dish, int amount, string name)
         {
-            Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId, member == null ? new HttpCookie[0] : new[] { member });
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId, member == null ? new HttpCookie[0] : new[] { member });
             new Controls_Shop_DeliverAddress().GetAreaStateHtml(data.RestId, data.AreaIn, "");
             Assert.Equal(1, new DeliverMenu().add2SOrder(data.RestId, dish, amount, 0, 0, data.Tomorrow));
             OrderSubmitResultInfo done = new MealBox().SaveOrderOtherInfo(data.RestId, data.Tomorrow, "12:00", name, "", "13800000011", 0, data.AreaIn, "1101室", "", false);
@@ -202,7 +174,7 @@ namespace sydania.Tests
         [Fact]
         public void P4_GuestSubmitsTheMealBox()
         {
-            Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId);
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId);
             string area = new Controls_Shop_DeliverAddress().GetAreaStateHtml(data.RestId, data.AreaIn, "");
             Assert.Contains("20元以上", area);
             DeliverMenu menu = new DeliverMenu();
@@ -249,9 +221,9 @@ namespace sydania.Tests
         {
             site.Query("INSERT INTO tbl_ActivityOnePriceRule (restID, menuName, count, beginTime, endTime) VALUES ("
                 + data.RestId + ", '一口价饭11', 2, NOW() - INTERVAL 1 DAY, NOW() + INTERVAL 1 DAY)");
-            Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId);
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId);
             Assert.Equal("-1", new Controls_Shop_OnePrice().CheckOnePrice(data.RestId, "00:00", "23:59"));
-            Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId, data.Member);
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId, data.Member);
             Controls_Shop_OnePrice onePrice = new Controls_Shop_OnePrice();
             Assert.Equal("1", onePrice.CheckOnePrice(data.RestId, "00:00", "23:59"));
             Assert.Equal("-2", onePrice.CheckOnePrice(data.RestId + 1000, "00:00", "23:59"));
@@ -259,7 +231,7 @@ namespace sydania.Tests
 
             site.Query("INSERT INTO tbl_ActivityOnePriceOrder (userID, restID, menuName, postTime) VALUES (" + data.MemberId + ", " + data.RestId + ", '一口价饭11', NOW())");
             Assert.Equal("-4", onePrice.CheckOnePrice(data.RestId, "00:00", "23:59"));
-            Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId, data.Other);
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?RestId=" + data.RestId, data.Other);
             Assert.Equal("1", new Controls_Shop_OnePrice().CheckOnePrice(data.RestId, "00:00", "23:59"));
             site.Query("INSERT INTO tbl_ActivityOnePriceOrder (userID, restID, menuName, postTime) VALUES (1, " + data.RestId + ", '一口价饭11', NOW())");
             Assert.Equal("-5", new Controls_Shop_OnePrice().CheckOnePrice(data.RestId, "00:00", "23:59"));
@@ -291,7 +263,7 @@ namespace sydania.Tests
             HttpContext.Current = null;
             int orderId = sydania.DALFactory.DataAccess.CreateOrderSubmit().Submit(sub).OrderID;
 
-            Request("http://127.0.0.1/Private/order.aspx", data.Member);
+            SiteFixture.Request("http://127.0.0.1/Private/order.aspx", data.Member);
             Assert.Equal("此订单还未被处理，不能催餐！", Common.AppendHastenOrder(orderId, "快点"));
             Assert.True(new Order().UpdateCommonOrderState(orderId, 1));
             Assert.Equal("", Common.AppendHastenOrder(orderId, "快点"));
@@ -306,7 +278,7 @@ namespace sydania.Tests
         public void M8_ListAndCancelMyOrder()
         {
             int orderId = OrderDishes(data.Member, data.DishB, 2, "李四");
-            Request("http://127.0.0.1/Private/order.aspx", data.Member);
+            SiteFixture.Request("http://127.0.0.1/Private/order.aspx", data.Member);
             Controls_Private_Order page = new Controls_Private_Order();
             OrderInfo list = page.SearchOrderList(data.Tomorrow, data.Tomorrow, 1, 100);
             Assert.Contains(list.GeneralOrderInfos, o => o.OrderId == orderId);
@@ -328,7 +300,7 @@ namespace sydania.Tests
         {
             int orderId = OrderDishes(data.Member, data.DishB, 2, "李四");
             int rate = new Rest().GetInfo(data.RestId, "").Rate;
-            Request("http://127.0.0.1/UserRate/UserRate.aspx?orderId=" + orderId, data.Member);
+            SiteFixture.Request("http://127.0.0.1/UserRate/UserRate.aspx?orderId=" + orderId, data.Member);
             UserRate_UserRate page = new UserRate_UserRate();
             Assert.Equal(-4, page.AddOrUpdate(0, orderId, 2, "", ""));
             Assert.Equal(1, page.AddOrUpdate(0, orderId, 1, "member11@example.com", "好吃"));

@@ -54,14 +54,14 @@ namespace sydania.Tests
                 Province province = new Province();
                 province.Name = "店主省12";
                 regional.ProvinceAdd(province);
-                ProvinceId = IdOf(address.GetProvinceTable(), "店主省12");
+                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "店主省12");
                 City city = new City();
                 city.Cityname = "店主市12";
                 city.ProvinceID = ProvinceId;
                 regional.CityAdd(city);
                 AddressInfo ai = new AddressInfo();
                 ai.ProvinceId = ProvinceId;
-                CityId = IdOf(address.GetCityTable(ai), "店主市12");
+                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "店主市12");
                 Region region = new Region();
                 region.RegionName = "店主区12";
                 region.CityID = CityId;
@@ -69,7 +69,7 @@ namespace sydania.Tests
                 regional.RegionAdd(region);
                 ai = new AddressInfo();
                 ai.CityId = CityId;
-                RegionId = IdOf(address.GetRegionTable(ai), "店主区12");
+                RegionId = SiteFixture.IdOf(address.GetRegionTable(ai), "店主区12");
                 Zone zone = new Zone();
                 zone.ZoneName = "店主片12";
                 zone.RegionId = RegionId;
@@ -78,7 +78,7 @@ namespace sydania.Tests
                 regional.ZoneAdd(zone);
                 ai = new AddressInfo();
                 ai.RegionId = RegionId;
-                ZoneId = IdOf(address.GetZoneTable(ai), "店主片12");
+                ZoneId = SiteFixture.IdOf(address.GetZoneTable(ai), "店主片12");
                 AreaA = AddArea("店主楼12甲");
                 AreaB = AddArea("店主楼12乙");
 
@@ -116,7 +116,7 @@ namespace sydania.Tests
             /// <summary>A new shop as RestAdd1 saves it: basic info, two ways of serving, no chain.</summary>
             public int Register(string name)
             {
-                Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx", Owner);
+                SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx", Owner);
                 int id = new Rest().AddInfo(NewRest(0, name));
                 Assert.True(id > 0, "AddInfo " + id);
                 return id;
@@ -149,45 +149,17 @@ namespace sydania.Tests
                 return info;
             }
 
-            private static int AddUser(string email, string nickName)
-            {
-                UserInfo user = new UserInfo();
-                user.Email = email;
-                user.NickName = nickName;
-                user.Password = new sydania.Utility.mySecurity().md5("secret12");
-                user.Sex = "1";
-                user.ProvinceID = "0";
-                user.CityID = "0";
-                user.Ip = "127.0.0.1";
-                int id = new sydania.BLL.User().addUser(user);
-                Assert.True(id > 0, "addUser " + id);
-                return id;
-            }
+            private static int AddUser(string email, string nickName) { return SiteFixture.AddUser(email, nickName, "secret12"); }
 
-            /// <summary>The member cookie the login box writes.</summary>
-            private static HttpCookie Login(string email)
-            {
-                Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
-                Assert.True(new sydaniaUser().Login(email, "secret12", false));
-                return HttpContext.Current.Response.Cookies.Get("sydaniaMember");
-            }
-
-            private static int IdOf(DataTable table, string name)
-            {
-                foreach (DataRow r in table.Rows)
-                    if (r["name"].ToString() == name) return Convert.ToInt32(r["id"]);
-                throw new Exception(name + " not found");
-            }
+            private static HttpCookie Login(string email) { return SiteFixture.Login(email, "secret12"); }
         }
-
-        private static void Request(string url, params HttpCookie[] cookies) { SiteFixture.Request(url, cookies); }
 
         // O1: the dashboard lists the owner's shops and counts their business states; a member who
         // manages no shop has none (the page then sends him to /User/Default1.aspx).
         [Fact]
         public void O1_DashboardCountsMyShops()
         {
-            Request("http://127.0.0.1/Rest/Manage/ServiceMain.aspx", data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/ServiceMain.aspx", data.Owner);
             Rest_Manage_ServiceMain page = new Rest_Manage_ServiceMain();
             DataTable shops = page.GetRestList(data.OwnerId, 0);
             Assert.Contains(shops.Rows.Cast<DataRow>(), r => Convert.ToInt32(r["restid"]) == data.RestA);
@@ -196,7 +168,7 @@ namespace sydania.Tests
             Assert.Contains("待处理订单", counts.orderStr);
             Assert.True(page.TheServceRest > 0);
 
-            Request("http://127.0.0.1/Rest/Manage/ServiceMain.aspx", data.Other);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/ServiceMain.aspx", data.Other);
             Rest_Manage_ServiceMain other = new Rest_Manage_ServiceMain();
             other.getNum(data.OtherId);
             Assert.Equal(0, other.TheServceRest);
@@ -208,7 +180,7 @@ namespace sydania.Tests
         [Fact]
         public void O2_RegisterRestaurantInThreeSteps()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestAdd2.aspx?restId=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd2.aspx?restId=" + data.RestA, data.Owner);
             Rest rest = new Rest();
             RestInfo main = new RestInfo();
             main.RestId = data.RestA;
@@ -254,7 +226,7 @@ namespace sydania.Tests
         public void O3_EditRestaurantProfile()
         {
             int restId = data.Register("店主茶馆12");
-            Request("http://127.0.0.1/Rest/Manage/RestUpdate1.aspx?restId=" + restId, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestUpdate1.aspx?restId=" + restId, data.Owner);
             Rest rest = new Rest();
             Assert.Equal("店主茶馆12", rest.GetInfo(restId).Name);
             RestInfo edit = data.NewRest(restId, "店主茶楼12");
@@ -274,7 +246,7 @@ namespace sydania.Tests
         [Fact]
         public void O4_DeliveryBuildingsWithFeeAndTime()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestDeliveryAreaUpdate.aspx?restId=" + data.RestB, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestDeliveryAreaUpdate.aspx?restId=" + data.RestB, data.Owner);
             Controls_Rest_Manage_RestDeliveryAreaUpdate control = new Controls_Rest_Manage_RestDeliveryAreaUpdate();
             Assert.Equal(2, control.AreaLoad(data.RestB, data.RegionId, data.ZoneId).Rows.Count);
             Assert.True(control.DeliverAreaAdd(data.RestB, data.AreaA + "," + data.AreaB, 25, 15) > 0);
@@ -300,7 +272,7 @@ namespace sydania.Tests
         [Fact]
         public void O5_BusinessState()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestBusinessState.aspx?state=-1", data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestBusinessState.aspx?state=-1", data.Owner);
             Controls_Rest_Manage_RestBusinessState control = new Controls_Rest_Manage_RestBusinessState();
             Assert.Equal("0", control.islogin());
             Assert.Equal(1, control.changshopstate("装修暂停", "2030-01-05", data.RestB, 2));
@@ -317,7 +289,7 @@ namespace sydania.Tests
             Assert.Equal(1, paused.RecordCount);
 
             Assert.Equal(1, control.changshopstate("", "", data.RestB, 0));
-            Request("http://127.0.0.1/Rest/Manage/RestBusinessState.aspx", data.Other);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestBusinessState.aspx", data.Other);
             Assert.Equal(-1, new Controls_Rest_Manage_RestBusinessState().changshopstate("", "", data.RestB, 1));
         }
 
@@ -327,7 +299,7 @@ namespace sydania.Tests
         public void O12_ChainBranches()
         {
             int branch = data.Register("店主分店12");
-            Request("http://127.0.0.1/Rest/Manage/RestChainRelationManage.aspx", data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestChainRelationManage.aspx", data.Owner);
             ChainRelation chain = new ChainRelation();
             Assert.Equal("请选择不同的总店和分店！", chain.setRelation(data.RestA, data.RestA));
             Assert.True(int.Parse(chain.setRelation(data.RestA, branch)) > 0);
@@ -343,7 +315,7 @@ namespace sydania.Tests
         [Fact]
         public void O13_ProposeBuildings()
         {
-            Request("http://127.0.0.1/Rest/Manage/AreaAdd.aspx", data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/AreaAdd.aspx", data.Owner);
             AreaAdd add = new AreaAdd();
             Assert.Equal("请填写地址！", add.Add(0, "店主新楼12", data.ProvinceId, data.CityId, data.RegionId, data.ZoneId, 1, " ", "", ""));
             Assert.Equal("1", add.Add(0, "店主新楼12", data.ProvinceId, data.CityId, data.RegionId, data.ZoneId, 1, "新楼路12号", "", "北京|10|20"));
@@ -357,9 +329,9 @@ namespace sydania.Tests
             int areaId = Convert.ToInt32(list.Data.Rows[0]["id"]);
             Assert.Equal("新楼路12号", list.Data.Rows[0]["address"]);
 
-            Request("http://127.0.0.1/Rest/Manage/AreaAdd.aspx", data.Other);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/AreaAdd.aspx", data.Other);
             Assert.Equal("你没有管理权限", new AreaManage().Delete(areaId));
-            Request("http://127.0.0.1/Rest/Manage/AreaAdd.aspx", data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/AreaAdd.aspx", data.Owner);
             site.Query("UPDATE tbl_area SET state = 1 WHERE id = " + areaId);
             Assert.Equal("", new AreaManage().Delete(areaId));
             site.Query("UPDATE tbl_area SET state = 0 WHERE id = " + areaId);
@@ -381,14 +353,14 @@ namespace sydania.Tests
             style.State = 1;
             Assert.True(styles.RestStyleCollectionsAdd(style) > 0);
 
-            Request("http://127.0.0.1/Shop/Default.aspx?restID=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?restID=" + data.RestA, data.Owner);
             Assert.Equal(1, new Controls_Shop_RestStyle().RestStyleUpdate(data.RestA, "店主样式12"));
             RestStyleInfo query = new RestStyleInfo();
             query.RestID = data.RestA;
             query.State = 1;
             Assert.Equal("/Template/default/css/Style12.css", styles.GetInfo(query).CssPath);
 
-            Request("http://127.0.0.1/Shop/Default.aspx?restID=" + data.RestA, data.Other);
+            SiteFixture.Request("http://127.0.0.1/Shop/Default.aspx?restID=" + data.RestA, data.Other);
             Assert.Equal(-3, new Controls_Shop_RestStyle().RestStyleUpdate(data.RestA, "店主样式12"));
         }
     }

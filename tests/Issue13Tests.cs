@@ -60,7 +60,7 @@ namespace sydania.Tests
 
             private int Register(string name)
             {
-                Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx", Owner);
+                SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx", Owner);
                 RestInfo info = new RestInfo();
                 info.Name = name;
                 info.UserId = OwnerId;
@@ -75,31 +75,10 @@ namespace sydania.Tests
                 return id;
             }
 
-            private static int AddUser(string email, string nickName)
-            {
-                UserInfo user = new UserInfo();
-                user.Email = email;
-                user.NickName = nickName;
-                user.Password = new sydania.Utility.mySecurity().md5("secret13");
-                user.Sex = "1";
-                user.ProvinceID = "0";
-                user.CityID = "0";
-                user.Ip = "127.0.0.1";
-                int id = new sydania.BLL.User().addUser(user);
-                Assert.True(id > 0, "addUser " + id);
-                return id;
-            }
+            private static int AddUser(string email, string nickName) { return SiteFixture.AddUser(email, nickName, "secret13"); }
 
-            /// <summary>The member cookie the login box writes.</summary>
-            private static HttpCookie Login(string email)
-            {
-                Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
-                Assert.True(new sydaniaUser().Login(email, "secret13", false));
-                return HttpContext.Current.Response.Cookies.Get("sydaniaMember");
-            }
+            private static HttpCookie Login(string email) { return SiteFixture.Login(email, "secret13"); }
         }
-
-        private static void Request(string url, params HttpCookie[] cookies) { SiteFixture.Request(url, cookies); }
 
         private static int IdOf(DataTable table, string column, string name)
         {
@@ -130,7 +109,7 @@ namespace sydania.Tests
         [Fact]
         public void O6_DishesAndCategories()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestMenuAdd.aspx?restID=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestMenuAdd.aspx?restID=" + data.RestA, data.Owner);
             RestMenuAdd add = new RestMenuAdd();
             Assert.Equal("请您输入类别名称！", add.MenuClassAdd(data.RestA, 0, " ", "", 1, 0));
             Assert.Equal("0", add.MenuClassAdd(data.RestA, 0, "热菜13", "每日供应", 1, 0));
@@ -148,7 +127,7 @@ namespace sydania.Tests
             Assert.Equal("1", RestMenuManage.Manage(fish, 1));
             Assert.Single(new MenuTable().GetPageData(data.RestA, classId, "", 0, 10, 1).Data.Rows);
 
-            Request("http://127.0.0.1/Rest/Manage/RestMenuManage.aspx?restId=" + data.RestA, data.Other);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestMenuManage.aspx?restId=" + data.RestA, data.Other);
             Assert.Equal("你没有管理权限！", RestMenuManage.Manage(pork, 1));
         }
 
@@ -157,7 +136,7 @@ namespace sydania.Tests
         [Fact]
         public void O7_SetMeals()
         {
-            Request("http://127.0.0.1/SuiteMenu/ManageMain/SuiteMenuManage.aspx?restId=" + data.RestB, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/SuiteMenu/ManageMain/SuiteMenuManage.aspx?restId=" + data.RestB, data.Owner);
             SM.SuiteMenuClassAdd classAdd = new SM.SuiteMenuClassAdd();
             Assert.Equal("请填写类别名称", classAdd.SMClassAdd(data.RestB, 0, "", 0, "", "1111111", 0));
             int lunch = int.Parse(classAdd.SMClassAdd(data.RestB, 0, "午市13", 0, "", "0011111", 0));
@@ -220,7 +199,7 @@ namespace sydania.Tests
         [Fact]
         public void O8_Announcements()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestBulletinAdd.aspx?restID=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestBulletinAdd.aspx?restID=" + data.RestA, data.Owner);
             RestBulletinAdd add = new RestBulletinAdd();
             Assert.Equal("标题不能为空", add.Add(data.RestA, 0, " ", 2, "周末满减", "2026-12-01", "2027-01-31"));
             Assert.Equal("0", add.Add(data.RestA, 0, "周末满减13", 2, "周末订餐满50减10。", "2026-12-01", "2027-01-31"));
@@ -229,10 +208,10 @@ namespace sydania.Tests
             Assert.Equal(2, list.Rows.Count);
             int id = IdOf(list, "title", "周末满减13");
 
-            Request("http://127.0.0.1/Rest/Manage/RestBulletinManage.aspx?restId=" + data.RestA, data.Other);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestBulletinManage.aspx?restId=" + data.RestA, data.Other);
             Assert.Equal("你没有管理权限", new RestBulletinManage().Delete(id));
 
-            Request("http://127.0.0.1/Rest/Manage/RestBulletinManage.aspx?restId=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestBulletinManage.aspx?restId=" + data.RestA, data.Owner);
             RestBulletinManage manage = new RestBulletinManage();
             Assert.Equal("1", manage.UpdateState(id, 0));
             Assert.Equal(0, new RestBulletin().GetInfo(id).State);
@@ -244,7 +223,7 @@ namespace sydania.Tests
         [Fact]
         public void O9_News()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestNewsAdd.aspx?restID=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestNewsAdd.aspx?restID=" + data.RestA, data.Owner);
             RestNewsAdd add = new RestNewsAdd();
             Assert.Equal("内容不能为空", add.Add(data.RestA, 0, "开业大吉13", 0, " ", "", ""));
             Assert.Equal("0", add.Add(data.RestA, 0, "开业大吉13", 0, "今日开业，全场八折。", "", ""));
@@ -258,7 +237,7 @@ namespace sydania.Tests
         [Fact]
         public void O10_JobPostings()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestRecruitmentAdd.aspx?restID=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestRecruitmentAdd.aspx?restID=" + data.RestA, data.Owner);
             RestRecruitmentAdd add = new RestRecruitmentAdd();
             Assert.Equal("标题不能为空", add.Add(data.RestA, 0, "", 0, "招聘厨师两名。", "", ""));
             Assert.Equal("0", add.Add(data.RestA, 0, "诚聘厨师13", 0, "招聘厨师两名。", "", ""));
@@ -276,7 +255,7 @@ namespace sydania.Tests
         [Fact]
         public void O11_Guestbook()
         {
-            Request("http://127.0.0.1/Rest/Manage/ShopCommentsAdd.aspx?restID=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/ShopCommentsAdd.aspx?restID=" + data.RestA, data.Owner);
             ShopCommentsAdd add = new ShopCommentsAdd();
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             Assert.Equal("请填写标题", add.Add(data.RestA, 0, "", 5, 0, 3, 0, 0, "", "", "", "味道好", now));
@@ -290,7 +269,7 @@ namespace sydania.Tests
             int good = IdOf(list, "title", "水煮鱼好吃13"), slow = IdOf(list, "title", "送餐慢13");
             Assert.Equal(5, Convert.ToInt32(list.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Id"]) == good)["KPoint"]));
 
-            Request("http://127.0.0.1/Rest/Manage/ShopCommentsManage.aspx?restID=" + data.RestA, data.Owner);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/ShopCommentsManage.aspx?restID=" + data.RestA, data.Owner);
             ShopCommentsManage manage = new ShopCommentsManage();
             Assert.Equal("审核参数错误", manage.Auditing(good, data.RestA, 2));
             Assert.Equal("1", manage.Auditing(good, data.RestA, 1));
@@ -303,7 +282,7 @@ namespace sydania.Tests
 
             Assert.Equal("您没有管理权限", manage.Delete(slow, data.RestB));
             Assert.Equal("1", manage.Delete(slow, data.RestA));
-            Request("http://127.0.0.1/Rest/Manage/ShopCommentsManage.aspx?restID=" + data.RestA);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/ShopCommentsManage.aspx?restID=" + data.RestA);
             Assert.Equal("请您先登陆", new ShopCommentsManage().Delete(good, data.RestA));
         }
     }

@@ -46,20 +46,7 @@ namespace sydania.Tests
                 MealShop = AddShop("十四面馆");
             }
 
-            private static int AddUser(string email, string nickName)
-            {
-                UserInfo user = new UserInfo();
-                user.Email = email;
-                user.NickName = nickName;
-                user.Password = new sydania.Utility.mySecurity().md5("secret14");
-                user.Sex = "1";
-                user.ProvinceID = "0";
-                user.CityID = "0";
-                user.Ip = "127.0.0.1";
-                int id = new User().addUser(user);
-                Assert.True(id > 0, "addUser " + id);
-                return id;
-            }
+            private static int AddUser(string email, string nickName) { return SiteFixture.AddUser(email, nickName, "secret14"); }
 
             private int AddShop(string name)
             {

@@ -69,7 +69,7 @@ namespace sydania.Tests
 
                 MemberA = AddUser("s6a@example.com", "会员16甲");
                 MemberB = AddUser("s6b@example.com", "会员16乙");
-                Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
+                SiteFixture.Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
                 Assert.True(new sydaniaUser().Login(SiteFixture.AdminEmail, SiteFixture.AdminPassword, false));
                 Admin = HttpContext.Current.Response.Cookies.Get("sydaniaMember");
             }
@@ -85,20 +85,7 @@ namespace sydania.Tests
                 return IdOf(regional.ZoneSelect(ProvinceId, CityId, RegionId), z => z.ZoneName == name, z => z.ZoneId);
             }
 
-            private static int AddUser(string email, string nickName)
-            {
-                UserInfo user = new UserInfo();
-                user.Email = email;
-                user.NickName = nickName;
-                user.Password = new sydania.Utility.mySecurity().md5("secret16");
-                user.Sex = "0";
-                user.ProvinceID = "0";
-                user.CityID = "0";
-                user.Ip = "127.0.0.1";
-                int id = new sydania.BLL.User().addUser(user);
-                Assert.True(id > 0, "addUser " + id);
-                return id;
-            }
+            private static int AddUser(string email, string nickName) { return SiteFixture.AddUser(email, nickName, "secret16", "0"); }
 
             private static int IdOf<T>(System.Collections.Generic.IList<T> list, Func<T, bool> match, Func<T, int> id)
             {
@@ -107,8 +94,6 @@ namespace sydania.Tests
                 throw new Exception("not found");
             }
         }
-
-        private static void Request(string url, params HttpCookie[] cookies) { SiteFixture.Request(url, cookies); }
 
         /// <summary>Runs code in the culture the site's requests get (web.config globalization).</summary>
         private static void InSiteCulture(Action action)
@@ -168,7 +153,7 @@ namespace sydania.Tests
         [Fact]
         public void S1_InfoShowsLicenceStatusAndKeepsTheRecordText()
         {
-            Request("http://127.0.0.1/Rest/System/Info.aspx", data.Admin);
+            SiteFixture.Request("http://127.0.0.1/Rest/System/Info.aspx", data.Admin);
             Rest_System_Info page = new Rest_System_Info();
             Label msg = new Label();
             TextBox record = new TextBox();
@@ -196,7 +181,7 @@ namespace sydania.Tests
         [Fact]
         public void S2_RegisterRefusesEmptyAndWrongKeys()
         {
-            Request("http://127.0.0.1/Rest/System/Register.aspx", data.Admin);
+            SiteFixture.Request("http://127.0.0.1/Rest/System/Register.aspx", data.Admin);
             Rest_System_Register page = new Rest_System_Register();
             TextBox key = new TextBox();
             Label msg = new Label();
@@ -214,7 +199,7 @@ namespace sydania.Tests
         [Fact]
         public void S3_TemplateIsStoredButTheGateKeepsDefault()
         {
-            Request("http://127.0.0.1/Rest/System/Template.aspx", data.Admin);
+            SiteFixture.Request("http://127.0.0.1/Rest/System/Template.aspx", data.Admin);
             Rest_System_Template page = new Rest_System_Template();
             Assert.Equal(1, page.editTemplate("spring16"));
             Assert.Equal("spring16", new Template().GetTemplate().FileName);
@@ -227,7 +212,7 @@ namespace sydania.Tests
         [Fact]
         public void S4_BackupWritesTheTablesAsAScript()
         {
-            Request("http://127.0.0.1/Rest/System/BackupDatabase.aspx", data.Admin);
+            SiteFixture.Request("http://127.0.0.1/Rest/System/BackupDatabase.aspx", data.Admin);
             Directory.CreateDirectory(HttpContext.Current.Server.MapPath("/App_Data/Backup/"));
             string file = null;
             InSiteCulture(() => file = new SystemSQL().WriteFile());
@@ -250,7 +235,7 @@ namespace sydania.Tests
         [Fact]
         public void S5_RestoreBringsBackTheBackedUpRows()
         {
-            Request("http://127.0.0.1/Rest/System/BackupDatabase.aspx", data.Admin);
+            SiteFixture.Request("http://127.0.0.1/Rest/System/BackupDatabase.aspx", data.Admin);
             Directory.CreateDirectory(HttpContext.Current.Server.MapPath("/App_Data/Backup/"));
             SystemSQL sql = new SystemSQL();
             string file = null;
@@ -275,7 +260,7 @@ namespace sydania.Tests
         [Fact]
         public void S6_MembersArePasswordResetAndDeleted()
         {
-            Request("http://127.0.0.1/Rest/Member/RestManage_Member.aspx", data.Admin);
+            SiteFixture.Request("http://127.0.0.1/Rest/Member/RestManage_Member.aspx", data.Admin);
             Rest_Member_RestManage_Member page = new Rest_Member_RestManage_Member();
             Assert.Equal("1", page.ResetPassword(data.MemberA, "newpass16"));
             Assert.Equal("0", page.ResetPassword(999999, "newpass16"));
@@ -290,7 +275,7 @@ namespace sydania.Tests
             Assert.Contains(list.InfoList, u => u.UserId == data.MemberA.ToString());
             Assert.DoesNotContain(list.InfoList, u => u.UserId == data.MemberB.ToString());
 
-            Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
+            SiteFixture.Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
             Assert.True(new sydaniaUser().Login("s6a@example.com", "newpass16", false));
         }
 
@@ -316,7 +301,7 @@ namespace sydania.Tests
             again.RegionId = data.RegionId;
             Assert.Equal(2, new Address().UpdateBuildingAddress(again));
 
-            Request("http://127.0.0.1/Building/AreaManage.aspx");
+            SiteFixture.Request("http://127.0.0.1/Building/AreaManage.aspx");
             adminweb_Building_AreaManage page = new adminweb_Building_AreaManage();
             AddressInfoList open = page.GetBuildingList(data.ProvinceId, 0, 0, data.ZoneA, "1", "", 6, 1);
             Assert.Equal(1, open.AreaPageInfo.TotalCount);
@@ -360,7 +345,7 @@ namespace sydania.Tests
             int child = new Address().AddInfo(proposed);
             Assert.True(child > 0, "AddInfo " + child);
 
-            Request("http://127.0.0.1/Building/BuildingStandard.aspx");
+            SiteFixture.Request("http://127.0.0.1/Building/BuildingStandard.aspx");
             adminweb_Building_BuildingStandard standard = new adminweb_Building_BuildingStandard();
             DataTableData loose = standard.AreaParentIDSelect(0, 0, 0, 0, 0, data.ZoneB, "", "", "", 20, 1, 0);
             Assert.Equal(1, loose.RecordCount);

@@ -48,14 +48,14 @@ namespace sydania.Tests
                 Province province = new Province();
                 province.Name = "统计省17";
                 regional.ProvinceAdd(province);
-                ProvinceId = IdOf(address.GetProvinceTable(), "统计省17");
+                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "统计省17");
                 City city = new City();
                 city.Cityname = "统计市17";
                 city.ProvinceID = ProvinceId;
                 regional.CityAdd(city);
                 AddressInfo ai = new AddressInfo();
                 ai.ProvinceId = ProvinceId;
-                CityId = IdOf(address.GetCityTable(ai), "统计市17");
+                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "统计市17");
                 foreach (string name in new[] { "东区17", "西区17" })
                 {
                     Region region = new Region();
@@ -66,8 +66,8 @@ namespace sydania.Tests
                 }
                 ai = new AddressInfo();
                 ai.CityId = CityId;
-                RegionA = IdOf(address.GetRegionTable(ai), "东区17");
-                RegionB = IdOf(address.GetRegionTable(ai), "西区17");
+                RegionA = SiteFixture.IdOf(address.GetRegionTable(ai), "东区17");
+                RegionB = SiteFixture.IdOf(address.GetRegionTable(ai), "西区17");
                 ZoneA = AddZone(regional, address, RegionA, "东片17");
                 ZoneB = AddZone(regional, address, RegionB, "西片17");
                 AreaA = AddArea(address, RegionA, ZoneA, "东楼17");
@@ -99,7 +99,7 @@ namespace sydania.Tests
                 regional.ZoneAdd(zone);
                 AddressInfo ai = new AddressInfo();
                 ai.RegionId = regionId;
-                return IdOf(address.GetZoneTable(ai), name);
+                return SiteFixture.IdOf(address.GetZoneTable(ai), name);
             }
 
             private int AddArea(Address address, int regionId, int zoneId, string name)
@@ -146,13 +146,6 @@ namespace sydania.Tests
                 OrderSubmitResultInfo result = sydania.DALFactory.DataAccess.CreateOrderSubmit().Submit(sub);
                 Assert.Equal(1, result.Result);
                 return result.OrderID;
-            }
-
-            private static int IdOf(DataTable table, string name)
-            {
-                foreach (DataRow r in table.Rows)
-                    if (r["name"].ToString() == name) return Convert.ToInt32(r["id"]);
-                throw new Exception(name + " not found");
             }
         }
 

@@ -50,7 +50,7 @@ namespace sydania.Tests
 
             public Data()
             {
-                Request("http://127.0.0.1/");
+                SiteFixture.Request("http://127.0.0.1/");
                 OwnerId = AddUser("owner18@example.com", "店主十八");
                 Customer1 = AddUser("customer18a@example.com", "顾客十八甲");
                 Customer2 = AddUser("customer18b@example.com", "顾客十八乙");
@@ -61,20 +61,7 @@ namespace sydania.Tests
             }
         }
 
-        private static int AddUser(string email, string nickName)
-        {
-            UserInfo user = new UserInfo();
-            user.Email = email;
-            user.NickName = nickName;
-            user.Password = new mySecurity().md5(Password);
-            user.Sex = "1";
-            user.ProvinceID = "0";
-            user.CityID = "0";
-            user.Ip = "127.0.0.1";
-            int id = new User().addUser(user);
-            Assert.True(id > 0, "addUser " + id);
-            return id;
-        }
+        private static int AddUser(string email, string nickName) { return SiteFixture.AddUser(email, nickName, Password); }
 
         private static int AddShop(int ownerId, string name)
         {
@@ -141,8 +128,6 @@ namespace sydania.Tests
             return t < DateTime.Today ? "00:00" : t.ToString("HH:mm");
         }
 
-        private static void Request(string url, params HttpCookie[] cookies) { SiteFixture.Request(url, cookies); }
-
         private static string Md5(string s) { return new mySecurity().md5(s); }
 
         // The desktop client's text travels as base64 of the server's default encoding.
@@ -172,7 +157,7 @@ namespace sydania.Tests
         [Fact]
         public void W1_ChatLoginMessagesAndFriends()
         {
-            Request("http://127.0.0.1/WsChat.asmx");
+            SiteFixture.Request("http://127.0.0.1/WsChat.asmx");
             WsChat ws = new WsChat();
             Assert.Equal("$登陆信息验证失败！", ws.Login("owner18@example.com", Md5("wrong18"), "1"));
             string owner = ws.Login("owner18@example.com", Md5(Password), "1");
@@ -207,7 +192,7 @@ namespace sydania.Tests
         [Fact]
         public void W2_DesktopOrderDeskFinishesAndAnswersHasten()
         {
-            Request("http://127.0.0.1/WsChat.asmx");
+            SiteFixture.Request("http://127.0.0.1/WsChat.asmx");
             WsChat ws = new WsChat();
             string code = ChatLogin(ws, "owner18@example.com");
             int order = PlaceOrder(data.DishShop, data.Dish1, "鱼香肉丝饭", 18f, data.Customer2, "顾客十八乙", PastTime());
@@ -234,7 +219,7 @@ namespace sydania.Tests
         [Fact]
         public void W3_MsnBridgeListsAndHastensByEmail()
         {
-            Request("http://127.0.0.1/Msn.asmx");
+            SiteFixture.Request("http://127.0.0.1/Msn.asmx");
             global::Msn msn = new global::Msn();
             msn.AppendChatLog("customer18a@example.com", "十八号问候");
             Assert.Single(site.Query("SELECT id FROM tbl_MsnChat WHERE email = 'customer18a@example.com' AND content = '十八号问候'").Rows);
@@ -261,7 +246,7 @@ namespace sydania.Tests
         {
             if (site.Query("SELECT id FROM tbl_SystemUser WHERE name = 'watch18'").Rows.Count == 0)
                 site.Query("INSERT INTO tbl_SystemUser (name, password, role, truename) VALUES ('watch18', '" + Md5(Password) + "', 1, '值班十八')");
-            Request("http://127.0.0.1/adminWSR.asmx");
+            SiteFixture.Request("http://127.0.0.1/adminWSR.asmx");
             global::adminWSR.adminWSR ws = new global::adminWSR.adminWSR();
             string pass = Md5(Md5(Password));
             Assert.Equal(1, ws.adminLogin("watch18", pass));
@@ -284,13 +269,13 @@ namespace sydania.Tests
         [Fact]
         public void W5_OwnerNotifierCountsBehindTheLicence()
         {
-            Request("http://127.0.0.1/");
+            SiteFixture.Request("http://127.0.0.1/");
             int owner = AddUser("notify18@example.com", "提醒十八");
             int shop = AddShop(owner, "十八提醒店");
             int first = PlaceOrder(shop, 0, "盒饭", 12f, data.Customer1, "顾客十八甲", "12:00");
             PlaceOrder(shop, 0, "盒饭", 12f, data.Customer2, "顾客十八乙", "12:00");
 
-            Request("http://127.0.0.1/userManageWSR.asmx");
+            SiteFixture.Request("http://127.0.0.1/userManageWSR.asmx");
             global::userManageWSR.userManageWSR ws = new global::userManageWSR.userManageWSR();
             string pass = Md5(Md5(Password));
             Assert.Equal(0, ws.userLogin("notify18@example.com", pass));
@@ -332,14 +317,14 @@ namespace sydania.Tests
         [Fact]
         public void B2_CaptchaCodeIsCheckedAtLogin()
         {
-            Request("http://127.0.0.1/checkCode.aspx");
+            SiteFixture.Request("http://127.0.0.1/checkCode.aspx");
             new global::checkCode().ProcessRequest(HttpContext.Current);
             Assert.Equal("image/Gif", HttpContext.Current.Response.ContentType);
             HttpCookie cookie = HttpContext.Current.Response.Cookies["sydaniaCheckCode"];
             string code = new myDESEncryptor().DesDecrypt(cookie.Value);
             Assert.Matches("^[A-Z]{4}$", code);
 
-            Request("http://127.0.0.1/Member/Login.aspx", new HttpCookie("sydaniaCheckCode", cookie.Value));
+            SiteFixture.Request("http://127.0.0.1/Member/Login.aspx", new HttpCookie("sydaniaCheckCode", cookie.Value));
             sydania.Web.Controls.Member.UserLogin login = new sydania.Web.Controls.Member.UserLogin();
             Assert.Equal("2", login.Login("customer18a@example.com", Password, "0000"));
             Assert.Equal("1", login.Login("customer18a@example.com", Password, code.ToLower()));
@@ -357,7 +342,7 @@ namespace sydania.Tests
                 using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Orange);
                 b.Save(Path.Combine(dir, "issue18.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
             }
-            Request("http://127.0.0.1/getImage.aspx");
+            SiteFixture.Request("http://127.0.0.1/getImage.aspx");
             UserUploadFileInfo file = new UserUploadFileInfo();
             file.FileId = "0";
             file.UserId = data.OwnerId.ToString();
@@ -367,7 +352,7 @@ namespace sydania.Tests
             long photoId = long.Parse(sydania.DALFactory.DataAccess.CreateUserUploadFile().Upload(file));
             Assert.True(photoId > 0);
 
-            Request("http://127.0.0.1/getImage.aspx?photoID=" + photoId + "&width=100&height=100&border=1&photoClass=3");
+            SiteFixture.Request("http://127.0.0.1/getImage.aspx?photoID=" + photoId + "&width=100&height=100&border=1&photoClass=3");
             MemoryStream output = new MemoryStream();
             HttpContext.Current.Response.Filter = new Capture(output);
             new drawPhoto().getPhoto(photoId, 100, 100, true, false, false, false, "/upload/system/RestNone.jpg");
@@ -394,12 +379,12 @@ namespace sydania.Tests
         [Fact]
         public void B4_SharedCascadeImageCheckAndShopState()
         {
-            Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx");
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd1.aspx");
             Regional regional = new Regional();
             Province province = new Province();
             province.Name = "十八省";
             Assert.Equal(1, regional.ProvinceAdd(province));
-            int provinceId = IdOf(site.Query("SELECT id, name FROM tbl_province"), "十八省");
+            int provinceId = SiteFixture.IdOf(site.Query("SELECT id, name FROM tbl_province"), "十八省");
             foreach (string name in new[] { "十八甲市", "十八乙市" })
             {
                 City city = new City();
@@ -410,20 +395,20 @@ namespace sydania.Tests
             sydania.Web.App_Code.Address cascade = new sydania.Web.App_Code.Address();
             DataTable cities = cascade.GetCity(provinceId);
             Assert.Equal(2, cities.Rows.Count);
-            int cityId = IdOf(cities, "十八甲市");
+            int cityId = SiteFixture.IdOf(cities, "十八甲市");
             Region region = new Region();
             region.RegionName = "十八东区";
             region.CityID = cityId;
             region.ProvinceID = provinceId;
             regional.RegionAdd(region);
-            int regionId = IdOf(cascade.GetRegion(cityId), "十八东区");
+            int regionId = SiteFixture.IdOf(cascade.GetRegion(cityId), "十八东区");
             Zone zone = new Zone();
             zone.ZoneName = "十八商圈";
             zone.RegionId = regionId;
             zone.CityID = cityId;
             zone.ProvinceID = provinceId;
             regional.ZoneAdd(zone);
-            int zoneId = IdOf(cascade.GetZone(regionId), "十八商圈");
+            int zoneId = SiteFixture.IdOf(cascade.GetZone(regionId), "十八商圈");
             foreach (string name in new[] { "十八大厦A座", "十八大厦B座" })
             {
                 AddressInfo ai = new AddressInfo();
@@ -457,17 +442,10 @@ namespace sydania.Tests
         [Fact]
         public void B5_DeliverDatePageLoadsTheOwner()
         {
-            Request("http://127.0.0.1/DeliverDate.aspx");
+            SiteFixture.Request("http://127.0.0.1/DeliverDate.aspx");
             global::Default2 page = new global::Default2();
             page.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
             Assert.Equal(SiteFixture.AdminEmail, new User().GetUserSimpleInfo(1).Email);
-        }
-
-        private static int IdOf(DataTable table, string name)
-        {
-            foreach (DataRow r in table.Rows)
-                if (r["name"].ToString() == name) return Convert.ToInt32(r["id"]);
-            throw new Exception(name + " not found");
         }
     }
 }

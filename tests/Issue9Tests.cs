@@ -58,7 +58,7 @@ namespace sydania.Tests
                 regional.RegionAdd(region);
                 ai = new AddressInfo();
                 ai.CityId = cityId;
-                RegionId = IdOf(address.GetRegionTable(ai), "会员区9");
+                RegionId = SiteFixture.IdOf(address.GetRegionTable(ai), "会员区9");
                 Zone zone = new Zone();
                 zone.ZoneName = "会员片9";
                 zone.RegionId = RegionId;
@@ -67,7 +67,7 @@ namespace sydania.Tests
                 regional.ZoneAdd(zone);
                 ai = new AddressInfo();
                 ai.RegionId = RegionId;
-                int zoneId = IdOf(address.GetZoneTable(ai), "会员片9");
+                int zoneId = SiteFixture.IdOf(address.GetZoneTable(ai), "会员片9");
                 // the building directory (S12) adds standard buildings
                 foreach (string name in new[] { "会员楼9甲", "会员楼9乙" })
                 {
@@ -83,15 +83,8 @@ namespace sydania.Tests
                     Assert.Equal(1, address.UpdateBuildingAddress(ai));
                 }
                 DataTable areas = new User().getList(zoneId.ToString(), "4");
-                AreaA = IdOf(areas, "会员楼9甲");
-                AreaB = IdOf(areas, "会员楼9乙");
-            }
-
-            private static int IdOf(DataTable table, string name)
-            {
-                foreach (DataRow r in table.Rows)
-                    if (r["name"].ToString() == name) return Convert.ToInt32(r["id"]);
-                throw new Exception(name + " not found");
+                AreaA = SiteFixture.IdOf(areas, "会员楼9甲");
+                AreaB = SiteFixture.IdOf(areas, "会员楼9乙");
             }
         }
 

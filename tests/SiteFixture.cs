@@ -78,6 +78,39 @@ namespace sydania.Tests
             UseTestSettings();
         }
 
+        /// <summary>A member added as the register form adds one, with the md5 password the site stores.</summary>
+        public static int AddUser(string email, string nickName, string password, string sex = "1", string provinceId = "0", string cityId = "0")
+        {
+            sydania.Model.UserInfo user = new sydania.Model.UserInfo();
+            user.Email = email;
+            user.NickName = nickName;
+            user.Password = new sydania.Utility.mySecurity().md5(password);
+            user.Sex = sex;
+            user.ProvinceID = provinceId;
+            user.CityID = cityId;
+            user.Ip = "127.0.0.1";
+            int id = new sydania.BLL.User().addUser(user);
+            Assert.True(id > 0, "addUser " + id);
+            return id;
+        }
+
+        /// <summary>The member cookie the login box writes.</summary>
+        public static HttpCookie Login(string email, string password)
+        {
+            Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
+            sydania.BLL.sydaniaUser user = new sydania.BLL.sydaniaUser();
+            Assert.True(user.Login(email, password, false), user.ErrorMessage);
+            return HttpContext.Current.Response.Cookies.Get("sydaniaMember");
+        }
+
+        /// <summary>The id of the row with that name in a list the site returns.</summary>
+        public static int IdOf(DataTable table, string name)
+        {
+            foreach (DataRow r in table.Rows)
+                if (r["name"].ToString() == name) return Convert.ToInt32(r["id"]);
+            throw new Exception(name + " not found");
+        }
+
         /// <summary>
         /// Mono's System.Web turns the app settings over to web.config lookups when it starts;
         /// outside a web host those find nothing, so the tests' own settings are put back.
