@@ -50,36 +50,11 @@ namespace sydania.Tests
             public Data()
             {
                 SiteFixture.Request("http://127.0.0.1/");
-                Regional regional = new Regional();
                 Address address = new Address();
-                Province province = new Province();
-                province.Name = "浏览省10";
-                regional.ProvinceAdd(province);
-                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "浏览省10");
-                City city = new City();
-                city.Cityname = "浏览市10";
-                city.ProvinceID = ProvinceId;
-                regional.CityAdd(city);
-                AddressInfo ai = new AddressInfo();
-                ai.ProvinceId = ProvinceId;
-                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "浏览市10");
-                Region region = new Region();
-                region.RegionName = "浏览区10";
-                region.CityID = CityId;
-                region.ProvinceID = ProvinceId;
-                regional.RegionAdd(region);
-                ai = new AddressInfo();
-                ai.CityId = CityId;
-                RegionId = SiteFixture.IdOf(address.GetRegionTable(ai), "浏览区10");
-                Zone zone = new Zone();
-                zone.ZoneName = "浏览片10";
-                zone.RegionId = RegionId;
-                zone.CityID = CityId;
-                zone.ProvinceID = ProvinceId;
-                regional.ZoneAdd(zone);
-                ai = new AddressInfo();
-                ai.RegionId = RegionId;
-                ZoneId = SiteFixture.IdOf(address.GetZoneTable(ai), "浏览片10");
+                ProvinceId = SiteFixture.AddProvince("浏览省10");
+                CityId = SiteFixture.AddCity(ProvinceId, "浏览市10");
+                RegionId = SiteFixture.AddRegion(ProvinceId, CityId, "浏览区10");
+                ZoneId = SiteFixture.AddZone(ProvinceId, CityId, RegionId, "浏览片10");
                 AreaA = AddArea(address, "浏览大厦10");
                 AreaB = AddArea(address, "浏览公寓10");
 

@@ -50,36 +50,11 @@ namespace sydania.Tests
             public Data()
             {
                 HttpContext.Current = null;
-                Regional regional = new Regional();
                 Address address = new Address();
-                Province province = new Province();
-                province.Name = "订餐省11";
-                regional.ProvinceAdd(province);
-                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "订餐省11");
-                City city = new City();
-                city.Cityname = "订餐市11";
-                city.ProvinceID = ProvinceId;
-                regional.CityAdd(city);
-                AddressInfo ai = new AddressInfo();
-                ai.ProvinceId = ProvinceId;
-                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "订餐市11");
-                Region region = new Region();
-                region.RegionName = "订餐区11";
-                region.CityID = CityId;
-                region.ProvinceID = ProvinceId;
-                regional.RegionAdd(region);
-                ai = new AddressInfo();
-                ai.CityId = CityId;
-                int regionId = SiteFixture.IdOf(address.GetRegionTable(ai), "订餐区11");
-                Zone zone = new Zone();
-                zone.ZoneName = "订餐片11";
-                zone.RegionId = regionId;
-                zone.CityID = CityId;
-                zone.ProvinceID = ProvinceId;
-                regional.ZoneAdd(zone);
-                ai = new AddressInfo();
-                ai.RegionId = regionId;
-                int zoneId = SiteFixture.IdOf(address.GetZoneTable(ai), "订餐片11");
+                ProvinceId = SiteFixture.AddProvince("订餐省11");
+                CityId = SiteFixture.AddCity(ProvinceId, "订餐市11");
+                int regionId = SiteFixture.AddRegion(ProvinceId, CityId, "订餐区11");
+                int zoneId = SiteFixture.AddZone(ProvinceId, CityId, regionId, "订餐片11");
                 AreaIn = AddArea(address, regionId, zoneId, "送达楼11");
                 AreaOut = AddArea(address, regionId, zoneId, "不送楼11");
 

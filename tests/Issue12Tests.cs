@@ -49,36 +49,10 @@ namespace sydania.Tests
             public Data()
             {
                 HttpContext.Current = null;
-                Regional regional = new Regional();
-                Address address = new Address();
-                Province province = new Province();
-                province.Name = "店主省12";
-                regional.ProvinceAdd(province);
-                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "店主省12");
-                City city = new City();
-                city.Cityname = "店主市12";
-                city.ProvinceID = ProvinceId;
-                regional.CityAdd(city);
-                AddressInfo ai = new AddressInfo();
-                ai.ProvinceId = ProvinceId;
-                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "店主市12");
-                Region region = new Region();
-                region.RegionName = "店主区12";
-                region.CityID = CityId;
-                region.ProvinceID = ProvinceId;
-                regional.RegionAdd(region);
-                ai = new AddressInfo();
-                ai.CityId = CityId;
-                RegionId = SiteFixture.IdOf(address.GetRegionTable(ai), "店主区12");
-                Zone zone = new Zone();
-                zone.ZoneName = "店主片12";
-                zone.RegionId = RegionId;
-                zone.CityID = CityId;
-                zone.ProvinceID = ProvinceId;
-                regional.ZoneAdd(zone);
-                ai = new AddressInfo();
-                ai.RegionId = RegionId;
-                ZoneId = SiteFixture.IdOf(address.GetZoneTable(ai), "店主片12");
+                ProvinceId = SiteFixture.AddProvince("店主省12");
+                CityId = SiteFixture.AddCity(ProvinceId, "店主市12");
+                RegionId = SiteFixture.AddRegion(ProvinceId, CityId, "店主区12");
+                ZoneId = SiteFixture.AddZone(ProvinceId, CityId, RegionId, "店主片12");
                 AreaA = AddArea("店主楼12甲");
                 AreaB = AddArea("店主楼12乙");
 

@@ -69,9 +69,7 @@ namespace sydania.Tests
 
                 MemberA = AddUser("s6a@example.com", "会员16甲");
                 MemberB = AddUser("s6b@example.com", "会员16乙");
-                SiteFixture.Request("http://127.0.0.1/Member/ajax/AjaxLogin.aspx");
-                Assert.True(new sydaniaUser().Login(SiteFixture.AdminEmail, SiteFixture.AdminPassword, false));
-                Admin = HttpContext.Current.Response.Cookies.Get("sydaniaMember");
+                Admin = SiteFixture.Login(SiteFixture.AdminEmail, SiteFixture.AdminPassword);
             }
 
             private int AddZone(Regional regional, string name)

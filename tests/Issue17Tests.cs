@@ -43,63 +43,21 @@ namespace sydania.Tests
 
             public Data()
             {
-                Regional regional = new Regional();
                 Address address = new Address();
-                Province province = new Province();
-                province.Name = "统计省17";
-                regional.ProvinceAdd(province);
-                ProvinceId = SiteFixture.IdOf(address.GetProvinceTable(), "统计省17");
-                City city = new City();
-                city.Cityname = "统计市17";
-                city.ProvinceID = ProvinceId;
-                regional.CityAdd(city);
-                AddressInfo ai = new AddressInfo();
-                ai.ProvinceId = ProvinceId;
-                CityId = SiteFixture.IdOf(address.GetCityTable(ai), "统计市17");
-                foreach (string name in new[] { "东区17", "西区17" })
-                {
-                    Region region = new Region();
-                    region.RegionName = name;
-                    region.CityID = CityId;
-                    region.ProvinceID = ProvinceId;
-                    regional.RegionAdd(region);
-                }
-                ai = new AddressInfo();
-                ai.CityId = CityId;
-                RegionA = SiteFixture.IdOf(address.GetRegionTable(ai), "东区17");
-                RegionB = SiteFixture.IdOf(address.GetRegionTable(ai), "西区17");
-                ZoneA = AddZone(regional, address, RegionA, "东片17");
-                ZoneB = AddZone(regional, address, RegionB, "西片17");
+                ProvinceId = SiteFixture.AddProvince("统计省17");
+                CityId = SiteFixture.AddCity(ProvinceId, "统计市17");
+                RegionA = SiteFixture.AddRegion(ProvinceId, CityId, "东区17");
+                RegionB = SiteFixture.AddRegion(ProvinceId, CityId, "西区17");
+                ZoneA = SiteFixture.AddZone(ProvinceId, CityId, RegionA, "东片17");
+                ZoneB = SiteFixture.AddZone(ProvinceId, CityId, RegionB, "西片17");
                 AreaA = AddArea(address, RegionA, ZoneA, "东楼17");
                 AreaB = AddArea(address, RegionB, ZoneB, "西楼17");
 
-                UserInfo user = new UserInfo();
-                user.Email = Email;
-                user.NickName = "统计会员";
-                user.Password = new sydania.Utility.mySecurity().md5("secret17");
-                user.Sex = "1";
-                user.ProvinceID = ProvinceId.ToString();
-                user.CityID = CityId.ToString();
-                user.Ip = "127.0.0.1";
-                UserId = new sydania.BLL.User().addUser(user);
-                Assert.True(UserId > 0, "addUser " + UserId);
+                UserId = SiteFixture.AddUser(Email, "统计会员", "secret17", "1", ProvinceId.ToString(), CityId.ToString());
 
                 Order order = new Order();
                 Assert.True(order.UpdateCommonOrderState(PlaceOrder(UserId, AreaA, 15f, 2, Today, "12:00"), 1));
                 Assert.True(order.UpdateCommonOrderState(PlaceOrder(0, AreaB, 45.5f, 1, Yesterday, "18:30"), 1));
-            }
-
-            private int AddZone(Regional regional, Address address, int regionId, string name)
-            {
-                Zone zone = new Zone();
-                zone.ZoneName = name;
-                zone.RegionId = regionId;
-                zone.CityID = CityId;
-                zone.ProvinceID = ProvinceId;
-                regional.ZoneAdd(zone);
-                AddressInfo ai = new AddressInfo();
-                ai.RegionId = regionId;
-                return SiteFixture.IdOf(address.GetZoneTable(ai), name);
             }
 
             private int AddArea(Address address, int regionId, int zoneId, string name)

@@ -103,6 +103,51 @@ namespace sydania.Tests
             return HttpContext.Current.Response.Cookies.Get("sydaniaMember");
         }
 
+        /// <summary>A province, city, region or zone added as the region managers add one; its id.</summary>
+        public static int AddProvince(string name)
+        {
+            sydania.Model.Province province = new sydania.Model.Province();
+            province.Name = name;
+            new sydania.BLL.admin.Regional().ProvinceAdd(province);
+            return IdOf(new sydania.BLL.Address().GetProvinceTable(), name);
+        }
+
+        public static int AddCity(int provinceId, string name)
+        {
+            sydania.Model.City city = new sydania.Model.City();
+            city.Cityname = name;
+            city.ProvinceID = provinceId;
+            new sydania.BLL.admin.Regional().CityAdd(city);
+            sydania.Model.AddressInfo ai = new sydania.Model.AddressInfo();
+            ai.ProvinceId = provinceId;
+            return IdOf(new sydania.BLL.Address().GetCityTable(ai), name);
+        }
+
+        public static int AddRegion(int provinceId, int cityId, string name)
+        {
+            sydania.Model.Region region = new sydania.Model.Region();
+            region.RegionName = name;
+            region.CityID = cityId;
+            region.ProvinceID = provinceId;
+            new sydania.BLL.admin.Regional().RegionAdd(region);
+            sydania.Model.AddressInfo ai = new sydania.Model.AddressInfo();
+            ai.CityId = cityId;
+            return IdOf(new sydania.BLL.Address().GetRegionTable(ai), name);
+        }
+
+        public static int AddZone(int provinceId, int cityId, int regionId, string name)
+        {
+            sydania.Model.Zone zone = new sydania.Model.Zone();
+            zone.ZoneName = name;
+            zone.RegionId = regionId;
+            zone.CityID = cityId;
+            zone.ProvinceID = provinceId;
+            new sydania.BLL.admin.Regional().ZoneAdd(zone);
+            sydania.Model.AddressInfo ai = new sydania.Model.AddressInfo();
+            ai.RegionId = regionId;
+            return IdOf(new sydania.BLL.Address().GetZoneTable(ai), name);
+        }
+
         /// <summary>The id of the row with that name in a list the site returns.</summary>
         public static int IdOf(DataTable table, string name)
         {
