@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using sydania.BLL;
 using sydania.BLL.admin;
 using sydania.Model;
@@ -12,6 +16,9 @@ using Xunit;
 using AreaAdd = sydania.Web.Controls.Rest.Manage.AreaAdd;
 using AreaManage = sydania.Web.Controls.Rest.Manage.AreaManage;
 using ChainRelation = sydania.Web.Controls.Rest.Manage.RestChainRelationManage;
+using RestAdd2 = sydania.Web.Controls.Rest.Manage.RestAdd2;
+using RestAdd3 = sydania.Web.Controls.Rest.Manage.RestAdd3;
+using RestUpdate3 = sydania.Web.Controls.Rest.Manage.RestUpdate3;
 
 namespace sydania.Tests
 {
@@ -149,42 +156,67 @@ namespace sydania.Tests
             Assert.Empty(other.GetRestList(data.OtherId, 0).Rows);
         }
 
+        /// <summary>
+        /// A manage control's submit button clicked on a posted form: the fields named take these
+        /// values, the other controls are empty; the redirect or script that ends the response
+        /// ends the call.
+        /// </summary>
+        private static void Submit(UserControl control, Dictionary<string, string> form)
+        {
+            foreach (FieldInfo f in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                if (!typeof(Control).IsAssignableFrom(f.FieldType)) continue;
+                Control c = (Control)Activator.CreateInstance(f.FieldType);
+                string value;
+                if (form.TryGetValue(f.Name, out value))
+                {
+                    if (c is ListControl) ((ListControl)c).Items.Add(new ListItem(value) { Selected = true });
+                    else if (c is CheckBox) ((CheckBox)c).Checked = value == "1";
+                    else if (c is ITextControl) ((ITextControl)c).Text = value;
+                    else c.GetType().GetProperty("Value").SetValue(c, value);
+                }
+                f.SetValue(control, c);
+            }
+            control.Page = new Page();
+            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control.Page, new object[] { HttpContext.Current });
+            try
+            {
+                control.GetType().GetMethod("btnSubmit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { control, EventArgs.Empty });
+            }
+            catch (TargetInvocationException e) when (e.InnerException is ThreadAbortException)
+            {
+                Thread.ResetAbort();
+            }
+        }
+
+        /// <summary>The third step's form (RestAdd3, RestUpdate3): contacts, amounts, discount.</summary>
+        private static Dictionary<string, string> OtherInfo(int restId, string email)
+        {
+            return new Dictionary<string, string> { { "lblID", restId.ToString() }, { "tbEmail", email },
+                { "tbStallAmount", "10" }, { "tbPAmount", "2" }, { "tbBAmount", "1" }, { "tbDiscount", "0.9" } };
+        }
+
         // O2: the wizard's three saves (RestAdd1 basic info, RestAdd2 hours and buildings, RestAdd3
-        // other info) make a shop its owner manages; the same name in the same zone is refused.
+        // other info) make a shop its owner manages, whose details show each save at once; the same
+        // name in the same zone is refused.
         [Fact]
         public void O2_RegisterRestaurantInThreeSteps()
         {
             SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd2.aspx?restId=" + data.RestA, data.Owner);
             Rest rest = new Rest();
-            RestInfo main = new RestInfo();
-            main.RestId = data.RestA;
-            main.IntroInfo.UpdateCyc = "7";
-            DeliverTimeInfo lunch = new DeliverTimeInfo();
-            lunch.DeliverTimeS = "11.00-13.00";
-            main.DeliverTime = new DeliverTimeInfo[] { lunch };
-            ShopBusinessTimeinfo open = new ShopBusinessTimeinfo();
-            open.Businesstimes = "9.00-21.00";
-            main.BusinessTimes = new ShopBusinessTimeinfo[] { open };
-            main.ResponseTime = "30";
-            main.IntroInfo.DeliverMoney = "20";
-            main.IntroInfo.SenderAmount = 40;
-            main.IntroInfo.DeliverArea = "店主片12";
-            AreaInfo area = new AreaInfo();
-            area.AreaId = data.AreaA.ToString();
-            main.AreaInfo = new List<AreaInfo> { area };
-            Assert.Equal(1, rest.UpdateMainInfo(main));
-
-            RestInfo other = new RestInfo();
-            other.RestId = data.RestA;
-            other.IntroInfo.Email = "shop12@example.com";
-            other.IntroInfo.OrderNote = "可以";
-            other.IntroInfo.Discount = 0.9f;
-            Assert.Equal(1, rest.UpdateOtherInfo(other));
-
-            rest.ClearCacheForGetInfo(data.RestA);
+            Assert.Equal("店主快餐12", rest.GetInfo(data.RestA).Name);
+            Submit(new RestAdd2(), new Dictionary<string, string> { { "lblID", data.RestA.ToString() }, { "tbUpdateCyc", "7" },
+                { "tbDeliverTime", "11.00-13.00|" }, { "tbBusinessTime_row", "9.00-21.00|" }, { "tbRestArea", data.AreaA + "|" },
+                { "ddlReserveDays", "2" }, { "rdbReserveMenuMode0", "1" }, { "tbResponseTime", "30" }, { "tbDeliverMoney", "20" },
+                { "tbSenderAmount", "40" }, { "tbDeliverArea", "店主片12" }, { "tbDeliverNote", "" } });
             RestInfo saved = rest.GetInfo(data.RestA);
-            Assert.Equal("店主快餐12", saved.Name);
             Assert.Equal("30", saved.ResponseTime);
+            Assert.Equal("11.00-13.00", saved.DeliverTime.Single().DeliverTimeS);
+            Assert.Equal(2, saved.ReserveDays);
+
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd3.aspx?restId=" + data.RestA, data.Owner);
+            Submit(new RestAdd3(), OtherInfo(data.RestA, "shop12@example.com"));
+            saved = rest.GetInfo(data.RestA);
             Assert.Equal("shop12@example.com", saved.IntroInfo.Email);
             Assert.Equal(2, saved.FoodModeInfo.Count);
             Assert.Contains(rest.GetRestAreaByRestId(data.RestA).Rows.Cast<DataRow>(), r => Convert.ToInt32(r["id"]) == data.AreaA);
@@ -194,8 +226,8 @@ namespace sydania.Tests
             Assert.Equal(-1, rest.AddInfo(data.NewRest(0, "店主快餐12")));
         }
 
-        // O3: RestUpdate1 saves the basic info under the shop's id and clears the cached copy; a
-        // name another shop of the zone has is refused.
+        // O3: RestUpdate1 saves the basic info under the shop's id and clears the cached copy, and
+        // the third tab's save shows at once too; a name another shop of the zone has is refused.
         [Fact]
         public void O3_EditRestaurantProfile()
         {
@@ -210,6 +242,10 @@ namespace sydania.Tests
             RestInfo saved = rest.GetInfo(restId);
             Assert.Equal("店主茶楼12", saved.Name);
             Assert.Equal("王店主", saved.LinkMan);
+
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestUpdate3.aspx?restId=" + restId, data.Owner);
+            Submit(new RestUpdate3(), OtherInfo(restId, "tea12@example.com"));
+            Assert.Equal("tea12@example.com", rest.GetInfo(restId).IntroInfo.Email);
 
             Assert.Equal(-1, rest.AddInfo(data.NewRest(restId, "店主面馆12")));
             Assert.True(rest.isRestNameExistAjax(restId, data.ZoneId, "店主面馆12") > 0);
@@ -284,8 +320,9 @@ namespace sydania.Tests
             Assert.DoesNotContain(chain.getMyRelationList().Rows.Cast<DataRow>(), r => Convert.ToInt32(r["subRestID"]) == branch);
         }
 
-        // O13: an owner proposes a building (unverified), sees it in his list and deletes it; a
-        // taken name, a missing address, another member's delete and a verified building are refused.
+        // O13: an owner proposes a building (unverified), sees it in his list, saves it again with
+        // its map and deletes it; a taken name, a missing address, another member's delete and a
+        // verified building are refused.
         [Fact]
         public void O13_ProposeBuildings()
         {
@@ -302,6 +339,11 @@ namespace sydania.Tests
             Assert.Equal(1, list.RecordCount);
             int areaId = Convert.ToInt32(list.Data.Rows[0]["id"]);
             Assert.Equal("新楼路12号", list.Data.Rows[0]["address"]);
+            // the edit form shows the stored map as its text, and saving it unchanged keeps it
+            string mapText = new Address().GetAreaInfo(areaId, data.OwnerId).AreaMapInfo.ToString();
+            Assert.Equal("北京|10|20", mapText);
+            Assert.Equal("1", add.Add(areaId, "店主新楼12", data.ProvinceId, data.CityId, data.RegionId, data.ZoneId, 1, "新楼路12号", "", mapText));
+            Assert.Equal(mapText, new Address().GetAreaInfo(areaId, data.OwnerId).AreaMapInfo.ToString());
 
             SiteFixture.Request("http://127.0.0.1/Rest/Manage/AreaAdd.aspx", data.Other);
             Assert.Equal("你没有管理权限", new AreaManage().Delete(areaId));

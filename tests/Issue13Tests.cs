@@ -131,12 +131,17 @@ namespace sydania.Tests
             Assert.Equal("你没有管理权限！", RestMenuManage.Manage(pork, 1));
         }
 
-        // O7: a category, two meals (a third of the same name is refused), a configuration with a
-        // dish element in it, and the first meal also filed under a second category.
+        // O7: the shop switches to set meals, which its details show at once; a category, two meals
+        // (a third of the same name is refused), a configuration with a dish element in it, and the
+        // first meal also filed under a second category.
         [Fact]
         public void O7_SetMeals()
         {
             SiteFixture.Request("http://127.0.0.1/SuiteMenu/ManageMain/SuiteMenuManage.aspx?restId=" + data.RestB, data.Owner);
+            Rest rest = new Rest();
+            Assert.Equal(0, rest.GetInfo(data.RestB).MenuType);
+            Assert.Equal(1, rest.SetMenuType(data.RestB, 1));
+            Assert.Equal(1, rest.GetInfo(data.RestB).MenuType);
             SM.SuiteMenuClassAdd classAdd = new SM.SuiteMenuClassAdd();
             Assert.Equal("请填写类别名称", classAdd.SMClassAdd(data.RestB, 0, "", 0, "", "1111111", 0));
             int lunch = int.Parse(classAdd.SMClassAdd(data.RestB, 0, "午市13", 0, "", "0011111", 0));

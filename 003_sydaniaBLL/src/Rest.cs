@@ -500,7 +500,9 @@ namespace sydania.BLL
         public int SetMenuType(int restID, int menuType)
         {
             sydaniaUser dUser = new sydaniaUser();
-            return dal.SetMenuType(restID, dUser.getUserID(), menuType);
+            int result = dal.SetMenuType(restID, dUser.getUserID(), menuType);
+            ClearCacheForGetInfo(restID);
+            return result;
         }
 
         /// <summary>

@@ -424,7 +424,7 @@ namespace sydania.Web.Controls.Rest.Manage
             }
             else
             {
-
+                rBll.ClearCacheForGetInfo(rInfo.RestId);
                 Response.Redirect("RestDeliveryAreaAdd.aspx?restID=" + rInfo.RestId.ToString());
             }
         } 

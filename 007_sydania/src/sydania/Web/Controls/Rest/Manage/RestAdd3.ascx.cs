@@ -145,6 +145,7 @@ namespace sydania.Web.Controls.Rest.Manage
 
             int returnValue = 0;
             returnValue = restBll.UpdateOtherInfo(restModel);
+            restBll.ClearCacheForGetInfo(restModel.RestId);
 
             dc.location("提交成功!","/Rest/Manage/RestManage_RestMenu.aspx");
         }

@@ -97,6 +97,7 @@ namespace sydania.Web.Controls.Rest.Manage
             sydania.BLL.Rest bllrest = new sydania.BLL.Rest();
             int i1 = 0;
             i1 = bllrest.UpdateOtherInfo(r);
+            bllrest.ClearCacheForGetInfo(r.RestId);
 
             dc.locationSelf("提交成功！");
         }
