@@ -44,13 +44,14 @@ namespace sydania.Tests
                 Regional regional = new Regional();
                 Address address = new Address();
                 // The address pages look buildings up in province 6, city 6 only (their GetAreaList
-                // passes these ids), so the test's buildings go there.
-                int provinceId = 6, cityId = 6;
-                if (site.Query("SELECT id FROM tbl_province WHERE id = 6").Rows.Count == 0)
-                    site.Query("INSERT INTO tbl_province (id, name) VALUES (6, '会员省9')");
-                if (site.Query("SELECT id FROM tbl_city WHERE id = 6").Rows.Count == 0)
-                    site.Query("INSERT INTO tbl_city (id, name, provinceID) VALUES (6, '会员市9', 6)");
-                AddressInfo ai;
+                // passes these ids): the install makes both, and the site owner picks them from the
+                // province and city lists to add the test's buildings there.
+                int provinceId = SiteFixture.IdOf(address.GetProvinceTable(), "本站省份");
+                AddressInfo ai = new AddressInfo();
+                ai.ProvinceId = provinceId;
+                int cityId = SiteFixture.IdOf(address.GetCityTable(ai), "本站城市");
+                Assert.Equal(6, provinceId);
+                Assert.Equal(6, cityId);
                 Region region = new Region();
                 region.RegionName = "会员区9";
                 region.CityID = cityId;

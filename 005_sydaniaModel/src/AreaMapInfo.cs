@@ -10,5 +10,13 @@ namespace sydania.Model
         public string MapCity { get { return _MapCity; } set { _MapCity = value; } }
         public int MapX { get { return _MapX; } set { _MapX = value; } }
         public int MapY { get { return _MapY; } set { _MapY = value; } }
+
+        /// <summary>
+        /// 格式：城市|X|Y
+        /// </summary>
+        public override string ToString()
+        {
+            return _MapCity + "|" + _MapX.ToString() + "|" + _MapY.ToString();
+        }
     }
 }

@@ -5,4 +5,4 @@
 <asp:Label ID="lblNewDays" runat="server" Text="7" Visible="false" />
 <ul id="ulRestBulletin" runat="server"></ul>
 <asp:Label ID="lblMsg" runat="server" Text="送餐到这里的餐馆暂时没有优惠公告" />
-<cc1:myPageControl ID="MyPageControl1" runat="server" PageSize="10" SendPageNo="true" />
+<cc1:myPageControl ID="MyPageControl1" runat="server" PageSize="10" IsDoPostBack="false" SendPageNo="true" />
