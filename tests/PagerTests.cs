@@ -15,6 +15,11 @@ namespace sydania.Tests
 
             var last = new ParameterStru("/list.aspx?x=1&page=12", "page");
             Assert.Equal("12", last.ParameterValue);
+
+            // the page-number links (SendPageNo) rewrite the PageNo the pager added to the
+            // address, and the lower-case one its own links carry
+            Assert.Equal("/index.aspx?areaID=3&pageno=2", p.replaceParameter("/index.aspx?areaID=3&PageNo=1", "PageNo", "2"));
+            Assert.Equal("/index.aspx?areaID=3&pageno=3", p.replaceParameter("/index.aspx?areaID=3&pageno=2", "PageNo", "3"));
         }
     }
 }

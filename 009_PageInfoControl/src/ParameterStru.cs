@@ -48,7 +48,7 @@ namespace PageInfoControl
 					// For "/list.aspx?page=3&x=1" and "page", iStart is 11, iDe is 15 and iEnd is
 					// 17, so the value is "3".
 					ParameterValue = URL.Substring(iDe+1, iEnd-iDe-1);
-					ParameterUrlString = ParameterName + "=" + ParameterValue;
+					ParameterUrlString = URL.Substring(iStart, iEnd-iStart);
 				}
 			}
 		}
@@ -70,7 +70,7 @@ namespace PageInfoControl
 			ParameterName  = _pName;
 			ParameterValue = _NewValue;
 			setParameter();
-			return URL.Replace(ParameterUrlString.ToLower(), sNewParameter.ToLower());
+			return URL.Replace(ParameterUrlString, sNewParameter.ToLower());
 		}
 	}
 }
