@@ -194,8 +194,8 @@ namespace sydania.Tests
         }
 
         // P1: the home page's search lists the shops that deliver to the chosen building, with
-        // their delivery money, filters by name, shows the new shops nearby, and keeps a member's
-        // favourites once each (a guest is asked to log in).
+        // their delivery money, filters by name, records the name and building searched, shows the
+        // new shops nearby, and keeps a member's favourites once each (a guest is asked to log in).
         [Fact]
         public void P1_SearchFindsShopsForTheBuildingAndFavouritesThemOnce()
         {
@@ -212,6 +212,13 @@ namespace sydania.Tests
             Assert.Equal(1, onlyB.PageInfo.TotalCount);
             Assert.Contains("川菜馆10", onlyB.Text);
             Assert.Equal(1, search.GetSearchServiceList("粥铺", data.AreaA, 0, 0, 0, 1, 2, 1, 10).PageInfo.TotalCount);
+            // The shop name and the building searched come back in the top's recent searches.
+            SiteFixture.Request("http://127.0.0.1/index.aspx", HttpContext.Current.Response.Cookies.Get("RestSearchHistory"), HttpContext.Current.Response.Cookies.Get("AreaSearchHistory"));
+            sydania.Web.Controls.NewTop top = new sydania.Web.Controls.NewTop();
+            Assert.Equal(new[] { "粥铺" }, top.GetEatHistory());
+            Assert.Equal(new[] { "浏览大厦10" }, top.GetAreaHistory());
+            // A member's search from his saved address links the shops with that address.
+            Assert.Contains("/Rest/" + data.ShopA + ".shtml?UserAddressId=7", search.GetSearchServiceList("", data.AreaB, 7, 0, 0, 1, 2, 1, 10).Text);
 
             string fresh = new Controls_MyDelivery_TopInfo().GetNewAreaShop(data.AreaA, 5, 0);
             Assert.True(fresh.IndexOf("粥铺10") < fresh.IndexOf("川菜馆10"), fresh);

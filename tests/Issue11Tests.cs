@@ -269,7 +269,7 @@ namespace sydania.Tests
         }
 
         // M9: a member rates an order once (a choice outside good, neutral and bad is refused), may
-        // change the rating, and the shop's score follows.
+        // change the rating, and the shop's score follows; a guest rates his order too.
         [Fact]
         public void M9_RateAnOrderAndChangeIt()
         {
@@ -286,6 +286,13 @@ namespace sydania.Tests
             Assert.Equal(1, page.AddOrUpdate(mine.Id, orderId, -1, "member11@example.com", "凉了"));
             Assert.Equal("差评（减1分）", page.GetUserOrderList(orderId).AmountName);
             Assert.Equal(rate - 1, new Rest().GetInfo(data.RestId, "").Rate);
+
+            // A guest rates his own order (its id in his orderNo cookie) with his email and no nickname.
+            int guestOrder = OrderDishes(null, data.DishB, 2, "王五");
+            SiteFixture.Request("http://127.0.0.1/UserRate/UserRate.aspx?orderId=" + guestOrder, HttpContext.Current.Response.Cookies.Get("orderNo"));
+            Assert.Equal(1, new UserRate_UserRate().AddOrUpdate(0, guestOrder, 0, "guest11@example.com", "还行"));
+            DataTable rows = site.Query("SELECT orderID, userEmail, userNickName FROM tbl_userOrderRate WHERE orderID IN (" + orderId + "," + guestOrder + ") ORDER BY id");
+            Assert.Equal("会员11|guest11@example.com|", rows.Rows[0]["userNickName"] + "|" + rows.Rows[1]["userEmail"] + "|" + rows.Rows[1]["userNickName"]);
         }
     }
 }

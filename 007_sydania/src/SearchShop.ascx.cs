@@ -80,6 +80,10 @@ public partial class Controls_MyDelivery_SearchShop : System.Web.UI.UserControl
         searchParam.OrderByDirection = OrderByDirection;
         searchParam.PageIndex = PageIndex;
         searchParam.PageSize = PageSize;
+
+        if (Name != string.Empty) objSearchHistory.AddHistory(1, Name);
+        AddressInfo area = AreaId > 0 ? objAddress.GetAreaInfo(AreaId, -1) : null;
+        if (area != null) objSearchHistory.AddHistory(2, area.AreaName);
         
         RestSearchListInfo restList = objRest.GetSearchList(searchParam);
         if (restList == null) return null;

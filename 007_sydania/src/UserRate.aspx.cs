@@ -145,14 +145,14 @@ public partial class UserRate_UserRate : System.Web.UI.Page
         sydania.BLL.User objuser = this.objuser;
         //获得登陆用户的信息，主要用于获得userNickName
         int userId = du.getUserID();
-        sydania.Model.UserInfo userinfo = objuser.GetUserInfo(userId.ToString());
+        sydania.Model.UserInfo userinfo = userId > 0 ? objuser.GetUserInfo(userId.ToString()) : null;
         info.Id = id;
         info.OrderId = orderId;
         info.UserId = du.getUserID();
         info.Amount = amount;
         info.UserEmail = userEmail;
         info.Remark = remark;
-        info.UserNickName = userinfo.NickName;
+        info.UserNickName = userinfo == null ? "" : userinfo.NickName;
         return userRate.AddOrUpdateUserOrderRate(info);
     }
 
