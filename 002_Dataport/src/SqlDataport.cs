@@ -53,9 +53,9 @@ namespace Dataport
         /// </summary>
 		public void setConnString(string connString)
 		{
-			// Only stores the string. myConn keeps the connection string it was given when the
-			// object was built.
+			// Stores the string and points myConn at it. The connection is closed between calls.
 			this.connstring = connString;
+			myConn = new SqlConnection(connString);
 		}
 
         /// <summary>
@@ -242,12 +242,12 @@ namespace Dataport
 					{
 						try
 						{
-							// A parameter that Add rejects is skipped, and the procedure runs
-							// without it. Null slots are left out, so the fixed 50-slot array can
-							// be passed as it is.
+							// A parameter that Add rejects stops the call with its error. Null
+							// slots are left out, so the fixed 50-slot array can be passed as it
+							// is.
 							sqlComm.Parameters.Add(sqlPara[n]);
 						}
-						catch { }
+						catch { throw; }
 					}
 				}
 				sqlComm.CommandType = CommandType.StoredProcedure;
@@ -283,7 +283,7 @@ namespace Dataport
                         {
                             sqlComm.Parameters.Add(sqlPara[n]);
                         }
-                        catch { }
+                        catch { throw; }
                     }
                 }
                 sqlComm.CommandType = CommandType.StoredProcedure;
@@ -322,7 +322,7 @@ namespace Dataport
 						{
 							sqlComm.Parameters.Add(sqlPara[n]);
 						}
-						catch { }
+						catch { throw; }
 					}
 				}
 				SqlDataAdapter da = new SqlDataAdapter(sqlComm);
@@ -362,7 +362,7 @@ namespace Dataport
 						{
 							sqlComm.Parameters.Add(sqlPara[n]);
 						}
-						catch { }
+						catch { throw; }
 					}
 				}
 				SqlDataAdapter da = new SqlDataAdapter(sqlComm);
@@ -401,7 +401,7 @@ namespace Dataport
 						{
 							sqlComm.Parameters.Add(sqlPara[n]);
 						}
-						catch { }
+						catch { throw; }
 					}
 				}
 				SqlDataAdapter da = new SqlDataAdapter(sqlComm);
@@ -441,7 +441,7 @@ namespace Dataport
 						{
 							sqlComm.Parameters.Add(sqlPara[i]);
 						}
-						catch { }
+						catch { throw; }
 					}
 				}
 				SqlDataAdapter da = new SqlDataAdapter(sqlComm);
@@ -483,7 +483,7 @@ namespace Dataport
 						{
 							sqlComm.Parameters.Add(sqlPara[i]);
 						}
-						catch { }
+						catch { throw; }
 					}
 				}
 				SqlDataAdapter da = new SqlDataAdapter(sqlComm);

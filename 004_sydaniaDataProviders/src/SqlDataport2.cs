@@ -80,9 +80,9 @@ namespace sydania.DataProviders
         public void setConnString(string connString)
         {
             // This changes the shared static string for every later instance built with the
-            // default constructor. The connection this instance already holds keeps its old
-            // string.
+            // default constructor, and points this instance's connection at it.
             connstring = connString;
+            myConn = new SqlConnection(connString);
         }
 
         /// <summary>
