@@ -40,8 +40,9 @@ namespace Dataport
         /// </summary>
 		public void setConnString(string connstring)
 		{
-			// Only stores the string. The connection built in the constructor is not changed.
+			// Stores the string and applies it to the connection used by later queries.
 			this.connStr = connstring;
+			myConn.ConnectionString = connstring;
 		}
 
         /// <summary>

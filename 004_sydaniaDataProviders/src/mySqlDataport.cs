@@ -27,8 +27,6 @@ namespace sydania.DataProviders
             {
                 connStr = ConfigurationManager.AppSettings["DefaultConnectString"];
             }
-            // Any later setConnString call updates only connStr. This connection keeps the string
-            // it was built with.
             myConn = new OdbcConnection(connStr);
         }
 
@@ -41,6 +39,7 @@ namespace sydania.DataProviders
 		public void setConnString(string connstring)
 		{
 			connStr=connstring;
+			myConn.ConnectionString = connstring;
 		}
 
 		public string getConnString()
