@@ -19,9 +19,9 @@ namespace sydania.BLL
                 sr.Close();
                 fs.Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                tval = e.Message.ToString();
+                tval = "";
             }
             return tval;
         }
