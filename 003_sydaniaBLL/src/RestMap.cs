@@ -32,7 +32,7 @@ namespace sydania.BLL
             myInfo.MapX = mapX;
             myInfo.MapY = mapY;
             int myInt =dal.AddInfo(myInfo);
-            myInt = 1;
+            myInt = myInt > 0 ? 1 : 0;
             return myInt;
         }
 
