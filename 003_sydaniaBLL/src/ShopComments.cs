@@ -100,7 +100,7 @@ namespace sydania.BLL
 			else if (isCheck == 0)
 			{
 				SydaniaClass sydaniaClass = new SydaniaClass();
-				// Unlike Rest.CheckManger, the response is not ended here after the message.
+				// Location redirects and ends the response, as in Rest.CheckManger.
 				sydaniaClass.Location("您没有管理权限");
 			}
 		}
