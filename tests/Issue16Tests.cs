@@ -221,6 +221,8 @@ namespace sydania.Tests
                 Assert.Contains("insert into [tbl_user]", script);
                 Assert.Contains("'s6a@example.com'", script);
                 Assert.Contains("insert into [tbl_zone]", script);
+                // A member who never logged in has no last login time, written as NULL.
+                Assert.Contains("NULL", Array.Find(script.Split('\n'), l => l.Contains("'s6b@example.com'")));
             }
             finally
             {

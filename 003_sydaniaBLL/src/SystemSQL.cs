@@ -50,6 +50,11 @@ namespace sydania.BLL
                             for (int i = 0; i < reda.FieldCount; i++)
                             {
                                 fieldname += "[" + reda.GetName(i) + "],";
+                                if (reda[i] is DBNull)
+                                {
+                                    fielddate += "NULL,";
+                                    continue;
+                                }
                                 switch (reda.GetFieldType(i).ToString())
                                 {
                                     case "System.Int32":
