@@ -167,8 +167,8 @@ namespace sydania.BLL
                     $(listID).appendChild(node);
                 }
             }
-            $(listID).options[1].selected=true;
-            switch(action)
+            if(dt.Rows.length > 0) $(listID).options[1].selected=true;
+            if(dt.Rows.length > 0) switch(action)
             {
                 case '1':
                     setList($(listID),'{ListRegionID}','2');
