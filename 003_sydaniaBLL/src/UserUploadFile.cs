@@ -187,7 +187,7 @@ namespace sydania.BLL
                 {
                     UserUploadFileInfo userUploadeFileInfo = new UserUploadFileInfo();
                     userUploadeFileInfo = dal.GetInfo(fileId.ToString());
-                    string path = Server.MapPath(userUploadeFileInfo.FilePath);
+                    string path = HttpContext.Current.Server.MapPath(userUploadeFileInfo.FilePath);
                     if (System.IO.File.Exists(path))
                     {
                         System.IO.File.Delete(path);
