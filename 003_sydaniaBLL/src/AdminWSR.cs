@@ -267,7 +267,7 @@ namespace sydania.BLL
                     string address = "";
                     for (j = 0; j < userAddressList.Count; j++)
                     {
-                        address = address + string.Format((j + 1) + ".联系人：" + userAddressList[j].ContactPerson + "  联系电话:" + userAddressList[j].ContactPhone + "  " + userAddressList[j].ContactMobile + "地址：" + userAddressList[j].AreaName + " " + userAddressList[j].Address + "\r\n");
+                        address = address + string.Format("{0}", (j + 1) + ".联系人：" + userAddressList[j].ContactPerson + "  联系电话:" + userAddressList[j].ContactPhone + "  " + userAddressList[j].ContactMobile + "地址：" + userAddressList[j].AreaName + " " + userAddressList[j].Address + "\r\n");
                     }
                     DataRow dr = dt.NewRow();
                     dr["num"] = i + 1;
