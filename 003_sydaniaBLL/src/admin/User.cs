@@ -38,17 +38,17 @@ namespace sydania.BLL.admin
 
         public bool IsNumeric(string value)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?(\d+[.]?\d*|[.]\d+)$");
         }
 
         public bool IsInt(string value)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d*$");
+            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d+$");
         }
 
         public bool IsUnsign(string value)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^\d*[.]?\d*$");
+            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^(\d+[.]?\d*|[.]\d+)$");
         }
 
         /// <summary>
