@@ -93,13 +93,15 @@ namespace sydania.BLL
         public string getUserEmail()
         {
             string s = getCookieData(_loginDataName);
-            return s.Split('|')[4];
+            string[] parts = s.Split('|');
+            return parts.Length > 4 ? parts[4] : "";
         }
 
         public string getUserNickName()
         {
             string s = getCookieData(_loginDataName);
-            return s.Split('|')[2];
+            string[] parts = s.Split('|');
+            return parts.Length > 2 ? parts[2] : "";
         }
 
         public string getLoginName()
