@@ -188,7 +188,7 @@ namespace sydania.BLL
         {
             try
             {
-                return getCookieData("sydaniaUserNickName");
+                return getCookieData(userCookieDataName).Split('|')[2];
             }
             catch
             {
@@ -294,6 +294,7 @@ namespace sydania.BLL
         {
             setUserName(name);
             setPassword(password);
+            loginModel = 1;
             return Login();
         }
 
