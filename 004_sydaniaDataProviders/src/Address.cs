@@ -198,12 +198,12 @@ namespace sydania.DataProviders
         {
             DataTable dt = null;
             sql = "select id,name from tbl_city ";
-            // If both ProvinceId and CityId are set, two WHERE keywords are appended one after the
-            // other. Callers pass one of them, or neither to list every city.
+            // If both ProvinceId and CityId are set, the second filter is joined with AND.
+            // Callers pass one or both of them, or neither to list every city.
             if (address.ProvinceId > 0)
                 sql += " where provinceID=" + address.ProvinceId.ToString();
             if(address.CityId >0)
-                sql += " where ID=" + address.CityId.ToString();
+                sql += (address.ProvinceId > 0 ? " and" : " where") + " ID=" + address.CityId.ToString();
             sql += " order by id,name";
 
             dt = dp.getTableResult(sql);
@@ -217,11 +217,11 @@ namespace sydania.DataProviders
         {
             DataTable dt = null;
             sql = "select id,name from tbl_region ";
-            // As with cities, set CityId or RegionId, not both, since each adds its own WHERE.
+            // As with cities, CityId and RegionId may both be set; the second filter is joined with AND.
             if (address.CityId > 0)
                 sql += " where cityID=" + address.CityId.ToString();
             if (address.RegionId > 0)
-                sql += " where ID=" + address.RegionId.ToString();
+                sql += (address.CityId > 0 ? " and" : " where") + " ID=" + address.RegionId.ToString();
             sql += " order by id,name";
 
             dt = dp.getTableResult(sql);
@@ -235,12 +235,12 @@ namespace sydania.DataProviders
         {
             DataTable dt = null;
             sql = "select id,name from tbl_zone ";
-            // Set RegionId or ZoneId, not both, since each adds its own WHERE. The zone list is
+            // RegionId and ZoneId may both be set; the second filter is joined with AND. The zone list is
             // ordered by name only, unlike the other pickers, which order by id then name.
             if (address.RegionId > 0)
                 sql += " where regionID=" + address.RegionId.ToString();
             if(address.ZoneId>0 )
-                sql += " where ID=" + address.ZoneId.ToString();
+                sql += (address.RegionId > 0 ? " and" : " where") + " ID=" + address.ZoneId.ToString();
            sql+= " order by name";
 
             dt = dp.getTableResult(sql);
