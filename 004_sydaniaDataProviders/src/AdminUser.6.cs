@@ -126,7 +126,7 @@ namespace sydania.DataProviders
                 if (!IsIdList(restIdStr)) return false;
 
                 string strSql = "";
-                strSql = "delete from tbl_ShopSystemUser where shopID in ( " + restIdStr + " )";
+                strSql = "delete from tbl_ShopSystemUser where userid=" + userID.ToString() + " and shopID in ( " + restIdStr + " )";
 
                 return dp.ExeSql(strSql);
             }
@@ -785,10 +785,10 @@ namespace sydania.DataProviders
                 sb.Append(" and orders.state=" + para.State);
 
             // Grouping by delivery month makes each inner row one month. The outer select then
-            // adds them up into a single row.
+            // adds up the order figures into a single row and takes usercount once.
             sb.Append(" group by convert(varchar(7),deliverdate,120)");
 
-            string strSql = "select isnull(sum(usercount),0) as usercount,isnull(sum(totalcount),0) as totalcount,isnull(sum(total),0) as total from (" + sb.ToString() + ") a";
+            string strSql = "select isnull(max(usercount),0) as usercount,isnull(sum(totalcount),0) as totalcount,isnull(sum(total),0) as total from (" + sb.ToString() + ") a";
 
             return dp.getTableResult(strSql);
         }
