@@ -120,7 +120,7 @@ using sydania.Model.Shop; namespace sydania.DataProviders.Shop
                 Area.qpy,Province.name AS ProvinceName, City.name AS CityName, Region.name AS RegionName, Zone.name AS ZoneName
                 ,restid as shopid,ResponseTime,DeliveryMoney  FROM  dbo.tbl_area AS Area 
                 inner join (select top " + objParamtersInfo.AllowAreaCount + @" * FROM tbl_shop2Area WHERE
-                id IN (SELECT top " + objParamtersInfo.AllowAreaCount + @" tsa.id FROM tbl_shop2Area tsa LEFT JOIN tbl_area ta ON ta.id=tsa.areaID
+                id IN (SELECT top " + objParamtersInfo.AllowAreaCount + @" tsa.id FROM tbl_shop2Area tsa LEFT JOIN tbl_area ta ON ta.id=tsa.areaID" + (objParamtersInfo.ShopId > 0 ? " WHERE tsa.RestID=" + objParamtersInfo.ShopId : "") + @"
                 )) as aa on area.id=aa.areaid
                 INNER JOIN dbo.tbl_province AS Province ON Province.id = Area.provinceID INNER JOIN
                 dbo.tbl_city AS City ON City.id = Area.cityID INNER JOIN
@@ -271,7 +271,7 @@ using sydania.Model.Shop; namespace sydania.DataProviders.Shop
                     FROM
                     (select top "+allowAreaCount+@" * FROM tbl_shop2Area WHERE
                     id IN (
-                    SELECT top " + allowAreaCount + @" tsa.id FROM tbl_shop2Area tsa LEFT JOIN tbl_area ta ON ta.id=tsa.areaID
+                    SELECT top " + allowAreaCount + @" tsa.id FROM tbl_shop2Area tsa LEFT JOIN tbl_area ta ON ta.id=tsa.areaID WHERE tsa.RestID=" + shopId + @"
                     )) as Data INNER JOIN
                                           dbo.v_Location_Area AS Area ON Area.id = Data.areaID
                     WHERE     (Area.isDelete = 0) AND (Area.state = 1)
