@@ -117,7 +117,7 @@ namespace sydania.DataProviders
                  objTopicList.PageInfo.TotalCount=int.Parse(dp["TotalCount"].ToString());
             }
 
-             objDataSet.Dispose();
+             if (objDataSet != null) objDataSet.Dispose();
              return objTopicList;
         }
 
