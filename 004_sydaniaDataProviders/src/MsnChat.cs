@@ -51,9 +51,9 @@ namespace sydania.DataProviders
 
             DataTable dt = dp.execSPGetDataTable(proc);
 
-            // execSPGetDataTable returns null when no rows match, so this line throws
-            // NullReferenceException instead of reaching the else branch.
-            if (dt.Rows.Count != 0)
+            // execSPGetDataTable returns null when the procedure gives no result set; that case
+            // and an empty table both reach the else branch.
+            if (dt != null && dt.Rows.Count != 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
