@@ -48,7 +48,7 @@ namespace sydania.DataProviders
                  objNewsListInfo.PageInfo.TotalPage = int.Parse(dp["TotalPage"].ToString());
              }
 
-            objDataSet.Dispose();
+            if (objDataSet != null) objDataSet.Dispose();
             return objNewsListInfo;
         }
 
