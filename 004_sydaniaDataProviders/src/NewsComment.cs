@@ -51,7 +51,8 @@ namespace sydania.DataProviders
                 objRetInfo.PageInfo.TotalPage = int.Parse(dr2["TotalPage"].ToString());
             }
 
-            ds.Dispose();
+            if (ds != null)
+                ds.Dispose();
 
             return objRetInfo;
         }
