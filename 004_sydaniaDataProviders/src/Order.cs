@@ -1403,7 +1403,7 @@ namespace sydania.DataProviders
             if (state == -3)
                 commandText = "select count(id) from v_order_generalList where userid=" + userIdValue;
             else if (state == -4)
-                commandText = "select count(id) from v_order_generalList where state = 0 and (deliverdate >'" + DateTime.Now.AddDays(1) + "' or deliverdate='" + DateTime.Now.AddDays(1) + "') and userid=" + userIdValue;
+                commandText = "select count(id) from v_order_generalList where state = 0 and (deliverdate >'" + DateTime.Today.AddDays(1) + "' or deliverdate='" + DateTime.Today.AddDays(1) + "') and userid=" + userIdValue;
             else
                 commandText = "select count(id) from v_order_generalList where userid=" + userIdValue + " and state =" + state;
             
