@@ -173,18 +173,17 @@ namespace sydania.Tests
         }
 
         [Fact]
-        public void OrderSubmissionBatchRollsBackWhenTheLastStatementFails()
+        public void OrderSubmissionBatchRollsBackWhenAnEarlierStatementFails()
         {
             CreateOrderTables();
-            db.Execute("DROP TABLE tbl_rest_manager");
+            db.Execute("DROP TABLE tbl_orderDetail");
 
-            // @@ERROR after the failed update sends the batch down its ROLLBACK branch; the error
-            // still reaches the caller, as SqlClient raises it.
-            Assert.ThrowsAny<Exception>(() => new OrderSubmit().Submit(SampleOrder()));
+            // The failed detail insert sends the batch to its CATCH, which rolls back, though
+            // the statements after it succeed.
+            Assert.Equal(-1, new OrderSubmit().Submit(SampleOrder()).Result);
 
             Assert.Empty(db.Query("SELECT id FROM tbl_orderNumber").Rows);
             Assert.Empty(db.Query("SELECT id FROM tbl_order").Rows);
-            Assert.Empty(db.Query("SELECT id FROM tbl_orderDetail").Rows);
         }
 
         private void CreateGifts()

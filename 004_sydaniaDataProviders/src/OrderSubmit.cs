@@ -33,7 +33,7 @@ namespace sydania.DataProviders
             OrderSubmitResultInfo info = new OrderSubmitResultInfo();
 
             string sqlExec = "";
-            string cmd = "declare @orderID bigint;begin tran;";
+            string cmd = "declare @orderID bigint;begin try begin tran;";
             string ret = "";
             cmd += " INSERT INTO tbl_orderNumber(date_time,sourceID)values(getDate()," + obj.OrderOtherInfo.SourceID.ToString() + ");";
             cmd += " SET @orderID = @@IDENTITY;";
@@ -50,9 +50,9 @@ namespace sydania.DataProviders
 
             cmd += " exec sp_lastRest_add " + obj.OrderOtherInfo.UserID + "," + restId + ",@orderID;";
 
-            string sub = " if @@error>0 ";
-            sub += " begin rollback set @orderID=0  select -1,@orderID end ";
-            sub += " else begin commit select 1,@orderID end;";
+            string sub = " commit select 1,@orderID ";
+            sub += " end try begin catch if @@trancount>0 rollback ";
+            sub += " set @orderID=0  select -1,@orderID end catch;";
 
             string updateWaitOrder = string.Empty;
             if (Convert.ToDateTime(obj.OrderOtherInfo.DeliverDate) >= Convert.ToDateTime((DateTime.Now.AddDays(1)).ToShortDateString()))

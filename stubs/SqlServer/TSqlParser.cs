@@ -1,6 +1,7 @@
 // Stands in for the SQL Server client (System.Data.SqlClient) and runs the SQL on MariaDB.
 // This file splits a T-SQL batch into its statements: DECLARE, SET @v, SELECT @v=,
-// IF/ELSE, BEGIN...END, BEGIN TRAN/COMMIT/ROLLBACK, EXEC and plain SQL statements.
+// IF/ELSE, BEGIN...END, BEGIN TRY...END TRY BEGIN CATCH...END CATCH, BEGIN TRAN/COMMIT/ROLLBACK,
+// EXEC and plain SQL statements.
 using System;
 using System.Collections.Generic;
 
@@ -14,6 +15,12 @@ namespace SqlServer
     internal sealed class BlockStatement : TSqlStatement
     {
         public List<TSqlStatement> Body = new List<TSqlStatement>();
+    }
+
+    internal sealed class TryStatement : TSqlStatement
+    {
+        public List<TSqlStatement> Body;
+        public List<TSqlStatement> Catch;
     }
 
     internal sealed class IfStatement : TSqlStatement
@@ -215,6 +222,17 @@ namespace SqlServer
                 SkipName();
                 return With(new TranStatement { Kind = "BEGIN" });
             }
+            if (p < n && t[p].Is("TRY"))
+            {
+                p++;
+                TryStatement s = With(new TryStatement());
+                s.Body = Block("TRY");
+                SkipSemicolons();
+                if (!(p + 1 < n && t[p].Is("BEGIN") && t[p + 1].Is("CATCH"))) throw new FormatException("END TRY without BEGIN CATCH.");
+                p += 2;
+                s.Catch = Block("CATCH");
+                return s;
+            }
             BlockStatement block = With(new BlockStatement());
             while (true)
             {
@@ -226,6 +244,23 @@ namespace SqlServer
                     return block;
                 }
                 block.Body.Add(Statement(false));
+            }
+        }
+
+        /// <summary>The statements up to END TRY or END CATCH.</summary>
+        private List<TSqlStatement> Block(string word)
+        {
+            List<TSqlStatement> body = new List<TSqlStatement>();
+            while (true)
+            {
+                SkipSemicolons();
+                if (p + 1 >= n) throw new FormatException("BEGIN " + word + " without END " + word + ".");
+                if (t[p].Is("END") && t[p + 1].Is(word))
+                {
+                    p += 2;
+                    return body;
+                }
+                body.Add(Statement(false));
             }
         }
 

@@ -146,7 +146,7 @@ namespace SqlServer
             variables[name.TrimStart('@')] = v;
         }
 
-        /// <summary>@@IDENTITY and @@ERROR; others stay as written.</summary>
+        /// <summary>@@IDENTITY, @@ERROR and @@TRANCOUNT; others stay as written.</summary>
         public string SystemVariable(string name, string text)
         {
             switch (name.ToUpperInvariant())
@@ -155,6 +155,8 @@ namespace SqlServer
                     return "LAST_INSERT_ID()";
                 case "ERROR":
                     return TSqlTranslator.Literal(session.LastError);
+                case "TRANCOUNT":
+                    return TSqlTranslator.Literal(session.Connection.TranCount);
             }
             return text;
         }

@@ -47,6 +47,8 @@ namespace SqlServer
         public int RecordsAffected = -1;
         public int LastError;
         private Exception firstError;
+        // Inside BEGIN TRY an error ends the block and goes to its CATCH.
+        private int tryDepth;
 
         public TSqlSession(SqlConnection connection)
         {
@@ -100,6 +102,21 @@ namespace SqlServer
             if (s is BlockStatement)
             {
                 RunStatements(((BlockStatement)s).Body, scope);
+            }
+            else if (s is TryStatement)
+            {
+                TryStatement x = (TryStatement)s;
+                tryDepth++;
+                try
+                {
+                    RunStatements(x.Body, scope);
+                    tryDepth--;
+                }
+                catch (MySqlException)
+                {
+                    tryDepth--;
+                    RunStatements(x.Catch, scope);
+                }
             }
             else if (s is IfStatement)
             {
@@ -203,6 +220,7 @@ namespace SqlServer
             catch (MySqlException ex)
             {
                 LastError = ex.Number > 0 ? ex.Number : 1;
+                if (tryDepth > 0) throw;
                 if (firstError == null) firstError = ex;
             }
         }
