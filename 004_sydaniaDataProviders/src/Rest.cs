@@ -1198,9 +1198,9 @@ namespace sydania.DataProviders
                     returnVal.PageInfo.TotalPage = Convert.ToInt32(ds.Tables[1].Rows[0]["TotalPage"]);
                 }
             }
-            // ds is disposed without a null check, so a null DataSet throws here after the ds !=
-            // null branch above is skipped.
-            ds.Dispose();
+            // ds is disposed only when the procedure returned a DataSet.
+            if (ds != null)
+                ds.Dispose();
             return returnVal;
         }
 
