@@ -317,7 +317,12 @@ namespace sydania.DataProviders
         /// </summary>
         public DataRow getRowResult(string Sql)
         {
-            return getDataSetResult(Sql).Tables[0].Rows[0];
+            DataRow dr = null;
+            DataSet ds = getDataSetResult(Sql);
+            if (ds.Tables[0].Rows.Count > 0)
+                dr = ds.Tables[0].Rows[0];
+            ds.Dispose();
+            return dr;
         }
 
 
