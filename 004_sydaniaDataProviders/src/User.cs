@@ -183,6 +183,8 @@ namespace sydania.DataProviders
             sydania.Model.UserInfo userInfo = new sydania.Model.UserInfo();
             dp.addParamenters("@id", userId);
             DataRow dr = dp.execSPGetDataRow("sp_Member_getUserInfo");
+            if (dr == null)
+                return null;
             userInfo.UserId = dr["id"].ToString();
             userInfo.UserName = dr["Name"].ToString();
             userInfo.Password = dr["password"].ToString();
@@ -231,7 +233,7 @@ namespace sydania.DataProviders
             sydania.Model.UserInterestInfo interestInfo = new sydania.Model.UserInterestInfo();
             dp.addParamenters("@UserId", UserId);
             DataTable dt = dp.execSPGetDataTable("sp_Member_getInterest");
-            if (dt != null)
+            if (dt != null && dt.Rows.Count > 0)
             {
                 string interest = dt.Rows[0]["interest"].ToString();
                 XmlDocument xmlDoc = new XmlDocument();
