@@ -27,9 +27,9 @@ public partial class adminweb_Building_AreaEdit : System.Web.UI.Page
             int sID = Global.RequestInt("id",0);
             hidId.Value = sID.ToString();
             AddressInfo info = GetAddressInfo();
-            txtName.Text = Global.HtmlEncode(info.AreaName);
+            txtName.Text = info.AreaName;
             txtLabel.Text = info.AreaLabel;
-            txtAddresss.Text = Global.HtmlEncode(info.AreaAddress);
+            txtAddresss.Text = info.AreaAddress;
             GetRegionList(info.CityId, info.RegionId);
             GetZoneList(info.RegionId, info.ZoneId);
         }
