@@ -102,7 +102,7 @@ public partial class adminweb_Building_AreaManage : System.Web.UI.Page
                     result += "<table style='border:1px solid #ccc;width:100%;background:" + bg + "'>";
                     result += "<tr><td  style='border-right:1px solid #ccc; width:81px; height:81px;'rowSpan='3'><img src='" + GetFilePath(photoId1) + "'  id='imageBuild' width='80' height='80' alt='' onload='javascript:DrawImage(this,80,80)'/></td><td><span style='color:Red; font-size:14px;'>" + areaName1 + "</span><span style='color:#3DA229'>[" + stateName + "]</span></td></tr>";
                     result += "<tr><td>" + list.AreaAddressInfoList[i].RegionName + "," + list.AreaAddressInfoList[i].ZoneName + "," + areaAddress + "</td></tr>";
-                    result += "<tr ><td style='border-top:1px solid #ccc;'><a href='javascript:updateName(" + areaID + "," + list.AreaAddressInfoList[i].ZoneId + ",HTMLDeCode(\"" + areaName1 + "\"));'>更名</a>&nbsp;<a  href='javascript:updateAddress(" + areaID + ")'>修改地址</a>&nbsp;<a href='javascript:upPhoto(" + areaID + ")'>上传图片</a>&nbsp;<a href='javascript:updateState(" + areaID + "," + list.AreaAddressInfoList[i].AreaState + ")'>"+ revertState +"</a></td></tr>";
+                    result += "<tr ><td style='border-top:1px solid #ccc;'><a href='javascript:updateName(" + areaID + "," + list.AreaAddressInfoList[i].ZoneId + ",HTMLDeCode(\"" + Global.HtmlEncode(HttpUtility.JavaScriptStringEncode(areaName1)).Replace("%", "%25") + "\"));'>更名</a>&nbsp;<a  href='javascript:updateAddress(" + areaID + ")'>修改地址</a>&nbsp;<a href='javascript:upPhoto(" + areaID + ")'>上传图片</a>&nbsp;<a href='javascript:updateState(" + areaID + "," + list.AreaAddressInfoList[i].AreaState + ")'>"+ revertState +"</a></td></tr>";
                     result += "</table>";
                     result += "<br/>";
                 }
@@ -116,6 +116,7 @@ public partial class adminweb_Building_AreaManage : System.Web.UI.Page
         }
         else
         {
+            list = new AddressInfoList();
             result = "<span>没有您所需的楼宇/小区信息</span>";
         }
         list.HtmlStr = result;
