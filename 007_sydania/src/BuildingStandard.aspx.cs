@@ -95,9 +95,10 @@ public partial class adminweb_Building_BuildingStandard : System.Web.UI.Page
     /// <param name="id"></param>
     /// <param name="parentID"></param>
     /// <returns></returns>
-    [AjaxMethod]
+    [AjaxMethod(HttpSessionStateRequirement.Read)]
     public int AreaParentIDUpdate(int id, int parentID)
     {
+        au.Authority("楼宇标准化管理");
         info.AreaId = id;
         info.ParentID = parentID;
         return address.AreaParentIDUpdate(info);
