@@ -164,7 +164,7 @@ public partial class Template_Default_Controls_BulletinList : System.Web.UI.User
                     + "/1.aspx\" title=\"" + dr["className"].ToString() + "\" >【"+ dr["ClassName"] + "】</a>"
                     + "<a class=\"" + title2 + "\" href=\"/Bulletin/"
                     + dr["id"].ToString() + ".aspx\" target=\"_blank\" title=\""
-                    + dr["title"].ToString() + "\">" + Server.HtmlEncode(title) + "</a>"
+                    + Server.HtmlEncode(dr["title"].ToString()) + "\">" + Server.HtmlEncode(title) + "</a>"
                     + new1 + status + endTimeStr
                     + "</span><span style='float:right;'>"
                     + dr["postTime"].ToString()
