@@ -49,6 +49,8 @@ public partial class Rest_Gift_Default : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public bool MoveIntegral(int SourceUserId, int TargetUserId,int MoveIntegral,int integralClass, string content)
     {
+        du.checkLogin();
+        du.CheckIshopManager();
         try
         {
             errorCatchLog.Record(MoveIntegral.ToString(),"MoveIntegral");
