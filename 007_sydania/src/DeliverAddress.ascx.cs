@@ -346,7 +346,7 @@ public partial class Controls_Shop_DeliverAddress : System.Web.UI.UserControl
             name = orderOtherInfo.Name;
         }
         
-            t = "尊敬的<span style=\"color:#f00\">"+name.ToString()+"</span>，您好，订餐前请选择好楼宇！";
+            t = "尊敬的<span style=\"color:#f00\">"+HttpUtility.HtmlEncode(name.ToString())+"</span>，您好，订餐前请选择好楼宇！";
 
         return t;
     }
@@ -380,7 +380,7 @@ public partial class Controls_Shop_DeliverAddress : System.Web.UI.UserControl
                 name = luser.NickName;  
         }
         if(orderOtherInfo.Name!="") name=orderOtherInfo.Name;
-        Nameandregion = "尊敬的<span style=\"color:#f00\">" + name.ToString() + "</span>，您好！";
+        Nameandregion = "尊敬的<span style=\"color:#f00\">" + HttpUtility.HtmlEncode(name.ToString()) + "</span>，您好！";
  
         string block = string.Empty;
         block = "您选择的楼宇/小区是" + "<span class='f_import'>" + areainfo.Name + "（" + areainfo.RegionName + "）" + "</span>" + "，";
@@ -429,7 +429,7 @@ public partial class Controls_Shop_DeliverAddress : System.Web.UI.UserControl
         }
         if(addressinfo.ContactPerson!="")
          name = addressinfo.ContactPerson;
-        Nameandregion = "尊敬的<span style=\"color:#f00\">" + name.ToString() + "</span>，您好！";
+        Nameandregion = "尊敬的<span style=\"color:#f00\">" + HttpUtility.HtmlEncode(name.ToString()) + "</span>，您好！";
                     
         sydania.Model.Location.AreaInfo areainfo = new sydania.Model.Location.AreaInfo();
         areainfo = objArea.GetInfoById(addressinfo.AreaId);
