@@ -174,6 +174,7 @@ public partial class Rest_Gift_EditGift : System.Web.UI.Page,System.Web.SessionS
                 price = float.Parse(giftworth.Text.Trim());
                 UserValue = float.Parse(txtUserValue.Text);
                 expend = float.Parse(giftexpend.Text);
+                spread = float.Parse(giftspread.Text);
                 if (spread == 0 && expend == 0)
                 {
                     ShowMessage("金豆和消费积分不能同时为0");
