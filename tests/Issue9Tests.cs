@@ -187,21 +187,33 @@ namespace sydania.Tests
         public void M4_RecoverThePasswordByTheQuestion()
         {
             Register("forget9@example.com", "忘记会员九", "pass123");
-            SiteFixture.Request("http://127.0.0.1/User/ForgetPassword.aspx");
+            ForgetPasswordRequest();
             var page = new Template_Default_Controls_Member_ForgetPassword();
             Assert.Equal("邮箱不存在!", page.CheckEmail("nobody9@example.com"));
             Assert.Equal("0", page.CheckEmail("忘记会员九"));
             Assert.Equal("出生城市", page.getQ("forget9@example.com"));
             Assert.Equal("出生城市", page.getQ("忘记会员九"));
             Assert.Equal("答案有误!请重新输入!", page.CheckKey("forget9@example.com", "上海"));
-            Assert.Equal("1", page.CheckKey("忘记会员九", "北京"));
+            // The password changes only after the right answer.
+            Assert.Equal("操作有误!", page.changeP("newpass9", "forget9@example.com"));
+            Assert.Equal("1", page.CheckKey("forget9@example.com", "北京"));
 
             Assert.Equal("1", page.changeP("newpass9", "forget9@example.com"));
             Assert.True(CanLogin("forget9@example.com", "newpass9"));
-            SiteFixture.Request("http://127.0.0.1/User/ForgetPassword.aspx");
+            ForgetPasswordRequest();
+            Assert.Equal("1", new Template_Default_Controls_Member_ForgetPassword().CheckKey("忘记会员九", "北京"));
             Assert.Equal("1", new Template_Default_Controls_Member_ForgetPassword().changeP("newpass99", "忘记会员九"));
             Assert.True(CanLogin("forget9@example.com", "newpass99"));
             Assert.False(CanLogin("forget9@example.com", "newpass9"));
+        }
+
+        /// <summary>The page's request with a session, as the AJAX handler gives it.</summary>
+        private static void ForgetPasswordRequest()
+        {
+            SiteFixture.Request("http://127.0.0.1/User/ForgetPassword.aspx");
+            System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current,
+                new System.Web.SessionState.HttpSessionStateContainer("forget9", new System.Web.SessionState.SessionStateItemCollection(),
+                    new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, System.Web.SessionState.SessionStateMode.InProc, false));
         }
 
         // M5: the member home shows the sign-up points, no orders yet, and the avatar ids.

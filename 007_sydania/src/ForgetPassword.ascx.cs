@@ -62,7 +62,7 @@ public partial class Template_Default_Controls_Member_ForgetPassword : System.We
     #endregion
 
     #region 确定答案是否正确
-    [AjaxPro.AjaxMethod]
+    [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.ReadWrite)]
     public string CheckKey(string Email, string key)
     {
         UserSimpleInfo userinfo = new UserSimpleInfo();
@@ -70,14 +70,20 @@ public partial class Template_Default_Controls_Member_ForgetPassword : System.We
         {
             userinfo = user.GetUserSimpleInfoByEmail(Email);
             if (user.GetUserInfo(userinfo.Id.ToString()).Key == key)
+            {
+                HttpContext.Current.Session["ForgetPasswordEmail"] = Email;
                 return "1";
+            }
             else
                 return "答案有误!请重新输入!";
         }
         else
         {
             if (user.GetUserSimpleInfoByNickName(Email)["Key"].ToString() == key)
+            {
+                HttpContext.Current.Session["ForgetPasswordEmail"] = Email;
                 return "1";
+            }
             else
                 return "答案有误!请重新输入!";
         }
@@ -85,12 +91,16 @@ public partial class Template_Default_Controls_Member_ForgetPassword : System.We
     #endregion
 
     #region 改密码
-    [AjaxPro.AjaxMethod]
+    [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.ReadWrite)]
     public string changeP(string p,string Email)
     {
         //格式不正确 返回
         if (!Global.IsLength(p, 4, 17))
             return "密码格式不正确!";
+
+        //未通过问题验证 返回
+        if (Email == null || (HttpContext.Current.Session["ForgetPasswordEmail"] as string) != Email)
+            return "操作有误!";
 
         p = new mySecurity().md5(p);
         if (!Regex.IsMatch(Email, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"))
