@@ -81,8 +81,11 @@ public partial class Rest_Gift_GiftList : System.Web.UI.Page
         param.ClassId = int.Parse(ddGiftClass.SelectedValue);
         param.GiftName = tbGiftName.Text.Trim();
 
-        param.Stock = (String.IsNullOrEmpty(tbStock.Text.Trim()) == true) ? 0 : int.Parse(tbStock.Text.Trim());
-        param.Stock2 = (String.IsNullOrEmpty(tbStock2.Text.Trim()) == true) ? 0 : int.Parse(tbStock2.Text.Trim());
+        int stock, stock2;
+        int.TryParse(tbStock.Text.Trim(), out stock);
+        int.TryParse(tbStock2.Text.Trim(), out stock2);
+        param.Stock = stock;
+        param.Stock2 = stock2;
         if (hidType.Value == "0")//已上架
         {
             param.IsDelete = 0;
