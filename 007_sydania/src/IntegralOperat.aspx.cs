@@ -57,6 +57,8 @@ public partial class Rest_Gift_IntegralOperat : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public bool IntegralOperat(int userID, int source, float integral, int integralClassID, string note,string content)
     {
+        du.checkLogin();
+        du.CheckIshopManager();
         int auID = au.getUserID();
         SystemLog log = new SystemLog();
         log.Userid = auID;
