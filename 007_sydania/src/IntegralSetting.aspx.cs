@@ -225,6 +225,13 @@ public partial class Rest_Manage_RestManage_IntegralSetting : System.Web.UI.Page
 
     protected void btnSuitIntegralSave_Click(object sender, EventArgs e)
     {
+        if (Global.IsNullorEmpty(txtSuitIntegral.Text))
+        {
+            ShowMessage("请填写默认用户订餐奖励积分!");
+            return;
+        }
+        try
+        {
         sydania.BLL.admin.AdminUser adu = new sydania.BLL.admin.AdminUser();
         IntegralRateInfo infoM = new IntegralRateInfo();
         infoM.OrderRate = float.Parse(txtSuitIntegral.Text);
@@ -258,6 +265,15 @@ public partial class Rest_Manage_RestManage_IntegralSetting : System.Web.UI.Page
         {
             ShowMessage("默认用户订餐奖励积分修改失败!");
         }
+        }
+        catch (FormatException)
+        {
+            ShowMessage("请输入正确的数据格式!");
+        }
+        catch (Exception)
+        {
+            ShowMessage("默认用户订餐奖励积分修改失败!");
+        }
 
     }
 
@@ -270,6 +286,7 @@ public partial class Rest_Manage_RestManage_IntegralSetting : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public string delete1(int id)
     {
+        new sydania.BLL.sydaniaUser().checkLogin();
         try
         {
             ActivityIntegralRate info = new ActivityIntegralRate();
