@@ -126,7 +126,15 @@ public partial class User_Gift_IntegralUserExchange : System.Web.UI.Page
     private void DataListBd2()
     {
         IList<GiftOrderInfo> giftorders = new List<GiftOrderInfo>();
+        RestoreSearchParam();
         giftorders = Ai.GiftOrderInfoSelete(param);
+        if (giftorders == null)
+            giftorders = new List<GiftOrderInfo>();
+        RecordNum = giftorders.Count;
+        Pagecount = RecordNum % Pagesize == 0 ? RecordNum / Pagesize : RecordNum / Pagesize + 1;
+        ViewState["RecordNum"] = RecordNum;
+        ViewState["Pagecount"] = Pagecount;
+        MyPageControl1.TotalRecord = RecordNum;
         int CurPageIndex;
         try
         {
@@ -162,6 +170,19 @@ public partial class User_Gift_IntegralUserExchange : System.Web.UI.Page
 
         DataList1.DataSource = giftorders1;
         DataList1.DataBind();
+    }
+
+    private void RestoreSearchParam()
+    {
+        string num = ViewState["SearchNum"] as string;
+        if (!string.IsNullOrEmpty(num))
+            param.ID = int.Parse(num);
+        string phone = ViewState["SearchPhone"] as string;
+        if (!string.IsNullOrEmpty(phone))
+            param.Phone = phone;
+        string name = ViewState["SearchName"] as string;
+        if (!string.IsNullOrEmpty(name))
+            param.TrueName = name;
     }
 
     protected void DDLt2_SelectedIndexChanged(object sender, EventArgs e)
@@ -221,6 +242,7 @@ public partial class User_Gift_IntegralUserExchange : System.Web.UI.Page
         if (Ai.GiftOrderInfoUpdate(gorder, sl))
         {
             ShowMessage("操作成功");
+            param.State = int.Parse(giftstate.SelectedValue);
             DataListBd1(param);
         }
         else
@@ -298,7 +320,7 @@ public partial class User_Gift_IntegralUserExchange : System.Web.UI.Page
         
         if (tbEmail.Text.Trim() != "" && tbEmail.Text != null)
         {
-            if (Regex.IsMatch(tbEmail.Text, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"))
+            if (Regex.IsMatch(tbEmail.Text, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*") && string.Equals(tbEmail.Text.Trim(), param.Email, StringComparison.OrdinalIgnoreCase))
             {
                 param.Email = tbEmail.Text.Trim();
             }
@@ -317,6 +339,9 @@ public partial class User_Gift_IntegralUserExchange : System.Web.UI.Page
         {
             param.TrueName = tbName.Text.Trim();
         }
+        ViewState["SearchNum"] = tbNum.Text.Trim();
+        ViewState["SearchPhone"] = tbPhone.Text.Trim();
+        ViewState["SearchName"] = tbName.Text.Trim();
         DataListBd1(param);
        
     }
