@@ -123,6 +123,15 @@ public partial class Rest_Gift_IntegralUserExchange : System.Web.UI.Page,System.
     private void DataListBd2()
     {
         IList<GiftOrderInfo> fList = new List<GiftOrderInfo>();
+        int searchId;
+        if (int.TryParse(tbNum.Text.Trim(), out searchId))
+            param.ID = searchId;
+        if (tbEmail.Text.Trim() != "" && Regex.IsMatch(tbEmail.Text, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"))
+            param.Email = tbEmail.Text.Trim();
+        if (tbPhone.Text.Trim() != "")
+            param.Phone = tbPhone.Text.Trim();
+        if (tbName.Text.Trim() != "")
+            param.TrueName = tbName.Text.Trim();
         fList = Ai.GiftOrderInfoSelete(param);
         int pageNo;
         try
