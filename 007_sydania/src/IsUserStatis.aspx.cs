@@ -229,6 +229,8 @@ public partial class Rest_statistics_IsUserStatis : System.Web.UI.Page
     protected void ddlProvince_SelectedIndexChanged(object sender, EventArgs e)
     {
         cityLoad();
+        regionLoad();
+        zoneLoad();
     }
     /// <summary>
     /// 市选择值变化的时，触发加载下级级联菜单
@@ -238,6 +240,7 @@ public partial class Rest_statistics_IsUserStatis : System.Web.UI.Page
     protected void ddlCity_SelectedIndexChanged(object sender, EventArgs e)
     {
         regionLoad();
+        zoneLoad();
     }
     /// <summary>
     /// 地区选择值变化的时，触发加载下级级联菜单

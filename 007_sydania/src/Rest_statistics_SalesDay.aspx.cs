@@ -224,10 +224,13 @@ public partial class Rest_statistics_SalesDay : System.Web.UI.Page
     protected void ddlProvince_SelectedIndexChanged(object sender, EventArgs e)
     {
         cityLoad();
+        regionLoad();
+        zoneLoad();
     }
     protected void ddlCity_SelectedIndexChanged(object sender, EventArgs e)
     {
         regionLoad();
+        zoneLoad();
     }
     protected void ddlRegion_SelectedIndexChanged(object sender, EventArgs e)
     {
