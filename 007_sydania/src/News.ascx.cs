@@ -102,7 +102,7 @@ public partial class Template_Default_Controls_ShopManage_News : System.Web.UI.U
                 string end_time = sydania.Utility.Global.GetTimeSpanStr(DateTime.Parse(dtEndTime.ToString("yyyy-MM-dd")), DateTime.Now);
 
                 HtmlGenericControl li = new HtmlGenericControl("li");
-                li.InnerHtml = "<span style='float:left;'><img style='vertical-align:middle;' src='/images/index/New.gif' alt='' />&nbsp;&nbsp;&nbsp;<a href=\"/News/" + dataRow["classID"].ToString() + "/1.aspx\" title=\"" + dataRow["className"].ToString() + "\" class=ss></a><a class=\"" + talkColor + "\" href=\"/News/" + dataRow["id"].ToString() + ".aspx\" target=\"_blank\" title=\"" + dataRow["title"].ToString() + "\">" + Server.HtmlEncode(title1) + "</a></span><span style='float:right;'>" + dataRow["postTime"].ToString() + "</span>";
+                li.InnerHtml = "<span style='float:left;'><img style='vertical-align:middle;' src='/images/index/New.gif' alt='' />&nbsp;&nbsp;&nbsp;<a href=\"/News/" + dataRow["classID"].ToString() + "/1.aspx\" title=\"" + dataRow["className"].ToString() + "\" class=ss></a><a class=\"" + talkColor + "\" href=\"/News/" + dataRow["id"].ToString() + ".aspx\" target=\"_blank\" title=\"" + Server.HtmlEncode(dataRow["title"].ToString()) + "\">" + Server.HtmlEncode(title1) + "</a></span><span style='float:right;'>" + dataRow["postTime"].ToString() + "</span>";
                 ulRestBulletin.Controls.Add(li);
             }
         }
