@@ -156,10 +156,10 @@ public partial class Template_Default_Controls_ShopManage_NewsView : System.Web.
                     li.InnerHtml =
                           "<span style='float:left;'><a href=\"/NewsClass/"
                         + dr["classID"].ToString()
-                        + "/1.aspx\" title=\"" + dr["className"].ToString() + "\"></a>"
+                        + "/1.aspx\" title=\"" + Server.HtmlEncode(dr["className"].ToString()) + "\"></a>"
                         + "<a class=\"" + title2 + "\" href=\"/News/"
                         + dr["id"].ToString() + ".aspx\" title=\""
-                        + dr["title"].ToString() + "\">" + Server.HtmlEncode(title) + "</a>"
+                        + Server.HtmlEncode(dr["title"].ToString()) + "\">" + Server.HtmlEncode(title) + "</a>"
                         + "</span><span style='float:right;'>"
                         + dr["postTime"].ToString()
                         + "</span>";
