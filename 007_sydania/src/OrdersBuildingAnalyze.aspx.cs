@@ -39,6 +39,7 @@ public partial class adminweb_Building_OrdersBuildingAnalyze : System.Web.UI.Pag
     [AjaxPro.AjaxMethod]
     public DataTableData GetOrderBuildingList(int provinceID, int cityID, int regionID, int zoneID,int parentID, int orderType, int orderState, string startDate, string endDate, int pageSize, int pageIndex, string sortStr, int type)
     {
+        new sydania.BLL.admin.AdminUser().Authority("订单楼宇分布表");
         addressInfo.ProvinceId = provinceID;
         addressInfo.CityId = cityID;
         addressInfo.RegionId = regionID;
@@ -70,6 +71,7 @@ public partial class adminweb_Building_OrdersBuildingAnalyze : System.Web.UI.Pag
     [AjaxPro.AjaxMethod]
     public DataRow GetOrderBuildingTotal(int provinceID, int cityID, int regionID, int zoneID, int orderType, int orderState, string startDate, string endDate, int type)
     {
+        new sydania.BLL.admin.AdminUser().Authority("订单楼宇分布表");
         addressInfo.ProvinceId = provinceID;
         addressInfo.CityId = cityID;
         addressInfo.RegionId = regionID;
