@@ -67,6 +67,12 @@ namespace sydania.Tests
             }
         }
 
+        /// <summary>The owner's request: the desks answer only a signed-in member.</summary>
+        private static void SignInOwner()
+        {
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestOrderSimple.aspx", SiteFixture.Login("owner14@example.com", "secret14"));
+        }
+
         /// <summary>Today's order for one dish, as the shop's cart sends it.</summary>
         private static int PlaceDishOrder(int userId, string name, float price, string deliverTime)
         {
@@ -151,6 +157,7 @@ namespace sydania.Tests
             Assert.NotNull(Find(DeskList(0), guest));
 
             Controls_Rest_Manage_RestOrderSimple desk = new Controls_Rest_Manage_RestOrderSimple();
+            SignInOwner();
             Assert.Equal("0", desk.UpdateOrderState(guest, 1, 1));
             Assert.Equal("状态值错误", desk.UpdateOrderState(guest, 5, 1));
             // Cancelling with a reason: the state, the reason and the customer's credit, as the desk's
@@ -274,6 +281,7 @@ namespace sydania.Tests
             int second = PlaceMealOrder(data.OwnerId, "来电乙", "010-5555", "13955555555", 1);
             PlaceMealOrder(data.OwnerId, "网上丙", "", "13955555555", 0);
 
+            SignInOwner();
             Rest_order_QuicklyPlaceOrder phoneDesk = new Rest_order_QuicklyPlaceOrder();
             DataTable byMobile = phoneDesk.GetUserInfo("13955555555", "");
             Assert.Single(byMobile.Rows);

@@ -1284,7 +1284,7 @@ public partial class Rest_order_QuicklyPlaceOrder : System.Web.UI.Page
 
         try
         {
-            string key = sydania.Model.MyCacheInfo.MealListReturn(deliverDay, ClassID, PageIndex);
+            string key = sydania.Model.MyCacheInfo.MealListReturn(deliverDay, ClassID, PageIndex) + "_" + RestID + "_" + OrderByPrice + "_" + PageSize;
             try
             {
                 mlRet = (MealListReturn)sydania.Utility.MyCache.Get(key);
@@ -1882,6 +1882,8 @@ public partial class Rest_order_QuicklyPlaceOrder : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public DataTable GetUserInfo(string mobile, string phone)
     {
+        if (du.IsLogin() <= 0)
+            return null;
         OrderUserInfo oui = new OrderUserInfo();
         oui.Mobile = mobile;
         oui.Phone = phone;
@@ -1896,6 +1898,8 @@ public partial class Rest_order_QuicklyPlaceOrder : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public int deleteUserInfo(int id)
     {
+        if (du.IsLogin() <= 0)
+            return 0;
         return orderB.DeleteOrderUserInfo(id);
     }
 }
