@@ -104,7 +104,7 @@ public partial class Template_Default_Controls_ShopManage_Recruitment : System.W
                 string post_time = "";
 
                 HtmlGenericControl li = new HtmlGenericControl("li");
-                li.InnerHtml = "<span style='float:left;'><img style='vertical-align:middle;' src='/images/index/New.gif' alt='' />&nbsp;&nbsp;&nbsp;<a class='transparent' href=\"/Recruitment/" + dataRow["classID"].ToString() + "/1.aspx\" title=\"" + dataRow["className"].ToString() + "\" class=ss></a><a class=\"" + talkColor + "\" href=\"/Recruitment/" + dataRow["id"].ToString() + ".aspx\" target=\"_blank\" title=\"" + dataRow["title"].ToString() + "\">" + Server.HtmlEncode(title1) + "</a></span><span style='float:right;'>" + dataRow["postTime"].ToString() + "</span>";
+                li.InnerHtml = "<span style='float:left;'><img style='vertical-align:middle;' src='/images/index/New.gif' alt='' />&nbsp;&nbsp;&nbsp;<a class='transparent' href=\"/Recruitment/" + Server.HtmlEncode(dataRow["classID"].ToString()) + "/1.aspx\" title=\"" + Server.HtmlEncode(dataRow["className"].ToString()) + "\" class=ss></a><a class=\"" + talkColor + "\" href=\"/Recruitment/" + Server.HtmlEncode(dataRow["id"].ToString()) + ".aspx\" target=\"_blank\" title=\"" + Server.HtmlEncode(dataRow["title"].ToString()) + "\">" + Server.HtmlEncode(title1) + "</a></span><span style='float:right;'>" + Server.HtmlEncode(dataRow["postTime"].ToString()) + "</span>";
                 ulRestBulletin.Controls.Add(li);
             }
         }
