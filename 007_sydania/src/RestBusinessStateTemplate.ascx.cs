@@ -68,17 +68,18 @@ public partial class Controls_Rest_Manage_RestBusinessStateTemplate : System.Web
                 }
                 else if (int.Parse(dr["BusinessState"].ToString()) == 2)
                 {
-                    shopstatestring = "暂停业<br>通告内容：" + dr["content"] + "<br/>恢复日期：" + Convert.ToDateTime(dr["restoretime"]).ToString("yyyy-MM-dd");
+                    shopstatestring = "暂停业<br>通告内容：" + HttpUtility.HtmlEncode(dr["content"].ToString()) + "<br/>恢复日期：" + Convert.ToDateTime(dr["restoretime"]).ToString("yyyy-MM-dd");
                 }
                 else
                     shopstatestring = "已隐藏";
 
+                string jsName = sydania.Utility.Global.HtmlEncode(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(dr["name"].ToString())).Replace("%", "\\u0025"));
                 if (ssid % 2 == 0)
                 {
-                    strshoptable += "<tr bgColor=#f4f4f4 style=\"height:20px;\"><td>" + ssid + "</td><td><a href='/' target='_blank'>" + dr["name"].ToString() + "</a></td><td style=\"width:180px;\">" + shopstatestring + "</td><td>" + dr["updatetime"] + "</td><td>" + dr["nickname"] + "</td><td>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=javascript:statechang(" + dr["id"] + "," + dr["BusinessState"] + ",'" + sydania.Utility.Global.HtmlEncode(dr["name"].ToString()) + "')>变更</a></td></tr>";
+                    strshoptable += "<tr bgColor=#f4f4f4 style=\"height:20px;\"><td>" + ssid + "</td><td><a href='/' target='_blank'>" + HttpUtility.HtmlEncode(dr["name"].ToString()) + "</a></td><td style=\"width:180px;\">" + shopstatestring + "</td><td>" + dr["updatetime"] + "</td><td>" + HttpUtility.HtmlEncode(dr["nickname"].ToString()) + "</td><td>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"javascript:statechang(" + dr["id"] + "," + dr["BusinessState"] + ",'" + jsName + "')\">变更</a></td></tr>";
                 }
                 else
-                    strshoptable += "<tr ><td >" + ssid + "</td><td><a href='/' target='_blank'>" + dr["name"] + "</a></td><td style=\"width:180px;\">" + shopstatestring + "</td><td>" + dr["updatetime"] + "</td><td>" + dr["nickname"] + "</td><td>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"javascript:statechang(" + dr["id"] + "," + dr["BusinessState"] + ",'" + sydania.Utility.Global.HtmlEncode(dr["name"].ToString()) + "')\">[变更]</a></td></tr>";
+                    strshoptable += "<tr ><td >" + ssid + "</td><td><a href='/' target='_blank'>" + HttpUtility.HtmlEncode(dr["name"].ToString()) + "</a></td><td style=\"width:180px;\">" + shopstatestring + "</td><td>" + dr["updatetime"] + "</td><td>" + HttpUtility.HtmlEncode(dr["nickname"].ToString()) + "</td><td>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"javascript:statechang(" + dr["id"] + "," + dr["BusinessState"] + ",'" + jsName + "')\">[变更]</a></td></tr>";
             }
             strshoptable += "</table>";
             RestBusinessState_list.InnerHtml = strshoptable;
