@@ -142,6 +142,9 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public string UpdateOrderState(int OrderId, int State, int OrderType)
     {
+        if (duser.getUserID() <= 0)
+            return "更新失败";
+
         if (State != -2 && State != -1 && State != 1)
             return "状态值错误";
 
@@ -171,6 +174,9 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public string SetOrderCancel(int OrderId, int State, int OrderType, int CancelType, string CancelNote, int userid)
     {
+        if (duser.getUserID() <= 0)
+            return "更新失败";
+
         if (State != -2 && State != -1 && State != 1 && State != 0)
             return "状态值错误";
 
@@ -260,6 +266,9 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
+        if (duser.getUserID() <= 0)
+            return null;
+
         return objOrder.GetCommonOrderInfo(OrderId);
     }
 
@@ -269,6 +278,9 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
+        if (duser.getUserID() <= 0)
+            return null;
+
         return objOrder.GetSuiteMenuOrderInfo(OrderId);
     }
 
@@ -287,6 +299,8 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public int AddRate(int userid, int set)
     { 
+         if (duser.getUserID() <= 0)
+             return 0;
          return uu.AddRate(userid,set);
     }
 
@@ -296,6 +310,8 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public int SubRate(int userid, int set)
     {
+        if (duser.getUserID() <= 0)
+            return 0;
         return uu.SubRate(userid, set);
     }
 
