@@ -117,11 +117,12 @@ public partial class Rest_Manage_IntegralProportionalActivity : System.Web.UI.Pa
                 {
                     sl.Userid = au.getUserID();
                     sl.Content = "修改活动积分规则";
-                    if (spread.ActivityIntegralRateInfoUpdate1(spreadInfo, sl) == 1)
+                    int updateResult = spread.ActivityIntegralRateInfoUpdate1(spreadInfo, sl);
+                    if (updateResult == 1)
                     {
                         ShowMessage1("活动更新成功");
                     }
-                    else if (spread.ActivityIntegralRateInfoUpdate1(spreadInfo, sl) == 2)
+                    else if (updateResult == 2)
                     {
                         try
                         {
@@ -157,11 +158,12 @@ public partial class Rest_Manage_IntegralProportionalActivity : System.Web.UI.Pa
                 }
                 sl.Userid = au.getUserID();
                 sl.Content = "添加活动积分规则";
-                if (spread.ActivityIntegralRateInfoAdd1(spreadInfo, sl) == 1)
+                int addResult = spread.ActivityIntegralRateInfoAdd1(spreadInfo, sl);
+                if (addResult == 1)
                 {
                     ShowMessage1("活动添加成功");
                 }
-                else if (spread.ActivityIntegralRateInfoAdd1(spreadInfo, sl) == 2)
+                else if (addResult == 2)
                 {
                     try
                     {
