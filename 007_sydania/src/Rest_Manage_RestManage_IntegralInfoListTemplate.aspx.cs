@@ -33,13 +33,13 @@ public partial class Rest_Manage_RestManage_IntegralInfoListTemplate : System.We
         pageNo = Global.RequestInt("pageNo", 1);
         try
         {
-            if (Request.QueryString["startDate"] != null)
+            if (!string.IsNullOrEmpty(Request.QueryString["startDate"]))
                 startDate = DateTime.Parse(Request.QueryString["startDate"]).ToString();
-            if (Request.QueryString["endDate"] != null)
+            if (!string.IsNullOrEmpty(Request.QueryString["endDate"]))
                 endDate = DateTime.Parse(Request.QueryString["endDate"]).ToString();
             if (Request.QueryString["Email"] != null)
                 email = Request.QueryString["Email"].ToString();
-            if (DateTime.Parse(startDate) > DateTime.Parse(endDate))
+            if (startDate.Length > 0 && endDate.Length > 0 && DateTime.Parse(startDate) > DateTime.Parse(endDate))
             {
                 lblMsg.Text = "开始时间要小于结束时间";
                 lblMsg.Visible = true;
@@ -67,7 +67,7 @@ public partial class Rest_Manage_RestManage_IntegralInfoListTemplate : System.We
                 userInfo = user.GetUserSimpleInfoByEmail(email);
                 integralInfo.UserId = userInfo.Id;
                 IntegralInfo IntegralAll = integral.GetIntegralAll(userInfo.Id);
-                lblInfo.Text = "<div style='clear:both; padding-bottom:5px;'>" + userInfo.NickName + "会员积分统计：</div><div style='padding-bottom:5px;'>获得积分：<span class='red'>" + (int.Parse(IntegralAll.ExpendIntegral.ToString()) + IntegralAll.UsedIntegral).ToString() + "分</span>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;消费积分：<span class='red'>" + IntegralAll.UsedIntegral + "分</span>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;剩余积分：<span class='red'>" + IntegralAll.ExpendIntegral + "分</span></div>";
+                lblInfo.Text = "<div style='clear:both; padding-bottom:5px;'>" + HttpUtility.HtmlEncode(userInfo.NickName) + "会员积分统计：</div><div style='padding-bottom:5px;'>获得积分：<span class='red'>" + (int.Parse(IntegralAll.ExpendIntegral.ToString()) + IntegralAll.UsedIntegral).ToString() + "分</span>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;消费积分：<span class='red'>" + IntegralAll.UsedIntegral + "分</span>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;剩余积分：<span class='red'>" + IntegralAll.ExpendIntegral + "分</span></div>";
             }
             catch (Exception)
             {
