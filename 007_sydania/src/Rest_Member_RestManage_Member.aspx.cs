@@ -43,6 +43,10 @@ public partial class Rest_Member_RestManage_Member : System.Web.UI.Page
     {
         try
         {
+            if (!du.IsShopManager())
+            {
+                return "没有权限！";
+            }
             sydania.BLL.admin.User user = new sydania.BLL.admin.User();
             UserInfo userInfo = new UserInfo();
             userInfo.UserId = userID.ToString();
@@ -57,6 +61,10 @@ public partial class Rest_Member_RestManage_Member : System.Web.UI.Page
     {
         try
         {
+            if (!du.IsShopManager())
+            {
+                return "没有权限！";
+            }
             if (userID == du.getUserID())
             {
                 return "不能删除用户本人！";
