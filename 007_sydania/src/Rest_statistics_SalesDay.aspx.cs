@@ -116,9 +116,9 @@ public partial class Rest_statistics_SalesDay : System.Web.UI.Page
         {
             MyPageControl1.Visible = false;
         }
-        // Reads Tables[1] even when ds is null, so a null result throws here; the query must
+        // A null result counts as zero records; otherwise the query must
         // return the total count as a second table.
-        MyPageControl1.TotalRecord = int.Parse(ds.Tables[1].Rows[0]["TotalCount"].ToString());
+        MyPageControl1.TotalRecord = ds != null ? int.Parse(ds.Tables[1].Rows[0]["TotalCount"].ToString()) : 0;
         // Set after TotalRecord so the pager works out its page range from the new total.
         this.MyPageControl1.CurrentPageIndex = PageNo;
     }
@@ -131,8 +131,9 @@ public partial class Rest_statistics_SalesDay : System.Web.UI.Page
         if (dt != null)
         {
             // Money is shown with two decimals, e.g. 1234.5 becomes "1234.50元"; a null or empty
-            // total throws here.
-            lblTotal.InnerHtml = float.Parse(dt.Rows[0]["total"].ToString()).ToString("0.00") + "元";
+            // total is shown as 0.00.
+            string total = dt.Rows[0]["total"].ToString();
+            lblTotal.InnerHtml = (string.IsNullOrEmpty(total) ? 0m : decimal.Parse(total)).ToString("0.00") + "元";
             lblTotalCount.InnerHtml = dt.Rows[0]["totalcount"].ToString() + "笔";
         } 
         else
