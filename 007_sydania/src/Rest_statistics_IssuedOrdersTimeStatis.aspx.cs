@@ -90,7 +90,7 @@ public partial class Rest_statistics_IssuedOrdersTimeStatis : System.Web.UI.Page
         DateTime EndTime;
         if (Global.IsNullorEmpty(tbEndDate.Text))
         {
-            EndTime = DateTime.Parse("2020-1-1");
+            EndTime = DateTime.Today.AddDays(1);
         }
         else
         {

@@ -109,7 +109,7 @@ public partial class Rest_statistics_SendOrdersTimeStatis : System.Web.UI.Page
         }
         else
         {
-            eDate = DateTime.Parse("2020-1-1");
+            eDate = DateTime.Today.AddDays(1);
         }
 
         sydania.BLL.admin.AdminUser bll_admin_user = new sydania.BLL.admin.AdminUser();
