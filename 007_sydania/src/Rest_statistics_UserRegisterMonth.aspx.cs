@@ -200,9 +200,9 @@ public partial class Rest_statistics_UserRegisterMonth : System.Web.UI.Page
             MyPageControl1.Visible = false;
         }
 
-        // This runs even when ds is null, so in that case a NullReferenceException is thrown here
-        // rather than the pager simply being hidden.
-        MyPageControl1.TotalRecord = int.Parse(ds.Tables[1].Rows[0]["TotalCount"].ToString());
+        // This runs only when ds is not null; otherwise the pager is simply hidden.
+        if (ds != null)
+            MyPageControl1.TotalRecord = int.Parse(ds.Tables[1].Rows[0]["TotalCount"].ToString());
         MyPageControl1.CurrentPageIndex = PageNo;
         getsum();
     }
