@@ -159,9 +159,10 @@ public partial class Rest_statistics_UserRegisterSales : System.Web.UI.Page
         {
             MyPageControl1.Visible = false;
         }
-        // Reads Tables[1] even when ds is null, so a null result throws; the query must return the
+        // Reads Tables[1] only when ds is not null; the query must return the
         // total count as a second table.
-        MyPageControl1.TotalRecord = int.Parse(ds.Tables[1].Rows[0]["TotalCount"].ToString());
+        if (ds != null)
+            MyPageControl1.TotalRecord = int.Parse(ds.Tables[1].Rows[0]["TotalCount"].ToString());
         this.MyPageControl1.CurrentPageIndex = PageNo;
 
     }
