@@ -120,7 +120,7 @@ public partial class Rest_statistics_IsUserStatis : System.Web.UI.Page
                 DataTable dt = dataSet.Tables[1];
                 // This assumes the totals table has at least one row. A total of 1234.5 shows as
                 // "1234.50元".
-                this.lblTotal.InnerHtml = float.Parse(dt.Rows[0]["total"].ToString()).ToString("0.00") + "元";
+                this.lblTotal.InnerHtml = (dt.Rows[0]["total"] == DBNull.Value ? 0m : Convert.ToDecimal(dt.Rows[0]["total"])).ToString("0.00") + "元";
                 this.lblTotalCount.InnerHtml = dt.Rows[0]["totalcount"].ToString() + "笔";
             }
             else

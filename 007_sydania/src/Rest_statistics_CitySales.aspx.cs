@@ -54,7 +54,7 @@ public partial class Rest_statistics_CitySales : System.Web.UI.Page
         DataTable sumdt = user.GetLocalSalesStaticsticsSum(para);
         if (sumdt != null)
         {
-            lblTotal.InnerHtml = float.Parse(sumdt.Rows[0]["total"].ToString()).ToString("0.00") + "元";
+            lblTotal.InnerHtml = (sumdt.Rows[0]["total"] == DBNull.Value ? 0m : Convert.ToDecimal(sumdt.Rows[0]["total"])).ToString("0.00") + "元";
             lblTotalCount.InnerHtml = sumdt.Rows[0]["totalcount"].ToString() + "笔";
         }
         else

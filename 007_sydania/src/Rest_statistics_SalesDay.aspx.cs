@@ -28,6 +28,8 @@ public partial class Rest_statistics_SalesDay : System.Web.UI.Page
     /// </summary>
     sydania.Model.admin.SalesStatisticsPara para = new sydania.Model.admin.SalesStatisticsPara();
 
+    private bool rangeInvalid = false;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         sydania.BLL.sydaniaUser duser = new sydaniaUser();
@@ -87,16 +89,18 @@ public partial class Rest_statistics_SalesDay : System.Web.UI.Page
         try
         {
             // Empty dates, an unparseable date (caught below) or a start after the end stop the
-            // query, keeping the last bound results and the old para dates.
+            // query, keeping the last bound results and totals.
             if (string.IsNullOrEmpty(tbStartDate.Text) || string.IsNullOrEmpty(tbEndDate.Text) || DateTime.Parse(tbStartDate.Text) > DateTime.Parse(tbEndDate.Text))
             {
                 MessageShow("请选择正确的查询时间段！");
+                rangeInvalid = true;
                 return;
             }
         }
         catch
         {
             MessageShow("请选择正确的查询时间段！");
+            rangeInvalid = true;
             return;
         }
             para.StartTime = tbStartDate.Text;
@@ -125,8 +129,9 @@ public partial class Rest_statistics_SalesDay : System.Web.UI.Page
 
     private void getsum()
     {        
-        // Uses para as filled by the most recent dataBind; an early return there leaves the
-        // previous dates in place.
+        // Uses para as filled by dataBind; after an invalid range the shown totals are kept.
+        if (rangeInvalid)
+            return;
         DataTable dt = admin.GetSalesStatisticsSum(para);
         if (dt != null)
         {

@@ -183,9 +183,7 @@ public partial class Rest_statistics_UserRegisterMonth : System.Web.UI.Page
             if (dt != null)
             {
                 lblUserCount.InnerHtml = dt.Rows[0]["usercount"].ToString();
-                // The total is parsed as float before formatting, so an empty value in the summary
-                // row throws here.
-                lblTotal.InnerHtml = float.Parse(dt.Rows[0]["total"].ToString()).ToString("0.00") + "元";
+                lblTotal.InnerHtml = (dt.Rows[0]["total"] == DBNull.Value ? 0m : Convert.ToDecimal(dt.Rows[0]["total"])).ToString("0.00") + "元";
                 lblTotalCount.InnerHtml = dt.Rows[0]["totalcount"].ToString() + "笔";
             }
             else

@@ -20,6 +20,8 @@ public partial class Rest_statistics_UserRegisterSales : System.Web.UI.Page
     sydania.BLL.admin.AdminUser user = new sydania.BLL.admin.AdminUser();
     sydania.Model.admin.LocalSalesStatisticsPara para = new sydania.Model.admin.LocalSalesStatisticsPara();
 
+    private bool rangeInvalid = false;
+
     /// <summary>
     /// Left empty so Repeater1 can be rendered into a plain writer for export outside the server
     /// form without throwing.
@@ -60,10 +62,12 @@ public partial class Rest_statistics_UserRegisterSales : System.Web.UI.Page
 
     private void getsum()
     {
+        if (rangeInvalid)
+            return;
         DataTable dt = user.GetUserRegisterSalesSum(para);
         if (dt != null)
         {
-            lblTotal.InnerHtml = float.Parse(dt.Rows[0]["total"].ToString()).ToString("0.00") + "元";
+            lblTotal.InnerHtml = (dt.Rows[0]["total"] == DBNull.Value ? 0m : Convert.ToDecimal(dt.Rows[0]["total"])).ToString("0.00") + "元";
             lblTotalCount.InnerHtml = dt.Rows[0]["totalcount"].ToString() + "笔";
         }
         else
@@ -125,12 +129,14 @@ public partial class Rest_statistics_UserRegisterSales : System.Web.UI.Page
                 if (string.IsNullOrEmpty(tbStartDate.Text) || string.IsNullOrEmpty(tbEndDate.Text) || DateTime.Parse(tbStartDate.Text) > DateTime.Parse(tbEndDate.Text))
                 {
                     MessageShow("请选择正确的查询时间段！");
+                    rangeInvalid = true;
                     return;
                 }
             }
             catch
             {
                 MessageShow("请选择正确的查询时间段！");
+                rangeInvalid = true;
                 return;
             }
             para.StartTime = tbStartDate.Text;

@@ -16,6 +16,8 @@ public partial class Rest_statistics_ZoneSales : System.Web.UI.Page
 
     sydania.Model.admin.LocalSalesStatisticsPara para = new sydania.Model.admin.LocalSalesStatisticsPara();
 
+    private bool rangeInvalid = false;
+
     /// <summary>
     /// Left empty so that the export can call RenderControl on the Repeater outside the server form
     /// without ASP.NET throwing.
@@ -57,12 +59,14 @@ public partial class Rest_statistics_ZoneSales : System.Web.UI.Page
     private void getsum()
     {
         // Uses the para filled by databind, so databind must run first.
+        if (rangeInvalid)
+            return;
         DataTable dt = user.GetZoneSalesStaticsticsSum(para);
         if (dt != null)
         {
             // Assumes the sum result has at least one row with "total" and "totalcount" columns.
             // The amount is shown with two decimals, so 1234.5 becomes "1234.50元".
-            lblTotal.InnerHtml = float.Parse(dt.Rows[0]["total"].ToString()).ToString("0.00") + "元";
+            lblTotal.InnerHtml = (dt.Rows[0]["total"] == DBNull.Value ? 0m : Convert.ToDecimal(dt.Rows[0]["total"])).ToString("0.00") + "元";
             lblTotalCount.InnerHtml = dt.Rows[0]["totalcount"].ToString() + "笔";
         }
         else
@@ -127,12 +131,14 @@ public partial class Rest_statistics_ZoneSales : System.Web.UI.Page
                 if (string.IsNullOrEmpty(tbStartDate.Text) || string.IsNullOrEmpty(tbEndDate.Text) || DateTime.Parse(tbStartDate.Text) > DateTime.Parse(tbEndDate.Text))
                 {
                     MessageShow("请选择正确的查询时间段！");
+                    rangeInvalid = true;
                     return;
                 }
             }
             catch
             {
                 MessageShow("请选择正确的查询时间段！");
+                rangeInvalid = true;
                 return;
             }
             para.StartTime = tbStartDate.Text;
