@@ -145,7 +145,7 @@ public partial class Rest_statistics_SalesMonth : System.Web.UI.Page
         }
 
         // The pager total comes from the second table, first row, column TotalCount.
-        this.MyPageControl1.TotalRecord = int.Parse(dataSet.Tables[1].Rows[0]["TotalCount"].ToString());
+        this.MyPageControl1.TotalRecord = dataSet != null ? int.Parse(dataSet.Tables[1].Rows[0]["TotalCount"].ToString()) : 0;
         this.MyPageControl1.CurrentPageIndex = PageNo;
     }
     /// <summary>
