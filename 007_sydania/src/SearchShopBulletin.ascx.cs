@@ -137,8 +137,8 @@ public partial class Controls_MyDelivery_SearchShopBulletin : System.Web.UI.User
                     Style = "<span style=\"color:#333\">[暂停业]</span>";
                 }
                 System.Web.UI.HtmlControls.HtmlGenericControl li = new System.Web.UI.HtmlControls.HtmlGenericControl("li");
-                li.InnerHtml = Style + "&nbsp;&nbsp;<a class=\"import\" href=\"/Rest/" + dr["restID"] + ".shtml" + strWayAdd + "\" title=\"" + dr["restName"] + "\" target=\"_blank\">" + dr["restName"] + "</a>：&nbsp;<BR><a class=\"" +
-                               cssClassName + "\" href=\"/Rest/" + dr["restID"] + "/Bulletin/" + dr["id"] + ".shtml\" target=\"_blank\" title=\"" + dr["title"] + "\">" + Title +
+                li.InnerHtml = Style + "&nbsp;&nbsp;<a class=\"import\" href=\"/Rest/" + dr["restID"] + ".shtml" + strWayAdd + "\" title=\"" + HttpUtility.HtmlEncode(dr["restName"].ToString()) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(dr["restName"].ToString()) + "</a>：&nbsp;<BR><a class=\"" +
+                               cssClassName + "\" href=\"/Rest/" + dr["restID"] + "/Bulletin/" + dr["id"] + ".shtml\" target=\"_blank\" title=\"" + HttpUtility.HtmlEncode(dr["title"].ToString()) + "\">" + HttpUtility.HtmlEncode(Title) +
                                "</a>&nbsp;&nbsp;&nbsp;&nbsp;" + NewImg + Isguoqi;
                 ulRestBulletin.Controls.Add(li);
             }
