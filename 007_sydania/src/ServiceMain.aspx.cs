@@ -66,6 +66,7 @@ public partial class Rest_Manage_ServiceMain : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public temp getNum(int userid)
     {
+        userid = du.getUserID();
         DataSet ds=objsr.GetServiceDt(userid);
         string orderStr = "",msgStr="",stateStr="",comPlan="",order="";
         if (ds != null)
@@ -233,6 +234,7 @@ public partial class Rest_Manage_ServiceMain : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public DataTable GetRestList(int uid, int num)
     {
+        uid = du.getUserID();
         return objsr.GetRestList(uid, num);
     }
 }
