@@ -411,6 +411,34 @@ public class Template_Default_Controls_Shop_SuccessOrderInfo : UserControl
     [AjaxPro.AjaxMethod]
     public sydania.Model.GeneralOrderInfo GetGeneralOrderInfo(int OrderId)
     {
-        return order.GetGeneralOrderInfo(OrderId);
+        sydania.Model.GeneralOrderInfo info = order.GetGeneralOrderInfo(OrderId);
+        if (info == null)
+        {
+            return null;
+        }
+        if (info.UserId > 0)
+        {
+            return du.getUserID() == info.UserId ? info : null;
+        }
+        return IsOrderInCookie(OrderId) ? info : null;
+    }
+
+    private bool IsOrderInCookie(int OrderId)
+    {
+        Cookie co = new Cookie("orderNo", 60 * 240);
+        string OrderNoArray = co.GetCookieData("OrderNoArray");
+        if (string.IsNullOrEmpty(OrderNoArray))
+        {
+            return false;
+        }
+        foreach (string field in OrderNoArray.Split(','))
+        {
+            int id;
+            if (int.TryParse(field, out id) && id == OrderId)
+            {
+                return true;
+            }
+        }
+        return false;
     }    
 }
