@@ -98,6 +98,9 @@ public partial class Rest_System_Template : System.Web.UI.Page
     [AjaxMethod]
     public int editTemplate(string fname)
     {
+        //验证用户权限
+        sydaniaUser user = new sydaniaUser();
+        user.CheckIshopManager();
         if (tmp.EditTemplate(fname))
         {
             HttpContext.Current.Cache.Insert("template", fname);
