@@ -45,7 +45,7 @@ public partial class Controls_User_UserAddressList : System.Web.UI.UserControl
             divContent.Attributes["class"]="Content";
             divContent.InnerHtml="联&nbsp;&nbsp;系&nbsp;&nbsp;人："+Server.HtmlEncode(info.ContactPerson);
             divContent.InnerHtml+="<br />联络电话："+Server.HtmlEncode(info.ContactPhone);
-            divContent.InnerHtml += (info.ContactPhone==""?"":"，") + info.ContactMobile;
+            divContent.InnerHtml += (info.ContactPhone==""?"":"，") + Server.HtmlEncode(info.ContactMobile);
             divContent.InnerHtml+="<br />送餐地址："+info.AreaName+"（"+info.RegionName+"）";
             divContent.InnerHtml += "，"+Server.HtmlEncode(info.Address);
             divContent.InnerHtml += "<br />更新时间：" + info.PostTime.ToString("yyyy年MM月dd日 HH时mm分ss秒");
@@ -70,9 +70,23 @@ public partial class Controls_User_UserAddressList : System.Web.UI.UserControl
     [AjaxMethod]
     public string DelAddress(int Id)
     {
+        if (!IsOwnAddress(Id))
+            return "无法删除";
+
         if (user.DelAddress(Id))
             return "0";
         
         return "无法删除，至少存在一个地址";
+    }
+
+    private bool IsOwnAddress(int Id)
+    {
+        IList<UserAddressInfo> list = this.GetAddressList();
+        if (list == null) return false;
+        foreach (UserAddressInfo info in list)
+        {
+            if (info.Id == Id) return true;
+        }
+        return false;
     }
 }
