@@ -84,7 +84,7 @@ public partial class Shop_UserRate : System.Web.UI.Page
                 rInfo.UpdateTime = dt.Rows[j]["updateTime"].ToString();
                 rInfo.UserName = Global.HtmlEncode(dt.Rows[j]["userName"].ToString());
                 rInfo.UserEmail = Global.HtmlEncode(dt.Rows[j]["userEmail"].ToString());
-                rInfo.UserNickName = dt.Rows[j]["nickname"].ToString();
+                rInfo.UserNickName = Global.HtmlEncode(dt.Rows[j]["nickname"].ToString());
                 if (dt.Rows[j]["nickname"].ToString() == "")
                 {
                     name = rInfo.UserName;
