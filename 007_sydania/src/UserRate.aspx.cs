@@ -88,6 +88,21 @@ public partial class UserRate_UserRate : System.Web.UI.Page
         }
     }
 
+    private bool IsOwnOrder(int OrderID)
+    {
+        GeneralOrderInfo orderInfo = GetOrderInfo(OrderID);
+        if (orderInfo == null) { return false; }
+        if (du.IsLogin() == 1) { return orderInfo.UserId == du.getUserID(); }
+        Cookie cookieOrderNo = new Cookie("orderNo", 4 * 60 * 60);
+        string orderno = cookieOrderNo.GetCookieData("OrderNoArray");
+        if (string.IsNullOrEmpty(orderno)) { return false; }
+        foreach (string s in orderno.Split(','))
+        {
+            if (s.Trim() == OrderID.ToString()) { return true; }
+        }
+        return false;
+    }
+
     /// <summary>
     /// 获得订单评价
     /// </summary>
@@ -96,6 +111,10 @@ public partial class UserRate_UserRate : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public UserOrderRateInfo GetUserOrderList(int orderId)
     {
+        if (!IsOwnOrder(orderId))
+        {
+            return null;
+        }
         UserOrderRateInfo res = null;
         UserOrderRateInfo cond = new UserOrderRateInfo();
         cond.OrderId = orderId;
@@ -156,7 +175,6 @@ public partial class UserRate_UserRate : System.Web.UI.Page
         return userRate.AddOrUpdateUserOrderRate(info);
     }
 
-    [AjaxPro.AjaxMethod]
     public sydania.Model.GeneralOrderInfo GetOrderInfo(int OrderID)
     {
         sydania.BLL.Order objOrder = new sydania.BLL.Order();
