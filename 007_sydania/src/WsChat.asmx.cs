@@ -72,6 +72,17 @@ public class WsChat : System.Web.Services.WebService
        return true ;
     }
 
+    private bool IsUserRest(int UserId, int RestId)
+    {
+        IList<RestInfo> RestList = objRest.GetListByManager(UserId);
+        if (RestList == null) return false;
+        foreach (RestInfo item in RestList)
+        {
+            if (item.RestId == RestId) return true;
+        }
+        return false;
+    }
+
     /// <summary>
     /// 登陆
     /// </summary>
@@ -500,7 +511,7 @@ public class WsChat : System.Web.Services.WebService
         {
             int OrderId = int.Parse(orderidarr[i]);
             GeneralOrderInfo orderinfo = objOrder.GetGeneralOrderInfo(OrderId);
-            if (orderinfo != null)
+            if (orderinfo != null && IsUserRest(UserId, orderinfo.RestId))
             {
                 XmlElement el = xmlDoc.CreateElement("Item");
                 el.SetAttribute("OrderId", orderinfo.OrderId.ToString());
@@ -564,7 +575,7 @@ public class WsChat : System.Web.Services.WebService
     {
         if (!ValidateUserInfo(UserId, SessionCode)) return ErrorTag + "0";
         GeneralOrderInfo orderinfo = objOrder.GetGeneralOrderInfo(OrderId);
-        if (orderinfo == null) return ErrorTag + "订单无效！";
+        if (orderinfo == null || !IsUserRest(UserId, orderinfo.RestId)) return ErrorTag + "订单无效！";
         XmlDocument xmlDoc = new XmlDocument();
         xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "utf-8", ""));
         XmlElement RootEl = xmlDoc.CreateElement("root");
@@ -637,7 +648,7 @@ public class WsChat : System.Web.Services.WebService
         if (!ValidateUserInfo(UserId, SessionCode)) return ErrorTag + "0";
 
         GeneralOrderInfo orderinfo = objOrder.GetGeneralOrderInfo(OrderId);
-        if (orderinfo == null) return ErrorTag + "订单信息无效！";
+        if (orderinfo == null || !IsUserRest(UserId, orderinfo.RestId)) return ErrorTag + "订单信息无效！";
         if (orderinfo.State != 0)
         {
             if(orderinfo.State == 1) return ErrorTag + "此订单已被处理完成！";
