@@ -65,7 +65,7 @@ namespace sydania.Web.App_Code
             //添加中饭时间
             restInfo = rest.GetInfo(restID);
             deliverAreaInfo = deliverArea.GetDeliveTimeandMoney(restID, areaID);
-            ResponseTime = deliverAreaInfo.ResponseTime;
+            ResponseTime = deliverAreaInfo != null ? deliverAreaInfo.ResponseTime : 0;
             dtDeliverTimeAdd("请选择..", "");
             if (restInfo.DeliverTime != null)
             {
@@ -80,14 +80,14 @@ namespace sydania.Web.App_Code
             {
                 if (dayAdd == 0)
                 {
-                    int tmpAM1 = DateTime.Now.AddMinutes(ResponseTime).Hour;
-                    int tmpAM2 = DateTime.Now.AddMinutes(ResponseTime).Minute;
+                    int tmpAM1 = DateTime.Now.Hour;
+                    int tmpAM2 = DateTime.Now.Minute;
                     PMstart = float.Parse(tmpAM1.ToString().PadLeft(2, '0') + "." + tmpAM2.ToString().PadLeft(2, '0'));
                     if (PMend > PMstart)
                         addDeliverTime(PMstart, PMend, 0);
                 }
                 else
-                    addDeliverTime(PMstart, PMend, 0);
+                    addDeliverTime(PMstart, PMend, dayAdd);
             }
             return dtDeliverTime;
         }
