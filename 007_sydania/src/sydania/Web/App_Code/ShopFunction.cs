@@ -13,7 +13,9 @@ namespace sydania.Web.App_Code
         static sydania.BLL.SuiteMenuOrderSubmit smo = new sydania.BLL.SuiteMenuOrderSubmit();
         static sydania.BLL.SimpleOrderSubmit smos = new sydania.BLL.SimpleOrderSubmit();
         static sydania.BLL.MenuTable mt = new sydania.BLL.MenuTable();
+        [ThreadStatic]
         static IList<sydania.Model.SuiteMenuOrderSubmitInfo> o = new List<sydania.Model.SuiteMenuOrderSubmitInfo>();
+        [ThreadStatic]
         static IList<sydania.Model.SimpleOrderSubmitInfo> os = new List<sydania.Model.SimpleOrderSubmitInfo>();
         /// <summary>
         /// 检测是否允许订某餐厅的餐
