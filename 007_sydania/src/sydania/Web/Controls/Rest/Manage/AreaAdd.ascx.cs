@@ -112,9 +112,14 @@ namespace sydania.Web.Controls.Rest.Manage
             {
                 Address adblal = new Address();
                 AddressInfo info = new AddressInfo();
-                // Returns null when the entry does not belong to the current user, and the next
-                // line then throws.
+                // Returns null when the entry does not belong to the current user; the form is
+                // then left as a new entry.
                 info = adblal.GetAreaInfo(int.Parse(hidID.Value), du.getUserID());
+                if (info == null)
+                {
+                    hidID.Value = "0";
+                    return;
+                }
                 hidID.Value = info.AreaId.ToString();
                 // Stored text is passed through replaceBadStr before being shown in the form.
                 tbName.Text = dc.replaceBadStr(info.AreaName);
