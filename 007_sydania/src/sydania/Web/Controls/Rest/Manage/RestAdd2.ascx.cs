@@ -326,14 +326,15 @@ namespace sydania.Web.Controls.Rest.Manage
         private void saveData()
         {
             SydaniaClass dc = new SydaniaClass();
-            // Even when a required field is empty, execution carries on to parse and save after
-            // dc.Location.
+            // When a required field is empty, the failure message is shown and nothing is parsed
+            // or saved.
             if (tbUpdateCyc.Text.Trim().Length > 0 && tbDeliverTime.Text.Trim().Length > 0 && tbDeliverMoney.Text.Trim().Length > 0 && tbSenderAmount.Text.Trim().Length > 0 && tbBusinessTime_row.Text.Trim().Length > 0)
             {
             }
             else
             {
                 dc.Location("提交失败!");
+                return;
             }
 
             RestInfo rInfo = new RestInfo();
