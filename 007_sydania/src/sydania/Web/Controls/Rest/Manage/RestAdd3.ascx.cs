@@ -136,7 +136,11 @@ namespace sydania.Web.Controls.Rest.Manage
                 restModel.IntroInfo.Bamount = int.Parse(this.tbBAmount.Text.Trim());
                 restModel.IntroInfo.Discount = float.Parse(this.tbDiscount.Text.Trim());
             }
-            catch { }
+            catch
+            {
+                dc.Location("提交失败!");
+                return;
+            }
             restModel.IntroInfo.Policy = dc.replaceBadStr(this.tbPolicy.Text.Trim());
 
             restModel.IntroInfo.Traffic = dc.replaceBadStr(this.tbTraffic.Text.Trim());
