@@ -29,13 +29,13 @@ public partial class user_UserIntegralTemplate : System.Web.UI.Page
 
         try
         {
-            if (Request.QueryString["startDate"] != null)
+            if (!string.IsNullOrEmpty(Request.QueryString["startDate"]))
                 startDate = DateTime.Parse(Request.QueryString["startDate"]).ToString();
 
-            if (Request.QueryString["endDate"] != null)
+            if (!string.IsNullOrEmpty(Request.QueryString["endDate"]))
                 endDate = DateTime.Parse(Request.QueryString["endDate"]).ToString();
 
-            if (DateTime.Parse(startDate) > DateTime.Parse(endDate))
+            if (startDate.Length > 0 && endDate.Length > 0 && DateTime.Parse(startDate) > DateTime.Parse(endDate))
             {
                 lblMsg.Text = "开始时间要小于结束时间";
                 lblMsg.Visible = true;
