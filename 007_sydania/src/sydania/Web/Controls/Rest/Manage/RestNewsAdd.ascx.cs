@@ -80,8 +80,8 @@ namespace sydania.Web.Controls.Rest.Manage
                 else
                 {
                     DateTime now = DateTime.Now;
-                    startTime = DateTime.Now.ToString();
-                    endTime = DateTime.Now.ToString();
+                    if (string.IsNullOrEmpty(startTime)) startTime = DateTime.Now.ToString();
+                    if (string.IsNullOrEmpty(endTime)) endTime = DateTime.Now.ToString();
                     try
                     {
                         sydania.Model.RestBulletinInfo rbinfo = new sydania.Model.RestBulletinInfo();
