@@ -74,11 +74,11 @@ namespace sydania.Web.Controls.Rest.Manage
                     startDate = DateTime.Parse(Request.QueryString["startDate"]).ToString();
                 if (Request.QueryString["endDate"] != null)
                     endDate = DateTime.Parse(Request.QueryString["endDate"]).ToString();
-                if (DateTime.Parse(startDate) > DateTime.Parse(endDate))
+                if (startDate != null && endDate != null && DateTime.Parse(startDate) > DateTime.Parse(endDate))
                 {
                     lblMsg.Text = "开始时间要小于结束时间";
                     lblMsg.Visible = true;
-                    Response.End();
+                    return;
                 }
             }
             catch
