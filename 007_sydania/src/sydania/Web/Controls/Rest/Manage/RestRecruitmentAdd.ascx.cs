@@ -114,8 +114,8 @@ namespace sydania.Web.Controls.Rest.Manage
                 return "内容不能为空";
             }
             DateTime dtStart = DateTime.Now, dtEnd = DateTime.Now;
-            startTime = DateTime.Now.ToString();
-            endTime = DateTime.Now.ToString();
+            if (string.IsNullOrEmpty(startTime)) startTime = DateTime.Now.ToString();
+            if (string.IsNullOrEmpty(endTime)) endTime = DateTime.Now.ToString();
             try
             {
                 RestBulletinInfo info = new RestBulletinInfo();
@@ -158,6 +158,7 @@ namespace sydania.Web.Controls.Rest.Manage
             ddlClass.DataSource = dt;
             ddlClass.DataTextField = "name";
             ddlClass.DataValueField = "id";
+            ddlClass.DataBind();
         }
     }
 }
