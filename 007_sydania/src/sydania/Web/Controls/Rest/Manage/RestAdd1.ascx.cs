@@ -242,6 +242,7 @@ namespace sydania.Web.Controls.Rest.Manage
         private void saveData()
         {
             BLL.SydaniaClass dc = new BLL.SydaniaClass();
+            if (int.Parse(hidRestID.Value) > 0) new BLL.Rest().CheckManger(int.Parse(hidRestID.Value));
             if (tbName.Text.Trim().Length > 0
                 && tbProvinceValue.Text.Length > 0
                 && tbCityValue.Text.Length > 0

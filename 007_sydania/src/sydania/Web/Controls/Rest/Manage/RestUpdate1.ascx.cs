@@ -245,6 +245,7 @@ namespace sydania.Web.Controls.Rest.Manage
 
         private void saveData()
         {
+            new BLL.Rest().CheckManger(int.Parse(hidRestID.Value));
             //验证字段
             if(
                 (tbName.Text.Trim().Length > 0)
@@ -288,8 +289,8 @@ namespace sydania.Web.Controls.Rest.Manage
 
             #region 插入特色菜系
             IList<FoodModeInfo> IListFoodModeInfo = new List<FoodModeInfo>();
-            string valueStr = tbFoodMode.Text.Substring(0, tbFoodMode.Text.Length - 1);
-            string[] valueList = valueStr.Split('|');
+            string valueStr = tbFoodMode.Text.Length > 0 ? tbFoodMode.Text.Substring(0, tbFoodMode.Text.Length - 1) : "";
+            string[] valueList = valueStr.Length > 0 ? valueStr.Split('|') : new string[0];
 
             int tempRestId = int.Parse(hidRestID.Value);
             if (valueList.Length > 0)
