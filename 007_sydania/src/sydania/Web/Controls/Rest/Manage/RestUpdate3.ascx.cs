@@ -90,7 +90,11 @@ namespace sydania.Web.Controls.Rest.Manage
                 r.IntroInfo.Bamount = int.Parse(tbBAmount.Text.Trim());
                 r.IntroInfo.Discount = float.Parse(tbDiscount.Text.Trim());
             }
-            catch { }
+            catch
+            {
+                dc.locationSelf("数字格式不正确！");
+                return;
+            }
             r.IntroInfo.Policy = dc.replaceBadStr(tbPolicy.Text.Trim());
             r.IntroInfo.Traffic = dc.replaceBadStr(tbTraffic.Text.Trim());
 
