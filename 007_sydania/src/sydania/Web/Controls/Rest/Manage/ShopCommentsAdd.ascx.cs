@@ -100,7 +100,7 @@ namespace sydania.Web.Controls.Rest.Manage
             infoShopComments.Content = Content;
             infoShopComments.IP = HttpContext.Current.Request.UserHostAddress;
 
-            if (ShopId == 0) infoShopComments.PostTime = DateTime.Now.ToString(); else infoShopComments.PostTime = PostTime.Trim();
+            if (Id == 0) infoShopComments.PostTime = DateTime.Now.ToString(); else infoShopComments.PostTime = PostTime.Trim();
 
             int res = objShopComments.Add(infoShopComments);
             if(Id==0)
