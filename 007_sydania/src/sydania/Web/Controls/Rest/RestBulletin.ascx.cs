@@ -122,7 +122,7 @@ namespace sydania.Web.Controls.Rest
                     }
 
                     HtmlGenericControl li = new HtmlGenericControl("li");
-                    li.InnerHtml = "<a href=\"/Rest/" + dr["restID"].ToString() + "/BulletinClass/" + dr["classID"].ToString() + "/1.shtml\" title=\"" + dr["className"].ToString() + "\"><img border=\"0\" src=\"/Images/Rest/Bulletin/class" + dr["classID"].ToString() + ".gif\"/>&nbsp;&nbsp;</a><a class=\"" + overdueClass + "\" href=\"/Rest/" + dr["restID"].ToString() + "/Bulletin/" + dr["id"].ToString() + ".shtml\" target=\"_blank\" title=\"" + dr["title"].ToString() + "\">" + Server.HtmlEncode(title) + "</a>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;" + new1 + overdue;
+                    li.InnerHtml = "<a href=\"/Rest/" + dr["restID"].ToString() + "/BulletinClass/" + dr["classID"].ToString() + "/1.shtml\" title=\"" + dr["className"].ToString() + "\"><img border=\"0\" src=\"/Images/Rest/Bulletin/class" + dr["classID"].ToString() + ".gif\"/>&nbsp;&nbsp;</a><a class=\"" + overdueClass + "\" href=\"/Rest/" + dr["restID"].ToString() + "/Bulletin/" + dr["id"].ToString() + ".shtml\" target=\"_blank\" title=\"" + Server.HtmlEncode(dr["title"].ToString()) + "\">" + Server.HtmlEncode(title) + "</a>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;" + new1 + overdue;
                     ulRestBulletin.Controls.Add(li);
                 }
             }
