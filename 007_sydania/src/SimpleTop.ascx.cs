@@ -149,7 +149,7 @@ public partial class Controls_Shop_SimpleTop : System.Web.UI.UserControl
                 str.Append("<a class=\"transparent\" href=\"/Shop/" + dr["restID"] + "/BulletinClass/" + dr["classID"] + "/1.shtml\" title=\"" + dr["className"] + "\"  " +
                               "target=_blank>" +
                               "<img style=\"cursor:pointer;\" src=\"/Images/Rest/Bulletin/class" + dr["classID"] + ".gif\"/></a>&nbsp;" +
-                              "<a class=\"" + cssClassName + "\" href=\"/Shop/" + dr["restID"] + "/Bulletin/" + dr["id"] + ".shtml\" target=\"_blank\" title=\"" + dr["title"] + "\">" + Server.HtmlEncode(UserMenu.CutString(Title, 10)) + "</a>" +
+                              "<a class=\"" + cssClassName + "\" href=\"/Shop/" + dr["restID"] + "/Bulletin/" + dr["id"] + ".shtml\" target=\"_blank\" title=\"" + Server.HtmlEncode(dr["title"].ToString()) + "\">" + Server.HtmlEncode(UserMenu.CutString(Title, 10)) + "</a>" +
                               "" + NewImg + Isguoqi + "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;");
             }
         }

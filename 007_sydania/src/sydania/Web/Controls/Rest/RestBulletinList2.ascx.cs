@@ -92,7 +92,7 @@ namespace sydania.Web.Controls.Rest
                     }
 
                     HtmlGenericControl li = new HtmlGenericControl("li");
-                    li.InnerHtml = "<img style=\"cursor:pointer;\" onclick=\"bulletinListByClassID(" + dr["restID"].ToString() + "," + dr["classID"].ToString() + ")\" src=\"/Images/Rest/Bulletin/class" + dr["classID"].ToString() + ".gif\"/>&nbsp;<a class=\"" + overdueClass + "\" href=\"/Rest/" + dr["restID"].ToString() + "/Bulletin/" + dr["id"].ToString() + ".shtml\" target=\"_blank\" title=\"" + dr["title"].ToString() + "\">" + Server.HtmlEncode(UserMenu.CutString(title, 10)) + "</a>" + new1 + overdue;
+                    li.InnerHtml = "<img style=\"cursor:pointer;\" onclick=\"bulletinListByClassID(" + dr["restID"].ToString() + "," + dr["classID"].ToString() + ")\" src=\"/Images/Rest/Bulletin/class" + dr["classID"].ToString() + ".gif\"/>&nbsp;<a class=\"" + overdueClass + "\" href=\"/Rest/" + dr["restID"].ToString() + "/Bulletin/" + dr["id"].ToString() + ".shtml\" target=\"_blank\" title=\"" + HttpUtility.HtmlAttributeEncode(dr["title"].ToString()) + "\">" + Server.HtmlEncode(UserMenu.CutString(title, 10)) + "</a>" + new1 + overdue;
                     ulRestBulletin.Controls.Add(li);
                 }
             }
