@@ -59,7 +59,7 @@ namespace sydania.Web.Controls.Rest
             //页面title
 
             SydaniaClass dc = new SydaniaClass();
-            Response.Write(@"<script language=javascript>document.title='" + lblRestName.Text + dc.getTitle() + "';</script>");
+            Response.Write(@"<script language=javascript>document.title=decodeURIComponent('" + Uri.EscapeDataString(lblRestName.Text + dc.getTitle()) + "');</script>");
         }
 
         /// <summary>
