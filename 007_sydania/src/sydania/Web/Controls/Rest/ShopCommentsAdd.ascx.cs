@@ -151,7 +151,7 @@ namespace sydania.Web.Controls.Rest
             shopCommentsInfo.Content = Content;
             shopCommentsInfo.IP = HttpContext.Current.Request.UserHostAddress;
 
-            if (ShopId == 0)
+            if (ShopId == 0 || Id == 0)
                 shopCommentsInfo.PostTime = DateTime.Now.ToString();
             else
                 shopCommentsInfo.PostTime = PostTime.Trim();
