@@ -114,7 +114,7 @@ namespace sydania.Web.Controls.Rest
                                           + "/Bulletin/"
                                           + dr["id"].ToString()
                                           + ".shtml\" target=\"_blank\" title=\""
-                                          + dr["title"].ToString()
+                                          + Server.HtmlEncode(dr["title"].ToString())
                                           + "\">"
                                           + Server.HtmlEncode(UserMenu.CutString(tmpTitle, 10))
                                           + "</a>"
