@@ -268,7 +268,7 @@ namespace sydania.Web.Controls.Shop
             try
             {
                 #region 初始化菜单缓存
-                string key = MyCacheInfo.MealListReturn(deliverDay, ClassID, PageIndex);
+                string key = MyCacheInfo.MealListReturn(deliverDay, ClassID, PageIndex) + "_" + RestID + "_" + OrderByPrice + "_" + PageSize;
                 try
                 {
                     mlr = (MealListReturn)MyCache.Get(key);
@@ -354,8 +354,10 @@ namespace sydania.Web.Controls.Shop
                 {
                     str_price = smtList.List[i].PriceStr;
                 }
+                string nameAttr = System.Web.HttpUtility.HtmlAttributeEncode(smtList.List[i].Name);
+                string nameJs = System.Web.HttpUtility.HtmlAttributeEncode(JsQuote(smtList.List[i].Name));
                 String hrefStr = "onclick=\"MenuDetailShow(" + i + "," + line + "," + smtList.List[i].RestID.ToString() + "," +
-                    smtList.List[i].ID.ToString() + ",'" + smtList.List[i].Name + "');\"";
+                    smtList.List[i].ID.ToString() + ",'" + nameJs + "');\"";
                 #region 添加详细放到每行的最后
 
                 if (smtList.List[i].PhotoID != 0)
@@ -364,13 +366,13 @@ namespace sydania.Web.Controls.Shop
                 ListStr += @"<li class='LiMenu1' ><div id='li_Menu_" + i + "' class=\"LiMenuDiv1\" onmouseover='OnmouseOver(this)' onmouseout='OnmouseOut(this)'>" +
                     "<div style='border:1px solid #c3c2c2;width:128px;height:98px;margin-bottom:3px;text-align:center;'><img style=\"cursor:pointer;\" " + hrefStr +
                     " src='" + GetFilePath(smtList.List[i].PhotoID) +
-                    "' width='128'height='98'  alt=\"" + smtList.List[i].Name +
+                    "' width='128'height='98'  alt=\"" + nameAttr +
                     "\" /></div>" +
-                    "<span " + hrefStr + " title=\"" + smtList.List[i].Name + "\" style=\"display:block;float:left; cursor:pointer\">" +
-                    Utility.UserMenu.CutString(smtList.List[i].Name, TableNameMaxLength) +
+                    "<span " + hrefStr + " title=\"" + nameAttr + "\" style=\"display:block;float:left; cursor:pointer\">" +
+                    System.Web.HttpUtility.HtmlEncode(Utility.UserMenu.CutString(smtList.List[i].Name, TableNameMaxLength)) +
                     "</span><span  style=\"display:block; float:right;\"><a class='normal2' " +
                     "onclick=\"MenuDetailShow(" + i + "," + line + "," + smtList.List[i].RestID.ToString() + "," +
-                    smtList.List[i].ID.ToString() + ",'" + smtList.List[i].Name + "');\" href=\"javascript:void(0);\"><span class='dinggou'/>" +
+                    smtList.List[i].ID.ToString() + ",'" + nameJs + "');\" href=\"javascript:void(0);\"><span class='dinggou'/>" +
                     "</span></a></span>" +
                     "<span style=\"display:block; float:left;  width:130px;clear:both;\">" + str_price + "元" +
                     "</span></div></li>";
@@ -875,6 +877,13 @@ namespace sydania.Web.Controls.Shop
          }
        
          #region 基本数据
+         private static string JsQuote(string s)
+         {
+             if (s == null)
+                 return "";
+             return s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
+         }
+
          /// <summary>
          /// 显示详细菜品的图片,返回的图片为128*98
          /// </summary>
