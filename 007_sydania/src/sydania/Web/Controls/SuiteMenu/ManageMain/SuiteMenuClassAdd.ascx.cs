@@ -76,9 +76,14 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
         public string SMClassAdd(int restID, int ID, string Name, int OrderNumber, string Note, string DayStr, int isReserve)
         {
             sydania.BLL.Rest r = new sydania.BLL.Rest();
-            // The check uses the client-supplied restID, while info.RestID is set from that same
-            // value further down.
+            // An existing class (ID > 0) must belong to restID too, so another shop's class is
+            // neither overwritten nor moved to this shop.
             if (!r.IsManager(restID)) { return "您没有管理权限"; }
+            if (ID > 0)
+            {
+                sydania.Model.SuiteMenuClassInfo old = new sydania.BLL.SuiteMenu().SuiteMenuClassInfoGet(ID);
+                if (old == null || old.RestID != restID) { return "您没有管理权限"; }
+            }
 
 
             if (Name.Trim().Length == 0)
