@@ -167,6 +167,12 @@ public class SuiteMenuTableAdd : UserControl
         SuiteMenuTableInfo smtableinfo = new SuiteMenuTableInfo();
         SuiteMenu sm = new SuiteMenu();
 
+        new Rest().CheckManger(int.Parse(hidRestID.Value));
+        if (int.Parse(hidMenuTableID.Value) > 0 && sm.SuiteMenuTableGet(int.Parse(hidMenuTableID.Value)).RestID != int.Parse(hidRestID.Value))
+        {
+            dc.Error();
+        }
+
         int photoId = 0;
         if (int.Parse(hidPhotoID.Value) > 0)
         {
