@@ -107,11 +107,11 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
             selMenuTable.Attributes.Add("onchange", "selMenuTableChange();");
 
             dc.setDdlByValue(selMenuTable, hidMenuID.Value);
-            lblSMTableName.Text = selMenuTable.Items[selMenuTable.SelectedIndex].Text;
+            lblSMTableName.Text = selMenuTable.SelectedIndex >= 0 ? selMenuTable.Items[selMenuTable.SelectedIndex].Text : "";
             #endregion
 
             #region 配置
-            selConfig.DataSource =
+            selConfig.DataSource = selMenuTable.SelectedIndex < 0 ? null :
                 SuiteMenuConfigGet(int.Parse(selMenuTable.Items[selMenuTable.SelectedIndex].Value));
 
             selConfig.DataTextField = "name";
@@ -121,7 +121,7 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
             selConfig.Attributes.Add("onchange", "selConfigChange();");
 
             dc.setDdlByValue(selConfig, hidConfigID.Value);
-            lblSMConfigName.Text = selConfig.Items[selConfig.SelectedIndex].Text;
+            lblSMConfigName.Text = selConfig.SelectedIndex >= 0 ? selConfig.Items[selConfig.SelectedIndex].Text : "";
             #endregion
 
             #region 配品元素
@@ -488,9 +488,9 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
                     listTxt += "<tr class='listTd' onmouseover=this.className='listTdOver' onmouseout=this.className='listTd'>";
                     listTxt += "<td>";
                     listTxt += "<a id=\"SMElementName" + i + "\" href='javascript:void(0);' onclick='SMElementModify(" + i + ")' title='点击修改配品'>";
-                    listTxt += list[i].Name;
+                    listTxt += HttpUtility.HtmlEncode(list[i].Name);
                     listTxt += "</a>";
-                    listTxt += "<input style='display:none;text-align:center;' type=text id=txtSMElementName" + i + " value='" + list[i].Name + "'  size='7'>";
+                    listTxt += "<input style='display:none;text-align:center;' type=text id=txtSMElementName" + i + " value='" + HttpUtility.HtmlEncode(list[i].Name).Replace("'", "&#39;") + "'  size='7'>";
                     listTxt += "<input style='display:none;text-align:center;' type=hidden id=txtSMElementID" + i + " value='" + list[i].ID + "'>";
                     listTxt += "</td>";
                     listTxt += "<td>[";
@@ -615,6 +615,12 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
         [AjaxMethod]
         public int ContentAdd(int ID,int restID, int ConfigID, int ClassID, int ElementID)
         {
+            Rest dcRest = new Rest();
+            if (dcRest.IsManager(restID) == false)
+            {
+                return -10;
+            }
+
             SuiteMenu dc = new SuiteMenu();
 
             SuiteMenuConfigInfo configInfo = dc.SuiteMenuConfigGet(ConfigID);
@@ -654,6 +660,12 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
             SuiteMenu dcSuiteMenu = new SuiteMenu();
             IList<SuiteMenuContentInfo> list = dcSuiteMenu.SuiteMenuContentGet(0, 0, 0, 0, ID);
             if (list == null)
+            {
+                return -10;
+            }
+
+            Rest dcRest = new Rest();
+            if (dcRest.IsManager(list[0].RestID) == false)
             {
                 return -10;
             }
