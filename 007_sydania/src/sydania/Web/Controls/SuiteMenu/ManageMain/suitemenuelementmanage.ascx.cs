@@ -139,6 +139,12 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
                 return -1;
             }
 
+            Rest dcRest = new Rest();
+            if (dcRest.IsManager(restID) == false)
+            {
+                return -1;
+            }
+
             SuiteMenu dcSuiteMenu = new SuiteMenu();
 
             SuiteMenuElementInfo info = new SuiteMenuElementInfo();
