@@ -12,18 +12,18 @@ using User = sydania.BLL.User;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Points and gifts (issue 15, M10-M12, S7-S11): balances and ledgers, the gift catalogue, gift
+    /// Points and gifts (M10-M12, S7-S11): balances and ledgers, the gift catalogue, gift
     /// exchanges and their processing, points operations and the points rules, through the site's
     /// own classes (BLL -> DataProviders -> SQL stand-in -> MariaDB), on members and gifts each test
     /// makes for itself.
     /// </summary>
     [Collection("Site")]
-    public class Issue15Tests
+    public class PointsAndGiftsTests
     {
         private readonly SiteFixture site;
         private readonly AdminIntegral ai = new AdminIntegral();
 
-        public Issue15Tests(SiteFixture site)
+        public PointsAndGiftsTests(SiteFixture site)
         {
             this.site = site;
             // No request: the data layer finds Server.xml beside the tests.

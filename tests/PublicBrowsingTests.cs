@@ -16,18 +16,18 @@ using Xunit;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Public browsing (issue 10, P1-P3, P7-P10, P12, P13): what a visitor's pages and their AJAX
+    /// Public browsing (P1-P3, P7-P10, P12, P13): what a visitor's pages and their AJAX
     /// methods do with two shops, two buildings and two members of the test's own, through the
     /// site's own classes (page or control -> BLL -> DataProviders -> SQL stand-in -> MariaDB).
     /// </summary>
     [Collection("Site")]
-    public class Issue10Tests
+    public class PublicBrowsingTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue10Tests(SiteFixture site)
+        public PublicBrowsingTests(SiteFixture site)
         {
             this.site = site;
             lock (gate)

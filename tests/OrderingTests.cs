@@ -15,19 +15,19 @@ using Xunit;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Ordering (issue 11, P4-P6, P11, M8, M9): the meal box, the order confirmation, the one-price
+    /// Ordering (P4-P6, P11, M8, M9): the meal box, the order confirmation, the one-price
     /// check, hastening, my orders and rating, through the classes the site's pages and AJAX calls
     /// use (BLL -> DataProviders -> SQL stand-in -> MariaDB), on a shop of the test's own that
     /// delivers to one of two buildings.
     /// </summary>
     [Collection("Site")]
-    public class Issue11Tests
+    public class OrderingTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue11Tests(SiteFixture site)
+        public OrderingTests(SiteFixture site)
         {
             this.site = site;
             lock (gate)

@@ -7,18 +7,18 @@ using Xunit;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Order desk (issue 14, D1-D5): a shop owner's orders processed, hastened, reported, printed and
+    /// Order desk (D1-D5): a shop owner's orders processed, hastened, reported, printed and
     /// taken by phone, through the site's own classes (page and control methods -> BLL ->
     /// DataProviders -> SQL stand-in -> MariaDB).
     /// </summary>
     [Collection("Site")]
-    public class Issue14Tests
+    public class OrderDeskTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue14Tests(SiteFixture site)
+        public OrderDeskTests(SiteFixture site)
         {
             this.site = site;
             Assert.True(site.Installed, site.Error);

@@ -13,18 +13,18 @@ using User = sydania.BLL.User;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Member accounts (issue 9, M1-M7): register, complete the profile, log in and out, recover a
+    /// Member accounts (M1-M7): register, complete the profile, log in and out, recover a
     /// password, the member home, the profile pages and the delivery addresses, through the classes
     /// the pages and their AJAX calls use (BLL -> DataProviders -> SQL stand-in -> MariaDB).
     /// </summary>
     [Collection("Site")]
-    public class Issue9Tests
+    public class MemberAccountTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue9Tests(SiteFixture site)
+        public MemberAccountTests(SiteFixture site)
         {
             this.site = site;
             lock (gate)

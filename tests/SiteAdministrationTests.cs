@@ -15,19 +15,19 @@ using Xunit;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Site administration (issue 16, S1-S6, S12, S13): licence status and record text, licence
+    /// Site administration (S1-S6, S12, S13): licence status and record text, licence
     /// key, template, backup and restore, members, the building directory and region lists,
     /// building standardisation and orders per building, through the classes the site's pages and
     /// AJAX calls use (BLL -> DataProviders -> SQL stand-in -> MariaDB), on data of the test's own.
     /// </summary>
     [Collection("Site")]
-    public class Issue16Tests
+    public class SiteAdministrationTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue16Tests(SiteFixture site)
+        public SiteAdministrationTests(SiteFixture site)
         {
             this.site = site;
             lock (gate)

@@ -9,18 +9,18 @@ using Xunit;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Statistics (issue 17, T1-T7): the reports that the Rest/statistics pages bind, on a member's
+    /// Statistics (T1-T7): the reports that the Rest/statistics pages bind, on a member's
     /// order and a guest's order placed in a province of the test's own, through the site's own
     /// classes (BLL -> DataProviders -> SQL stand-in -> MariaDB).
     /// </summary>
     [Collection("Site")]
-    public class Issue17Tests
+    public class StatisticsTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue17Tests(SiteFixture site)
+        public StatisticsTests(SiteFixture site)
         {
             this.site = site;
             // The reports read no request: the data layer then finds Server.xml beside the tests.

@@ -21,18 +21,18 @@ using SM = sydania.Web.Controls.SuiteMenu.ManageMain;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Shop owner jobs II (issue 13, O6-O11): dishes and their categories, set meals, announcements,
+    /// Shop owner jobs II (O6-O11): dishes and their categories, set meals, announcements,
     /// news, job postings and the guestbook, through the AJAX methods and BLL calls the manage pages
     /// use (BLL -> DataProviders -> SQL stand-in -> MariaDB), on shops of the test's own.
     /// </summary>
     [Collection("Site")]
-    public class Issue13Tests
+    public class ShopContentTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue13Tests(SiteFixture site)
+        public ShopContentTests(SiteFixture site)
         {
             this.site = site;
             lock (gate)

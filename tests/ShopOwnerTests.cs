@@ -23,19 +23,19 @@ using RestUpdate3 = sydania.Web.Controls.Rest.Manage.RestUpdate3;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Shop owner jobs I (issue 12, O1-O5, O12-O14): the dashboard, registering and editing a
+    /// Shop owner jobs I (O1-O5, O12-O14): the dashboard, registering and editing a
     /// restaurant, the buildings it delivers to, its business state, chain branches, proposed
     /// buildings and the display style, through the classes the pages and their AJAX calls use
     /// (BLL -> DataProviders -> SQL stand-in -> MariaDB), on shops of the test's own.
     /// </summary>
     [Collection("Site")]
-    public class Issue12Tests
+    public class ShopOwnerTests
     {
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue12Tests(SiteFixture site)
+        public ShopOwnerTests(SiteFixture site)
         {
             this.site = site;
             lock (gate)

@@ -18,20 +18,20 @@ using Region = sydania.Model.Region;
 namespace sydania.Tests
 {
     /// <summary>
-    /// Web services and background jobs (issue 18, W1-W5, B1-B5): the desktop chat and order desk,
+    /// Web services and background jobs (W1-W5, B1-B5): the desktop chat and order desk,
     /// the MSN bridge, the admin and shop-owner notifiers, the scheduler's shop-state reset, the
     /// captcha, the image resizer, the shared AJAX of App_Code and the DeliverDate page, through the
     /// site's own classes (service or page -> BLL -> DataProviders -> SQL stand-in -> MariaDB).
     /// </summary>
     [Collection("Site")]
-    public class Issue18Tests
+    public class WebServiceTests
     {
         private const string Password = "secret18";
         private readonly SiteFixture site;
         private static Data data;
         private static readonly object gate = new object();
 
-        public Issue18Tests(SiteFixture site)
+        public WebServiceTests(SiteFixture site)
         {
             this.site = site;
             Assert.True(site.Installed, site.Error);
