@@ -340,13 +340,13 @@ namespace sydania.Tests
             using (Bitmap b = new Bitmap(400, 300))
             {
                 using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Orange);
-                b.Save(Path.Combine(dir, "issue18.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                b.Save(Path.Combine(dir, "logo18.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             SiteFixture.Request("http://127.0.0.1/getImage.aspx");
             UserUploadFileInfo file = new UserUploadFileInfo();
             file.FileId = "0";
             file.UserId = data.OwnerId.ToString();
-            file.FilePath = "/Upload/RestLogo/issue18.jpg";
+            file.FilePath = "/Upload/RestLogo/logo18.jpg";
             file.Domain = "";
             file.FileSize = 1;
             long photoId = long.Parse(sydania.DALFactory.DataAccess.CreateUserUploadFile().Upload(file));
