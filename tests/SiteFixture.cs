@@ -184,7 +184,8 @@ namespace sydania.Tests
         public void InstallCreatesSchemaAndAdmin()
         {
             Assert.True(site.Installed, site.Error);
-            DataTable users = site.Query("SELECT id, email, password FROM tbl_user");
+            // The install's own member is user 1; other tests' members may already follow it.
+            DataTable users = site.Query("SELECT id, email, password FROM tbl_user WHERE id = 1");
             Assert.Single(users.Rows);
             Assert.Equal(SiteFixture.AdminEmail, users.Rows[0]["email"]);
             Assert.Equal(new sydania.Utility.mySecurity().md5(SiteFixture.AdminPassword), users.Rows[0]["password"]);
