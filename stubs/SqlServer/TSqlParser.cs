@@ -234,30 +234,23 @@ namespace SqlServer
                 return s;
             }
             BlockStatement block = With(new BlockStatement());
-            while (true)
-            {
-                SkipSemicolons();
-                if (p >= n) throw new FormatException("BEGIN without END.");
-                if (t[p].Is("END"))
-                {
-                    p++;
-                    return block;
-                }
-                block.Body.Add(Statement(false));
-            }
+            block.Body = Block(null);
+            return block;
         }
 
-        /// <summary>The statements up to END TRY or END CATCH.</summary>
+        /// <summary>The statements up to END, or up to END TRY / END CATCH when word is given.</summary>
         private List<TSqlStatement> Block(string word)
         {
+            string end = word == null ? "END" : "END " + word;
+            int endLength = word == null ? 1 : 2;
             List<TSqlStatement> body = new List<TSqlStatement>();
             while (true)
             {
                 SkipSemicolons();
-                if (p + 1 >= n) throw new FormatException("BEGIN " + word + " without END " + word + ".");
-                if (t[p].Is("END") && t[p + 1].Is(word))
+                if (p + endLength > n) throw new FormatException("BEGIN without " + end + ".");
+                if (t[p].Is("END") && (word == null || t[p + 1].Is(word)))
                 {
-                    p += 2;
+                    p += endLength;
                     return body;
                 }
                 body.Add(Statement(false));
