@@ -73,6 +73,12 @@ namespace sydania.Tests
             SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestOrderSimple.aspx", SiteFixture.Login("owner14@example.com", "secret14"));
         }
 
+        /// <summary>A request of another member, who runs no shop.</summary>
+        private static void SignInCustomer()
+        {
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestOrderSimple.aspx", SiteFixture.Login("customer14@example.com", "secret14"));
+        }
+
         /// <summary>Today's order for one dish, as the shop's cart sends it.</summary>
         private static int PlaceDishOrder(int userId, string name, float price, string deliverTime)
         {
@@ -157,6 +163,12 @@ namespace sydania.Tests
             Assert.NotNull(Find(DeskList(0), guest));
 
             Controls_Rest_Manage_RestOrderSimple desk = new Controls_Rest_Manage_RestOrderSimple();
+            // A member who doesn't run the shop neither changes nor reads its orders, on either desk.
+            SignInCustomer();
+            Assert.Equal("更新失败", desk.UpdateOrderState(guest, 1, 1));
+            Assert.Null(desk.GetCommonOrderInfo(guest));
+            Assert.Equal("更新失败", new Rest_Manage_RestOrder().UpdateOrderState(guest, 1, 1));
+            Assert.Null(new Rest_Manage_RestOrder().GetCommonOrderInfo(guest));
             SignInOwner();
             Assert.Equal("0", desk.UpdateOrderState(guest, 1, 1));
             Assert.Equal("状态值错误", desk.UpdateOrderState(guest, 5, 1));
@@ -208,7 +220,11 @@ namespace sydania.Tests
             Assert.NotNull(first);
             Assert.Equal(id, first.OrderId);
             Assert.Equal("请快点送", first.UserContent);
-            Assert.True(order.UpdateHastenOrderReply(first.Id, 1));
+            Rest_Manage_RestOrder desk = new Rest_Manage_RestOrder();
+            SignInCustomer();
+            Assert.False(desk.UpdateHastenOrderReply(first.Id, 1));
+            SignInOwner();
+            Assert.True(desk.UpdateHastenOrderReply(first.Id, 1));
             HastenOrderInfo next = order.GetFirstHastenOrderInfo(data.OwnerId);
             Assert.True(next == null || next.Id != first.Id);
             Assert.False(order.UpdateHastenOrderReply(int.MaxValue, 1));
@@ -246,7 +262,12 @@ namespace sydania.Tests
         {
             int dish = PlaceDishOrder(data.CustomerId, "打印甲", 22f, "12:00");
             int meal = PlaceMealOrder(data.CustomerId, "打印乙", "010-1414", "", 0);
+            // Another member's receipts stay empty.
+            SignInCustomer();
+            Assert.Null(new Rest_Manage_RestOrderPrintSubmit1().GetCommonOrderInfo(dish));
+            Assert.Null(new Rest_Manage_RestOrderPrintSubmit2().GetSuiteMenuOrderInfo(meal));
 
+            SignInOwner();
             Rest_Manage_RestOrderPrintSubmit1 receipt = new Rest_Manage_RestOrderPrintSubmit1();
             CommonOrderInfo d = receipt.GetCommonOrderInfo(dish);
             Assert.Equal(dish, d.Id);

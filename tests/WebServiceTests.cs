@@ -210,6 +210,7 @@ namespace sydania.Tests
             Assert.True(new Order().AppendHastenOrder(order, data.Customer2, "", ref error), error);
             string first = ws.HastenOrderGetFirstInfo(data.OwnerId, code);
             Assert.Equal(order.ToString(), Attr(first, "OrderId"));
+            Assert.Equal("$更新失败！", ws.HastenOrderUpdateReply(data.Customer1, ChatLogin(ws, "customer18a@example.com"), int.Parse(Attr(first, "Id")), 1));
             Assert.Equal("1", ws.HastenOrderUpdateReply(data.OwnerId, code, int.Parse(Attr(first, "Id")), 1));
             Assert.NotEqual(order.ToString(), Attr(ws.HastenOrderGetFirstInfo(data.OwnerId, code), "OrderId"));
         }

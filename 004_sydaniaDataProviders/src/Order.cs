@@ -1110,8 +1110,8 @@ namespace sydania.DataProviders
             _DP.ClearSqlPareamters();
             _DP.addParamenters("@orderId", OrderId);
             _DP.addParamenters("@userId",UserId);
-            // Any positive count means the order belongs to the user. Zero or a negative value
-            // means it does not.
+            // Any positive count means the order belongs to a shop the user runs. Zero or a negative
+            // value means it does not.
             int result = _DP.execSPScalar("dp_CheckOrderByUserId");
             if (result > 0)
             {

@@ -87,6 +87,9 @@ public partial class Rest_Manage_RestOrder : System.Web.UI.Page
     [Ajax.AjaxMethod()]
     public string UpdateOrderState(int OrderId, int State,int OrderType)
     {
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
+            return "更新失败";
+
         if (State != -2 && State != -1 && State != 1)
             return "状态值错误";
 
@@ -145,6 +148,9 @@ public partial class Rest_Manage_RestOrder : System.Web.UI.Page
     [Ajax.AjaxMethod()]
     public bool UpdateHastenOrderReply(int HastenOrderId, int Sign)
     {
+        HastenOrderInfo first = objOrder.GetFirstHastenOrderInfo(duser.getUserID());
+        if (first == null || first.Id != HastenOrderId)
+            return false;
         return objOrder.UpdateHastenOrderReply(HastenOrderId, Sign);
     }
 
@@ -152,12 +158,16 @@ public partial class Rest_Manage_RestOrder : System.Web.UI.Page
     [Ajax.AjaxMethod()]
     public CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
+            return null;
         return objOrder.GetCommonOrderInfo(OrderId);
     }
 
     [Ajax.AjaxMethod()]
     public SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
+            return null;
         return objOrder.GetSuiteMenuOrderInfo(OrderId);
     }
 }

@@ -28,11 +28,15 @@ public partial class Rest_Manage_RestOrderInfo : System.Web.UI.Page
     [Ajax.AjaxMethod()]
     public CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
+            return null;
         return objOrder.GetCommonOrderInfo(OrderId);
     }
     [Ajax.AjaxMethod()]
     public SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
+            return null;
         return objOrder.GetSuiteMenuOrderInfo(OrderId);
     }
 }

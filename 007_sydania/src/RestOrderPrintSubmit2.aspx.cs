@@ -35,6 +35,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit2 : System.Web.UI.Page
     {
         Order blllOrder = new Order();
 
+        if (!blllOrder.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return blllOrder.GetCommonOrderInfo(OrderId);
     }
 
@@ -43,6 +45,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit2 : System.Web.UI.Page
     {
         Order bllOrder = new Order();
 
+        if (!bllOrder.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return bllOrder.GetSuiteMenuOrderInfo(OrderId);
     }
 }

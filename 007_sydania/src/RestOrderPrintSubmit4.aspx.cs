@@ -20,6 +20,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit4 : System.Web.UI.Page
     public sydania.Model.CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
         sydania.BLL.Order objOrder = new sydania.BLL.Order();
+        if (!objOrder.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return objOrder.GetCommonOrderInfo(OrderId);
     }
 
@@ -27,6 +29,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit4 : System.Web.UI.Page
     public sydania.Model.SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
         sydania.BLL.Order objOrder = new sydania.BLL.Order();
+        if (!objOrder.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return objOrder.GetSuiteMenuOrderInfo(OrderId);
     }
 }

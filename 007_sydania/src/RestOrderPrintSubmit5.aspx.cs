@@ -23,6 +23,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit5 : System.Web.UI.Page
     public CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
         sydania.BLL.Order bll = new sydania.BLL.Order();
+        if (!bll.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return bll.GetCommonOrderInfo(OrderId);
     }
 
@@ -30,6 +32,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit5 : System.Web.UI.Page
     public SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
         sydania.BLL.Order bll = new sydania.BLL.Order();
+        if (!bll.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return bll.GetSuiteMenuOrderInfo(OrderId);
     }
 

@@ -27,12 +27,16 @@ public partial class Rest_Manage_RestOrderPrintSubmit6 : System.Web.UI.Page
     public CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
         Order order = new Order();
+        if (!order.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return order.GetCommonOrderInfo(OrderId);
    }
     [Ajax.AjaxMethod()]
     public SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
         Order order = new Order();
+        if (!order.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return order.GetSuiteMenuOrderInfo(OrderId);
    }
 }

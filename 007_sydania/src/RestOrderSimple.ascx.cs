@@ -142,7 +142,7 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public string UpdateOrderState(int OrderId, int State, int OrderType)
     {
-        if (duser.getUserID() <= 0)
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
             return "更新失败";
 
         if (State != -2 && State != -1 && State != 1)
@@ -174,7 +174,7 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public string SetOrderCancel(int OrderId, int State, int OrderType, int CancelType, string CancelNote, int userid)
     {
-        if (duser.getUserID() <= 0)
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
             return "更新失败";
 
         if (State != -2 && State != -1 && State != 1 && State != 0)
@@ -266,7 +266,7 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
-        if (duser.getUserID() <= 0)
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
             return null;
 
         return objOrder.GetCommonOrderInfo(OrderId);
@@ -278,7 +278,7 @@ public partial class Controls_Rest_Manage_RestOrderSimple : System.Web.UI.UserCo
     [AjaxPro.AjaxMethod]
     public SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
-        if (duser.getUserID() <= 0)
+        if (!objOrder.CheckOrderByUser(OrderId, duser.getUserID()))
             return null;
 
         return objOrder.GetSuiteMenuOrderInfo(OrderId);

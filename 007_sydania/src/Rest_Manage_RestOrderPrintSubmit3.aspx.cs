@@ -25,6 +25,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit3 : System.Web.UI.Page
     public CommonOrderInfo GetCommonOrderInfo(int OrderId)
     {
         Order par = new Order();
+        if (!par.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return par.GetCommonOrderInfo(OrderId);
     } 
     
@@ -32,6 +34,8 @@ public partial class Rest_Manage_RestOrderPrintSubmit3 : System.Web.UI.Page
     public SuiteMenuOrderInfo GetSuiteMenuOrderInfo(int OrderId)
     {
         Order par = new Order();
+        if (!par.CheckOrderByUser(OrderId, new sydania.BLL.sydaniaUser().getUserID()))
+            return null;
         return par.GetSuiteMenuOrderInfo(OrderId);
     } 
 }

@@ -715,6 +715,8 @@ public class WsChat : System.Web.Services.WebService
     public string HastenOrderUpdateReply(int UserId, string SessionCode,int HastenOrderId, int Sign)
     {
         if (!ValidateUserInfo(UserId, SessionCode)) return ErrorTag + "0";
+        HastenOrderInfo first = objOrder.GetFirstHastenOrderInfo(UserId);
+        if (first == null || first.Id != HastenOrderId) return ErrorTag + "更新失败！";
         if (objOrder.UpdateHastenOrderReply(HastenOrderId, Sign))
         {
             return "1";
