@@ -173,6 +173,11 @@ namespace sydania.Tests
         public void S7_GiftCatalogue()
         {
             int gift = Gift("礼品十五", "雨伞'十五", 200, 4);
+            // A member's calls on the catalogue pages change nothing.
+            Member("gift15@example.com", 0);
+            SiteFixture.Request("http://127.0.0.1/Rest/Gift/GiftList.aspx", SiteFixture.Login("gift15@example.com", "secret15"));
+            Assert.Equal(0, new Rest_Gift_AddGiftClass().addClass("礼品十五乙", 0));
+            Assert.Equal(0, new Rest_Gift_GiftList().del(gift.ToString()));
             GiftClass gc = new GiftClass();
             Assert.Equal(-1, gc.AddGiftClass("礼品十五", 0));
             Assert.Equal(0, gc.AddGiftClass("", 0));
@@ -194,7 +199,8 @@ namespace sydania.Tests
             Assert.Equal(9, g.Stock);
             Assert.Equal(7, g.PhotoID);
 
-            Assert.Equal(1, ai.GiftUpState(gift, 0, "isShow"));
+            SiteFixture.Request("http://127.0.0.1/Rest/Gift/GiftList.aspx", SiteFixture.Login(SiteFixture.AdminEmail, SiteFixture.AdminPassword));
+            Assert.Equal(1, new Rest_Gift_GiftList().isShowIDs(gift.ToString(), 0));
             GiftInfo q = new GiftInfo();
             q.ID = gift;
             q.ClassID = -1;

@@ -43,7 +43,7 @@ namespace sydania.Tests
         private sealed class Data
         {
             public int ProvinceId, CityId, RegionId, ZoneA, ZoneB, MemberA, MemberB;
-            public HttpCookie Admin;
+            public HttpCookie Admin, Member;
 
             public Data()
             {
@@ -70,6 +70,7 @@ namespace sydania.Tests
                 MemberA = AddUser("s6a@example.com", "会员16甲");
                 MemberB = AddUser("s6b@example.com", "会员16乙");
                 Admin = SiteFixture.Login(SiteFixture.AdminEmail, SiteFixture.AdminPassword);
+                Member = SiteFixture.Login("s6a@example.com", "secret16");
             }
 
             private int AddZone(Regional regional, string name)
@@ -117,6 +118,23 @@ namespace sydania.Tests
         private static void Call(object page, string method)
         {
             page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(page, new object[] { page, EventArgs.Empty });
+        }
+
+        /// <summary>A page's Page_Load for the member's request, ended by the page or not (an
+        /// ended response stops the page, as in the server's request).</summary>
+        private static void Load(System.Web.UI.Page page, string url, HttpCookie member)
+        {
+            SiteFixture.Request(url, member);
+            typeof(HttpContext).GetMethod("BeginTimeoutPossible", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current, null);
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { HttpContext.Current });
+            try
+            {
+                Call(page, "Page_Load");
+            }
+            catch (ThreadAbortException)
+            {
+                Thread.ResetAbort();
+            }
         }
 
         /// <summary>Adds a standard building through the directory's add form (AreaAppend).</summary>
@@ -241,7 +259,17 @@ namespace sydania.Tests
             string file = null;
             InSiteCulture(() => file = sql.WriteFile());
             string script = File.ReadAllText(file);
-            File.Delete(file);
+            // The restore page's delete command: a member's is refused, a path outside the backup
+            // folder is taken as a backup's name, and the owner deletes the backup by its path.
+            string outside = Path.GetTempFileName();
+            string delete = "http://127.0.0.1/Rest/System/Ajax/AjaxDataBase.aspx?cmd=Deletefile&filePath=";
+            Load(new Rest_System_Ajax_AjaxDataBase(), delete + HttpUtility.UrlEncode(outside), data.Admin);
+            Assert.True(File.Exists(outside));
+            File.Delete(outside);
+            Load(new Rest_System_Ajax_AjaxDataBase(), delete + HttpUtility.UrlEncode(file), data.Member);
+            Assert.True(File.Exists(file));
+            Load(new Rest_System_Ajax_AjaxDataBase(), delete + HttpUtility.UrlEncode(file), data.Admin);
+            Assert.False(File.Exists(file));
             int start = script.IndexOf("delete from tbl_province");
             string off = "SET IDENTITY_INSERT [tbl_province] OFF";
             string provinces = script.Substring(start, script.IndexOf(off, start) + off.Length - start);
@@ -317,6 +345,17 @@ namespace sydania.Tests
             AddressInfoList after = page.GetBuildingList(data.ProvinceId, 0, 0, data.ZoneA, "1", "", 6, 1);
             Assert.Equal(1, after.AreaPageInfo.TotalCount);
             Assert.Equal("西湖二号大厦16", after.AreaAddressInfoList[0].AreaName);
+
+            // The province list is the site owner's: a member's request lists nothing.
+            foreach (HttpCookie member in new[] { data.Member, data.Admin })
+            {
+                adminweb_ProvinceManager provinces = new adminweb_ProvinceManager();
+                Label count = new Label();
+                Set(provinces, "GridView1", new GridView());
+                Set(provinces, "Label1", count);
+                Load(provinces, "http://127.0.0.1/Building/ProvinceManager.aspx", member);
+                Assert.Equal(member == data.Admin, count.Text.StartsWith("省份数共有："));
+            }
         }
 
         // S13: an admin logs in (a wrong password is refused); a building proposed by an owner is

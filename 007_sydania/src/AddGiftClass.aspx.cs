@@ -16,6 +16,7 @@ public partial class Rest_Gift_AddGiftClass : System.Web.UI.Page
     GiftClass objclass = new GiftClass();
     GiftClassInfo objinfo = new GiftClassInfo();
     AdminUser au = new AdminUser();
+    sydaniaUser du = new sydaniaUser();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
@@ -28,6 +29,8 @@ public partial class Rest_Gift_AddGiftClass : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public int addClass(string name, int id)
     {
+        if (!du.IsShopManager())
+            return 0;
         return objclass.AddGiftClass(name, id);
     }
     #endregion 添加类别
@@ -36,6 +39,8 @@ public partial class Rest_Gift_AddGiftClass : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public int DelClass(int id)
     {
+        if (!du.IsShopManager())
+            return 0;
         return objclass.DelGift(id);
     }
     #endregion 删除类别

@@ -256,6 +256,8 @@ public partial class Rest_Gift_GiftList : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public int up(string id, int iscommend)
     {
+        if (!du.IsShopManager())
+            return 0;
         int result = 0;
         string[] ary = id.Split(',');
         try
@@ -279,11 +281,13 @@ public partial class Rest_Gift_GiftList : System.Web.UI.Page
         return result;
     }
     /// <summary>
-    /// 删除礼品,修改是否被删除的状态，但是没有做权限的判断
+    /// 删除礼品,修改是否被删除的状态，只有网站管理员可以操作
     /// </summary>
     [AjaxPro.AjaxMethod]
     public int del(string id)
     {
+        if (!du.IsShopManager())
+            return 0;
         int result = 0;
         string[] ary = id.Split(',');
         try
@@ -321,11 +325,13 @@ public partial class Rest_Gift_GiftList : System.Web.UI.Page
         return result;
     }
     /// <summary>
-    /// 恢复到下架,无权限的判断。
+    /// 恢复到下架,只有网站管理员可以操作。
     /// </summary>
     [AjaxPro.AjaxMethod]
     public int rb(string id)
     {
+        if (!du.IsShopManager())
+            return 0;
         int result = 0;
         string[] ary = id.Split(',');
         if (ary.Length == 0)
@@ -347,6 +353,8 @@ public partial class Rest_Gift_GiftList : System.Web.UI.Page
     [AjaxPro.AjaxMethod]
     public int isShowIDs(string id, int isshow)
     {
+        if (!du.IsShopManager())
+            return 0;
         int result = 0;
         string[] ary = id.Split(',');
         try

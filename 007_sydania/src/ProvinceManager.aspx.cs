@@ -21,6 +21,10 @@ public partial class adminweb_ProvinceManager : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        //验证用户权限
+        sydaniaUser user = new sydaniaUser();
+        user.CheckIshopManager();
+
         if (!IsPostBack)
         {
             ExecutePageLoad();

@@ -17,6 +17,7 @@ public class Rest_System_Ajax_AjaxDataBase : System.Web.UI.Page
     {
         sydaniaUser du = new sydaniaUser();
         du.checkLogin();
+        du.CheckIshopManager();
 
         string cmd = Request.QueryString["cmd"];
         switch (cmd)
@@ -26,10 +27,19 @@ public class Rest_System_Ajax_AjaxDataBase : System.Web.UI.Page
         }
     }
 
+    /// <summary>
+    /// 备份文件的路径：只取文件名，文件总在备份文件夹中
+    /// </summary>
+    private string BackupFilePath()
+    {
+        string fileName = Request.QueryString["filePath"].Replace("-", "\\");
+        return Path.Combine(Server.MapPath("/App_Data/Backup/"), fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1));
+    }
+
     [AjaxMethod]
     private void Deletefile()
     {
-        string filePath = Request.QueryString["filePath"].Replace("-", "\\");
+        string filePath = BackupFilePath();
         if (File.Exists(filePath))
         {
             File.Delete(filePath);
@@ -37,13 +47,13 @@ public class Rest_System_Ajax_AjaxDataBase : System.Web.UI.Page
         }
         else
         {
-            Response.Write(filePath);
+            Response.Write(HttpUtility.HtmlEncode(filePath));
         }
     }
     [AjaxMethod]
     private void Revertfile()
     {
-        StreamReader sr = new StreamReader(Request.QueryString["filePath"].Replace("-", "\\"), Encoding.Default);
+        StreamReader sr = new StreamReader(BackupFilePath(), Encoding.Default);
         StringBuilder strStr = new StringBuilder(sr.ReadToEnd());
         sr.Close();
 
