@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Threading;
 using System.Web;
 using sydania.BLL;
 using sydania.BLL.admin;
@@ -130,6 +132,20 @@ namespace sydania.Tests
             IList<UserAddressInfo> list = new User().GetAddressList(userId);
             Assert.Single(list);
             Assert.Equal("会员楼9甲", list[0].AreaName);
+
+            // A member's ?t= on the register page leaves the site's template alone.
+            As(member, "http://127.0.0.1/Member/Register.aspx?t=reg9");
+            form.Page = new System.Web.UI.Page();
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.Page, new object[] { HttpContext.Current });
+            try
+            {
+                form.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
+            catch (TargetInvocationException e) when (e.InnerException is ThreadAbortException)
+            {
+                Thread.ResetAbort();
+            }
+            Assert.NotEqual("reg9", HttpRuntime.Cache["template"]);
         }
 
         // M2: after registering, the member completes the profile; a birthday that isn't a date
@@ -295,6 +311,9 @@ namespace sydania.Tests
             IList<UserAddressInfo> addresses = list.GetAddressList();
             Assert.Equal(5, addresses.Count);
             Assert.Equal("会员楼9乙", addresses[1].AreaName);
+            // Another member deletes none of them.
+            As(Register("addr9b@example.com", "地址会员九乙", "pass123"), "http://127.0.0.1/User/UserAddressList.aspx");
+            Assert.Equal("更新失败", new Controls_MyDelivery_MyAddress().DelAddress(addresses[0].Id));
 
             As(member, "http://127.0.0.1/User/UserAddressEdit.aspx?Id=" + addresses[0].Id);
             Assert.True(new User_UserAddressEdit().SaveAddressEdit(addresses[0].Id, "公司地址", "张九九", "010-5555", "13900000001", data.AreaB, "6层"));

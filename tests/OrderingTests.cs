@@ -260,6 +260,15 @@ namespace sydania.Tests
             Assert.All(list.GeneralOrderInfos, o => Assert.Equal(data.MemberId, o.UserId));
             Assert.Null(page.SearchOrderList("明天", "", 1, 10));
 
+            // The guests' order page reads and cancels only the orders its cookie holds.
+            SiteFixture.Request("http://127.0.0.1/Private/MyOrder.aspx");
+            Assert.False(new Controls_Private_MyOrder().CancelCommonOrder(orderId));
+            HttpCookie orderNo = new HttpCookie("orderNo");
+            orderNo.Values["OrderNoArray"] = orderId.ToString();
+            SiteFixture.Request("http://127.0.0.1/Private/MyOrder.aspx", orderNo);
+            Assert.Equal(orderId, new Controls_Private_MyOrder().GetGeneralOrderInfo(orderId).OrderId);
+
+            SiteFixture.Request("http://127.0.0.1/Private/order.aspx", data.Member);
             Assert.True(page.CancelOrder(orderId, 1));
             Assert.False(page.CancelOrder(orderId, 1));
             GeneralOrderInfo order = new Order().GetGeneralOrderInfo(orderId);

@@ -55,8 +55,11 @@ public partial class Controls_MyDelivery_MyAddress : System.Web.UI.UserControl
         }
         else
         {
-            if (user.DelAddress(Id))
-                return "0";
+            foreach (UserAddressInfo info in GetAddressList())
+            {
+                if (info.Id == Id && user.DelAddress(Id))
+                    return "0";
+            }
             return "更新失败";
         }
     }

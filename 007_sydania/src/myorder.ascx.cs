@@ -136,6 +136,10 @@ public partial class Controls_Private_MyOrder : System.Web.UI.UserControl
     [AjaxPro.AjaxMethod()]
     public GeneralOrderInfo GetGeneralOrderInfo(int OrderId)
     {
+        //只取本机Cookie中记下的订单
+        Cookie cookie = new Cookie("orderNo", 14400);
+        if (Array.IndexOf(cookie.GetCookieData("OrderNoArray").Split(','), OrderId.ToString()) < 0)
+            return null;
         return objOrder.GetGeneralOrderInfo(OrderId);
     }
     /// <summary>
@@ -147,6 +151,8 @@ public partial class Controls_Private_MyOrder : System.Web.UI.UserControl
     public bool CancelCommonOrder(int OrderId)
     {
         bool Result = false;
+        if (GetGeneralOrderInfo(OrderId) == null)
+            return false;
         Result = objOrder.CancelCommonOrder(OrderId);
         if (Result)
         {
@@ -176,6 +182,8 @@ public partial class Controls_Private_MyOrder : System.Web.UI.UserControl
     public bool CancelSuiteMenuOrder(int OrderId)
     {
         bool Result = false;
+        if (GetGeneralOrderInfo(OrderId) == null)
+            return false;
         Result = objOrder.CancelSuiteMenuOrder(OrderId);
         if (Result)
         {

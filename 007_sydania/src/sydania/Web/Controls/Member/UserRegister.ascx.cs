@@ -48,7 +48,7 @@ namespace sydania.Web.Controls.Member
             this.lblRest = (Label)this.FindControl("lblRest");
             this.back_url = (HtmlInputHidden)this.FindControl("back_url");
 
-            if (Request.QueryString["t"] == null)
+            if (Request.QueryString["t"] == null || !duser.IsShopManager())
             {
             }
             else
