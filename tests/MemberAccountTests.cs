@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
-using System.Threading;
 using System.Web;
 using sydania.BLL;
 using sydania.BLL.admin;
@@ -137,14 +136,7 @@ namespace sydania.Tests
             As(member, "http://127.0.0.1/Member/Register.aspx?t=reg9");
             form.Page = new System.Web.UI.Page();
             typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.Page, new object[] { HttpContext.Current });
-            try
-            {
-                form.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
-            }
-            catch (TargetInvocationException e) when (e.InnerException is ThreadAbortException)
-            {
-                Thread.ResetAbort();
-            }
+            form.GetType().GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
             Assert.NotEqual("reg9", HttpRuntime.Cache["template"]);
         }
 
