@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using sydania.BLL;
 using sydania.Model;
 using Xunit;
@@ -16,6 +20,7 @@ using RestRecruitmentAdd = sydania.Web.Controls.Rest.Manage.RestRecruitmentAdd;
 using RestRecruitmentManage = sydania.Web.Controls.Rest.Manage.RestRecruitmentManage;
 using ShopCommentsAdd = sydania.Web.Controls.Rest.Manage.ShopCommentsAdd;
 using ShopCommentsManage = sydania.Web.Controls.Rest.Manage.ShopCommentsManage;
+using ShopCommentsManageTemplate = sydania.Web.Controls.Rest.Manage.ShopCommentsManageTemplate;
 using SM = sydania.Web.Controls.SuiteMenu.ManageMain;
 
 namespace sydania.Tests
@@ -132,8 +137,8 @@ namespace sydania.Tests
         }
 
         // O7: the shop switches to set meals, which its details show at once; a category, two meals
-        // (a third of the same name is refused), a configuration with a dish element in it, and the
-        // first meal also filed under a second category.
+        // (a third of the same name is refused), a configuration with a dish element in it, the
+        // first meal also filed under a second category, and the content page's meals of one day.
         [Fact]
         public void O7_SetMeals()
         {
@@ -173,6 +178,36 @@ namespace sydania.Tests
             SM.SuiteMenuTable2Class toClass = new SM.SuiteMenuTable2Class();
             Assert.True(int.Parse(toClass.SuiteMenuListAdd(dinner, mealA.ToString())) > 0);
             Assert.Equal(new[] { "套餐A13" }, toClass.SuiteMenuTableGet(data.RestB, dinner).Select(m => m.Name).ToArray());
+
+            SuiteMenuTableInfo wednesday = Meal(lunch, "周三套餐13");
+            wednesday.DeliverDay = 4;
+            Assert.True(sm.SuiteMenuTableAdd(wednesday) > 0);
+            SM.SuiteMenuContentManage content = new SM.SuiteMenuContentManage();
+            Assert.DoesNotContain("周三套餐13", content.SuiteMenuTableGet(data.RestB, lunch, 2).Select(m => m.Name));
+            Assert.Contains("周三套餐13", content.SuiteMenuTableGet(data.RestB, lunch, 4).Select(m => m.Name));
+        }
+
+        /// <summary>The rows the guestbook list template shows the member for a shop; a refused
+        /// member's response ends before the list is bound.</summary>
+        private static int ListComments(int restId, HttpCookie member)
+        {
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/ShopCommentsManageTemplate.aspx?auditing=-2&restID=" + restId, member);
+            typeof(HttpContext).GetMethod("BeginTimeoutPossible", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current, null);
+            ShopCommentsManageTemplate template = new ShopCommentsManageTemplate();
+            foreach (FieldInfo f in typeof(ShopCommentsManageTemplate).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (typeof(Control).IsAssignableFrom(f.FieldType)) f.SetValue(template, Activator.CreateInstance(f.FieldType));
+            template.Page = new Page();
+            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(template.Page, new object[] { HttpContext.Current });
+            try
+            {
+                typeof(ShopCommentsManageTemplate).GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(template, new object[] { template, EventArgs.Empty });
+            }
+            catch (ThreadAbortException)
+            {
+                Thread.ResetAbort();
+            }
+            Repeater rows = (Repeater)typeof(ShopCommentsManageTemplate).GetField("rptComments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(template);
+            return rows.Items.Count;
         }
 
         private SuiteMenuTableInfo Meal(int classId, string name)
@@ -254,9 +289,9 @@ namespace sydania.Tests
             Assert.Equal(0, new RestBulletin().GetInfo(id).State);
         }
 
-        // O11: the owner adds two guestbook entries (a title is needed), approves and answers one,
-        // voids and deletes the other; a wrong audit value, another shop's id and a visitor who is
-        // not logged in are refused.
+        // O11: the owner adds two guestbook entries (a title is needed), lists them, approves and
+        // answers one, voids and deletes the other; a wrong audit value, another shop's id, a
+        // member's listing and a visitor who is not logged in are refused.
         [Fact]
         public void O11_Guestbook()
         {
@@ -273,6 +308,8 @@ namespace sydania.Tests
             Assert.Equal(2, list.Rows.Count);
             int good = IdOf(list, "title", "水煮鱼好吃13"), slow = IdOf(list, "title", "送餐慢13");
             Assert.Equal(5, Convert.ToInt32(list.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Id"]) == good)["KPoint"]));
+            Assert.Equal(2, ListComments(data.RestA, data.Owner));
+            Assert.Equal(0, ListComments(data.RestA, data.Other));
 
             SiteFixture.Request("http://127.0.0.1/Rest/Manage/ShopCommentsManage.aspx?restID=" + data.RestA, data.Owner);
             ShopCommentsManage manage = new ShopCommentsManage();

@@ -157,11 +157,11 @@ namespace sydania.Tests
         }
 
         /// <summary>
-        /// A manage control's submit button clicked on a posted form: the fields named take these
-        /// values, the other controls are empty; the redirect or script that ends the response
-        /// ends the call.
+        /// A manage control's submit button clicked on a posted form (or another of its handlers
+        /// run): the fields named take these values, the other controls are empty; the redirect
+        /// or script that ends the response ends the call.
         /// </summary>
-        private static void Submit(UserControl control, Dictionary<string, string> form)
+        private static void Submit(UserControl control, Dictionary<string, string> form, string handler = "btnSubmit_Click")
         {
             foreach (FieldInfo f in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
             {
@@ -181,7 +181,8 @@ namespace sydania.Tests
             typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control.Page, new object[] { HttpContext.Current });
             try
             {
-                control.GetType().GetMethod("btnSubmit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { control, EventArgs.Empty });
+                MethodInfo method = control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+                method.Invoke(control, method.GetParameters().Length == 0 ? null : new object[] { control, EventArgs.Empty });
             }
             catch (TargetInvocationException e) when (e.InnerException is ThreadAbortException)
             {
@@ -197,8 +198,8 @@ namespace sydania.Tests
         }
 
         // O2: the wizard's three saves (RestAdd1 basic info, RestAdd2 hours and buildings, RestAdd3
-        // other info) make a shop its owner manages, whose details show each save at once; the same
-        // name in the same zone is refused.
+        // other info) make a shop its owner manages, whose details show each save at once, and
+        // RestAdd2 opens again on the saved hours; the same name in the same zone is refused.
         [Fact]
         public void O2_RegisterRestaurantInThreeSteps()
         {
@@ -213,6 +214,9 @@ namespace sydania.Tests
             Assert.Equal("30", saved.ResponseTime);
             Assert.Equal("11.00-13.00", saved.DeliverTime.Single().DeliverTimeS);
             Assert.Equal(2, saved.ReserveDays);
+            RestAdd2 again = new RestAdd2();
+            Submit(again, new Dictionary<string, string> { { "lblID", data.RestA.ToString() } }, "initLoad");
+            Assert.Equal("9.00-21.00|", ((TextBox)typeof(RestAdd2).GetField("tbBusinessTime_row", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(again)).Text);
 
             SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestAdd3.aspx?restId=" + data.RestA, data.Owner);
             Submit(new RestAdd3(), OtherInfo(data.RestA, "shop12@example.com"));
@@ -304,7 +308,7 @@ namespace sydania.Tests
         }
 
         // O12: the chain control links a branch to a main shop, refuses a branch that already has
-        // a main shop, lists and deletes the link.
+        // a main shop, lists and deletes the link; a member who manages neither shop can do neither.
         [Fact]
         public void O12_ChainBranches()
         {
@@ -316,6 +320,10 @@ namespace sydania.Tests
             Assert.Contains("选定的分店已经存在连锁关系", chain.setRelation(data.RestB, branch));
             Assert.Contains("选定的总店已经是其他店的分店", chain.setRelation(branch, data.RestB));
             Assert.Contains(chain.getMyRelationList().Rows.Cast<DataRow>(), r => Convert.ToInt32(r["subRestID"]) == branch);
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestChainRelationManage.aspx", data.Other);
+            Assert.Equal("您没有管理权限！", new ChainRelation().setRelation(data.RestB, data.RestA));
+            Assert.Equal(-1, new ChainRelation().deleteRelation(data.RestA, branch));
+            SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestChainRelationManage.aspx", data.Owner);
             Assert.Equal(1, chain.deleteRelation(data.RestA, branch));
             Assert.DoesNotContain(chain.getMyRelationList().Rows.Cast<DataRow>(), r => Convert.ToInt32(r["subRestID"]) == branch);
         }

@@ -113,6 +113,20 @@ namespace sydania.Web.Controls.Rest.Manage
 
                 tbUpdateCyc.Text = infoT.IntroInfo.UpdateCyc;               
                 lbDeliverTimeBind();
+                // Stored business times replace the default range, so a save keeps them.
+                sydania.Model.Shop.ShopBusinessTimeinfo btInfo = new sydania.Model.Shop.ShopBusinessTimeinfo();
+                btInfo.ShopId = int.Parse(lblID.Text);
+                DataTable dtBT = new sydania.BLL.Shop.ShopState().GetShopBusinessTimeTableList(btInfo);
+                if (dtBT != null && dtBT.Rows.Count > 0)
+                {
+                    BusinessTime_row.Items.Clear();
+                    tbBusinessTime_row.Text = "";
+                    for (int i = 0; i < dtBT.Rows.Count; i++)
+                    {
+                        BusinessTime_row.Items.Add(new ListItem(dtBT.Rows[i]["spantime"].ToString()));
+                        tbBusinessTime_row.Text += dtBT.Rows[i]["spantime"].ToString().Replace(":", ".") + "|";
+                    }
+                }
                 tbResponseTime.Text = infoT.ResponseTime;
                 tbDeliverMoney.Text = infoT.IntroInfo.DeliverMoney;
                 tbSenderAmount.Text = infoT.IntroInfo.SenderAmount.ToString();

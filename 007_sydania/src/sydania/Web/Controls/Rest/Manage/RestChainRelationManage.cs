@@ -75,6 +75,7 @@ namespace sydania.Web.Controls.Rest.Manage
             if (mainRestID == subRestID) return "请选择不同的总店和分店！";
 
             sydania.BLL.Rest restBll = new sydania.BLL.Rest();
+            if (!restBll.IsManager(mainRestID) || !restBll.IsManager(subRestID)) return "您没有管理权限！";
 
             string result = "";
             if (restBll.IsRelationRest(mainRestID) == 2) result += "\n选定的总店已经是其他店的分店！";//总店已经是分店
@@ -88,7 +89,7 @@ namespace sydania.Web.Controls.Rest.Manage
         /// </summary>
         /// <param name="mainRestID"></param>
         /// <param name="subRestID"></param>
-        /// <returns>1：成功，-1：没登录</returns>
+        /// <returns>1：成功，-1：没登录或不管理其中一家</returns>
         [AjaxMethod]
         public int deleteRelation(int mainRestID, int subRestID)
         {
@@ -98,6 +99,7 @@ namespace sydania.Web.Controls.Rest.Manage
             }
 
             sydania.BLL.Rest restBll = new sydania.BLL.Rest();
+            if (!restBll.IsManager(mainRestID) && !restBll.IsManager(subRestID)) return -1;
 
             return restBll.DeleteRelation(mainRestID, subRestID);
         }

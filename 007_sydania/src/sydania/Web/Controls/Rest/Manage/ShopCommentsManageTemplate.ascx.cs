@@ -42,6 +42,7 @@ namespace sydania.Web.Controls.Rest.Manage
             du.checkLogin();
             pageNo = Global.RequestInt("pageNo", 1);
             restID = int.Parse(Global.RequestInt("restID"));
+            new sydania.BLL.Rest().CheckManger(restID);
             auditing = Global.RequestInt("auditing", -2);
             try
             {

@@ -313,6 +313,11 @@ namespace sydania.Web.Controls.SuiteMenu.ManageMain
             tableInfo.RestID = restID;
             tableInfo.ClassID = classID;
             tableInfo.ID = 0;
+            // The day list sends a weekday bit (周一 1 … 周日 64); the table list takes the day, 1-7.
+            for (int day = 1; day <= 7; day++)
+            {
+                if (deliverTime == 1 << (day - 1)) tableInfo.DeliverDay = day;
+            }
 
             IList<SuiteMenuTableInfo> list = dcSuiteMenu.SuiteMenuTableGet(tableInfo);
 
