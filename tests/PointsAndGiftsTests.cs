@@ -123,8 +123,8 @@ namespace sydania.Tests
             Assert.Single(Ledger(uid, Day(0), Day(0)).Rows);
         }
 
-        // M11: the mall lists the shown gifts of a class; an exchange takes the points and the
-        // stock, and is refused when the points or the stock are short.
+        // M11: the mall lists the shown gifts of a class; the mall's check and the exchange take the
+        // points and the stock, and are refused when the points, the gold beans or the stock are short.
         [Fact]
         public void M11_BrowseAndExchange()
         {
@@ -137,6 +137,13 @@ namespace sydania.Tests
             DataTableData page = new Gift().GetGiftDataPage(q);
             Assert.Equal(1, page.RecordCount);
             Assert.Equal("保温杯十五", page.Data.Rows[0]["name"]);
+
+            int beans = Gift("生活十五", "金豆杯十五", 0, 3);
+            site.Query("UPDATE tbl_gift SET spreadIntegral = 50 WHERE id = " + beans);
+            SiteFixture.Request("http://127.0.0.1/User/Gift/GiftList.aspx", SiteFixture.Login("m11pts15@example.com", "secret15"));
+            Assert.Equal("1", new User_Gift_GiftList().checkSel(gift, 2));
+            Assert.Equal("您的金豆不足，请重新选择！", new User_Gift_GiftList().checkSel(beans, 1));
+            System.Web.HttpContext.Current = null;
 
             int orderId = Exchange(uid, gift, 2, 600);
             Assert.True(orderId > 0, "GiftOrderAdd " + orderId);

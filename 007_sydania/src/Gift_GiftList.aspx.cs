@@ -149,11 +149,15 @@ public partial class User_Gift_GiftList : System.Web.UI.Page
                 {
                     res = "库存量不足！";
                 }
-                // Both checks run, so the messages add up and the user sees every shortage at
+                // All checks run, so the messages add up and the user sees every shortage at
                 // once.
                 if (integral.ExpendIntegral < expend)
                 {
                     res = res + "您的消费积分不足，";
+                }
+                if (integral.SpreadIntegral < spread)
+                {
+                    res = res + "您的金豆不足，";
                 }
                 // "1" is the success marker the client looks for; any other return value is an
                 // error message ending in a request to choose again.
