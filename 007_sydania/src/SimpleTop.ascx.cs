@@ -152,6 +152,7 @@ public partial class Controls_Shop_SimpleTop : System.Web.UI.UserControl
                               "<a class=\"" + cssClassName + "\" href=\"/Shop/" + dr["restID"] + "/Bulletin/" + dr["id"] + ".shtml\" target=\"_blank\" title=\"" + Server.HtmlEncode(dr["title"].ToString()) + "\">" + Server.HtmlEncode(UserMenu.CutString(Title, 10)) + "</a>" +
                               "" + NewImg + Isguoqi + "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;");
             }
+            TopNotice.InnerHtml = str.ToString();
         }
     }
 

@@ -6,4 +6,5 @@ public partial class Controls_Shop_SimpleTop
     protected System.Web.UI.HtmlControls.HtmlInputHidden hidNewDays;
     protected System.Web.UI.WebControls.Label titleLimit;
     protected System.Web.UI.WebControls.Label RestName;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl TopNotice;
 }
