@@ -216,6 +216,14 @@ namespace sydania.Tests
             Assert.False(contest.ExecuteMdfLdf(xml, new string[0], "no_such_database", "a@b.c", "x", out error));
             Assert.Contains("no_such_database", error);
             Assert.False(contest.isInstall(xml));
+
+            // a setup script that fails leaves the site uninstalled
+            string script = Path.Combine(Path.GetTempPath(), "sydania-setup-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(script, "SELECT * FROM no_such_table\r\nGO\r\n");
+            Assert.False(contest.ExecuteMdfLdf(xml, new[] { script }, site.DataBase, "a@b.c", "x", out error));
+            Assert.Contains("no_such_table", error);
+            Assert.False(contest.isInstall(xml));
+            File.Delete(script);
             File.Delete(xml);
         }
     }

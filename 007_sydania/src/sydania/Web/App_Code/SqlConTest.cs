@@ -139,8 +139,6 @@ public class SqlConTest
         if (DataBaseSqlValue == 1)
         {
             divConn = new SqlConnection(ds.Tables["Server"].Rows[0]["DefaultConnectString"].ToString() + ";database=" + DataBaseName);
-            ds.Tables["Server"].Rows[0]["DefaultConnectString"] = ds.Tables["Server"].Rows[0]["DefaultConnectString"].ToString() + ";database=" + DataBaseName;
-            ds.WriteXml(MapPath);
 
             mySecurity m = new mySecurity();
             try
@@ -177,6 +175,10 @@ public class SqlConTest
                 divCmd.Parameters.AddWithValue("@password", m.md5(EPwd));
                 divCmd.ExecuteNonQuery();
 
+                // The database is written to the config only now, so a failed setup leaves the
+                // site uninstalled.
+                ds.Tables["Server"].Rows[0]["DefaultConnectString"] = ds.Tables["Server"].Rows[0]["DefaultConnectString"].ToString() + ";database=" + DataBaseName;
+                ds.WriteXml(MapPath);
                 return true;
             }
             catch (Exception ex)
