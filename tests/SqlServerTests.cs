@@ -366,6 +366,12 @@ namespace sydania.Tests
             Assert.Equal(3, data.Data.Rows.Count);
             Assert.Equal("D座", data.Data.Rows[0]["name"]);
             Assert.Equal("G座", data.Data.Rows[2]["name"]);
+
+            // a parameter list passed again reaches the procedure again
+            SqlParameter[] byRegion = { new SqlParameter("@id", 0), new SqlParameter("@userid", 0), new SqlParameter("@RegionID", 1), new SqlParameter("@state", "1") };
+            SqlDataport2 dp = new SqlDataport2(db.ConnectionString);
+            Assert.Equal(6, dp.execSPGetDataTable("sp_getArea", byRegion).Rows.Count);
+            Assert.Equal(6, dp.execSPGetDataSet("sp_getArea", byRegion).Tables[0].Rows.Count);
         }
 
         [Fact]

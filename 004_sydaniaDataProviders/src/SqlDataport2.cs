@@ -154,7 +154,9 @@ namespace sydania.DataProviders
                         break;
                 }
                 // The parameter list passed in is not cleared on success here, unlike execSP.
-                return selectS.ExecuteNonQuery();
+                int rows = selectS.ExecuteNonQuery();
+                selectS.Parameters.Clear();
+                return rows;
             }
             catch (Exception w1)
             {
@@ -383,9 +385,9 @@ namespace sydania.DataProviders
                     {
                         try //重复参数不添加
                         {
-                            // A SqlParameter can belong to only one collection. Add throws on a
-                            // duplicate or on a parameter still owned by another command, and that
-                            // throw is swallowed, so such a parameter is silently left out.
+                            // A SqlParameter can belong to only one collection. Each call releases
+                            // its parameters after the run, so a list can be passed again; a
+                            // duplicate in the list throws here, and that throw is swallowed.
                             myCmd.Parameters.Add(sqlPara[i]);
                         }
                         catch { }
@@ -398,6 +400,7 @@ namespace sydania.DataProviders
                 myCmd.CommandType = System.Data.CommandType.StoredProcedure;
 				myCmd.CommandText = SPName;
                 myCmd.ExecuteNonQuery();
+                myCmd.Parameters.Clear();
                 // The list is cleared after success too, so each addParamenters batch serves
                 // exactly one execution.
                 DelParamenters();
@@ -457,7 +460,9 @@ namespace sydania.DataProviders
                 DelParamenters();
                 // A null or DBNull scalar, or a non-integer value, throws here. The exception is
                 // rewrapped below.
-                return int.Parse(myCmd.ExecuteScalar().ToString());
+                int result = int.Parse(myCmd.ExecuteScalar().ToString());
+                myCmd.Parameters.Clear();
+                return result;
             }
             catch (Exception ex)
             {
@@ -513,6 +518,7 @@ namespace sydania.DataProviders
                 SqlDataAdapter myAd = new SqlDataAdapter(myCmd);
                 myDS = new DataSet();
                 myAd.Fill(myDS); 
+                myCmd.Parameters.Clear();
                 DelParamenters();
                 myAd.Dispose();
                 if (myDS.Tables[0].Rows.Count > 0)
@@ -572,6 +578,7 @@ namespace sydania.DataProviders
                 // Clear on a newly created DataSet has no effect.
                 myDS.Clear();
                 myAd.Fill(myDS);
+                myCmd.Parameters.Clear();
                 myCmd.Dispose();
                 DelParamenters();
                 myAd.Dispose();
@@ -638,6 +645,7 @@ namespace sydania.DataProviders
                 
                 myDS = new DataSet();
                 myAd.Fill(myDS);
+                myCmd.Parameters.Clear();
                 DelParamenters();
                 // The full DataSet is returned with every result set the procedure produced, in
                 // order.
@@ -695,6 +703,7 @@ namespace sydania.DataProviders
                 SqlDataAdapter myAd = new SqlDataAdapter(myCmd);
                 myDS = new DataSet();
                 myAd.Fill(myDS);
+                myCmd.Parameters.Clear();
                 myCmd.Dispose();
                 // Closing early is harmless because closeConnection in finally checks the state
                 // first.
@@ -765,6 +774,7 @@ namespace sydania.DataProviders
                 // example, page 3 of size 20 skips 40 and returns rows 41 to 60. Page numbers
                 // start at 1, and page 0 gives a negative start, which Fill rejects.
                 myAd.Fill(myDS, (currentPage - 1) * pageSize, pageSize, "DSTable");
+                myCmd.Parameters.Clear();
 
                 DelParamenters();
                 if (myDS.Tables[0].Rows.Count > 0)
@@ -832,6 +842,7 @@ namespace sydania.DataProviders
                 // "DSTable". The procedure is still run in full, and skipped rows are still read
                 // from the server.
                 myAd.Fill(myDS, (currentPage - 1) * pageSize, pageSize, "DSTable");
+                myCmd.Parameters.Clear();
                 dtd.Data = myDS.Tables[0];
                 // The total count is expected in a second table, Tables[1], at row 0 column 0.
                 // With a paged Fill only one table is normally filled, so this index can throw,
