@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using sydania.BLL;
 using sydania.Model;
@@ -193,11 +194,7 @@ namespace sydania.Tests
         {
             SiteFixture.Request("http://127.0.0.1/Rest/Manage/ShopCommentsManageTemplate.aspx?auditing=-2&restID=" + restId, member);
             typeof(HttpContext).GetMethod("BeginTimeoutPossible", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(HttpContext.Current, null);
-            ShopCommentsManageTemplate template = new ShopCommentsManageTemplate();
-            foreach (FieldInfo f in typeof(ShopCommentsManageTemplate).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-                if (typeof(Control).IsAssignableFrom(f.FieldType)) f.SetValue(template, Activator.CreateInstance(f.FieldType));
-            template.Page = new Page();
-            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(template.Page, new object[] { HttpContext.Current });
+            ShopCommentsManageTemplate template = WithControls(new ShopCommentsManageTemplate());
             try
             {
                 typeof(ShopCommentsManageTemplate).GetMethod("Page_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(template, new object[] { template, EventArgs.Empty });
@@ -206,8 +203,22 @@ namespace sydania.Tests
             {
                 Thread.ResetAbort();
             }
-            Repeater rows = (Repeater)typeof(ShopCommentsManageTemplate).GetField("rptComments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(template);
-            return rows.Items.Count;
+            return ((Repeater)Field(template, "rptComments")).Items.Count;
+        }
+
+        /// <summary>The control on a page of the current request, its child controls new and empty.</summary>
+        private static T WithControls<T>(T control) where T : UserControl
+        {
+            foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (typeof(Control).IsAssignableFrom(f.FieldType)) f.SetValue(control, Activator.CreateInstance(f.FieldType));
+            control.Page = new Page();
+            typeof(Page).GetMethod("SetContext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control.Page, new object[] { HttpContext.Current });
+            return control;
+        }
+
+        private static object Field(object control, string name)
+        {
+            return control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
         }
 
         private SuiteMenuTableInfo Meal(int classId, string name)
@@ -234,8 +245,8 @@ namespace sydania.Tests
             return new RestBulletin().Get(info, 10, 1, null, null).Data;
         }
 
-        // O8: an announcement needs a title; two are published, one is taken off and deleted; a
-        // member who manages no shop can't change them.
+        // O8: an announcement needs a title; two are published and scroll in the simple top bar,
+        // one is taken off and deleted; a member who manages no shop can't change them.
         [Fact]
         public void O8_Announcements()
         {
@@ -247,6 +258,16 @@ namespace sydania.Tests
             DataTable list = Bulletins(data.RestA, 2);
             Assert.Equal(2, list.Rows.Count);
             int id = IdOf(list, "title", "周末满减13");
+
+            // the simple top bar scrolls the shop's published announcements
+            SiteFixture.Request("http://127.0.0.1/Shop/SimpleOrder.aspx?restId=" + data.RestA);
+            Controls_Shop_SimpleTop top = WithControls(new Controls_Shop_SimpleTop());
+            ((Label)Field(top, "lblRestID")).Text = data.RestA.ToString();
+            ((Label)Field(top, "Limit")).Text = "3";
+            ((Label)Field(top, "titleLimit")).Text = "20";
+            ((HtmlInputHidden)Field(top, "hidNewDays")).Value = "7";
+            typeof(Controls_Shop_SimpleTop).GetMethod("GetTopBulletin", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(top, null);
+            Assert.Contains("新品上市13", ((HtmlGenericControl)Field(top, "TopNotice")).InnerHtml);
 
             SiteFixture.Request("http://127.0.0.1/Rest/Manage/RestBulletinManage.aspx?restId=" + data.RestA, data.Other);
             Assert.Equal("你没有管理权限", new RestBulletinManage().Delete(id));
